@@ -5,9 +5,9 @@ namespace form
 	using game;
 	using fukuya.data;
 	using fukuya.main;
-	using bririlin.unity.form;
-	using bririlin.unity.util;
-	using bririlin.common.cfg;
+	using kairo.unity.form;
+	using kairo.unity.util;
+	using kairo.common.cfg;
 
 	public partial class GameForm : MyFormBase
 	{

@@ -1,18 +1,18 @@
 using System;
 
-using bririlin.common.lib;
-using bririlin.common.cfg;
-using bririlin.common.device;
-using bririlin.unity.form;
+using kairo.common.lib;
+using kairo.common.cfg;
+using kairo.common.device;
+using kairo.unity.form;
 
 using fukuya.main;
 using game;
 using fukuya.data;
 using java.util;
-using BririlinLibrary;
+using KairoLibrary;
 
 namespace form {
-	public class SubForm : MyFormBase
+	public partial class SubForm : MyFormBase
 	{
 		/// <summary>
 		/// Per-frame input handler for the sub-form types listed here; any other type goes to

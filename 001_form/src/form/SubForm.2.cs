@@ -1,13 +1,13 @@
 using System;
-using bririlin.unity.ui;
-using bririlin.unity.surface;
-using bririlin.unity.form;
-using bririlin.unity.util;
+using kairo.unity.ui;
+using kairo.unity.surface;
+using kairo.unity.form;
+using kairo.unity.util;
 using fukuya.main;
 using fukuya.data;
 using game;
 using surface;
-using bririlin.common.cfg;
+using kairo.common.cfg;
 
 namespace form
 {

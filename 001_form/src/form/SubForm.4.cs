@@ -1,14 +1,14 @@
-using bririlin.unity.surface;
-using bririlin.unity.ui;
-using bririlin.unity.util;
+using kairo.unity.surface;
+using kairo.unity.ui;
+using kairo.unity.util;
 using fukuya.data;
 using fukuya.main;
 using jp.gr.java_conf.gabow.adventure;
 using game;
-using bririlin;
-using bririlin.unity;
+using kairo;
+using kairo.unity;
 using jp.gr.java_conf.gabow.util;
-using bririlin.unity.input;
+using kairo.unity.input;
 
 
 namespace form
@@ -20,7 +20,7 @@ namespace form
 		{
 			apdat_.DrawWindow(g, 222, 180, 25, "店の情報");
 			apdat_.DrawBox(g, 14, 78, 222, 78 + 124);
-			surface.GameView.AddTouch(g, 12, 224, 78, 3, 125, 262144, bririlin.unity.surface.TouchOption.Create(new int[]{scrollMaximum_ + 4, 5}));
+			surface.GameView.AddTouch(g, 12, 224, 78, 3, 125, 262144, kairo.unity.surface.TouchOption.Create(new int[]{scrollMaximum_ + 4, 5}));
 			apdat_.resCom_.seb[104].DrawFrame(g, (float) (21), (float) (61), apdat_.resCom_.img, 0, - 1);
 			// Headings use the 12 px font. Each block ends with SetFontSizeToSmall so the text
 			// that follows is drawn at the small size.
@@ -93,7 +93,7 @@ namespace form
 					this.fillArea_[2] = 80;
 					this.fillArea_[3] = 16;
 				}
-				surface.GameView.AddTouch(g, 3, fillArea_[0], fillArea_[1], fillArea_[2], fillArea_[3], 131072, bririlin.unity.surface.TouchOption.Create(256).Arg(fillArea_));
+				surface.GameView.AddTouch(g, 3, fillArea_[0], fillArea_[1], fillArea_[2], fillArea_[3], 131072, kairo.unity.surface.TouchOption.Create(256).Arg(fillArea_));
 				// Touch ids are 131072 | (i + 1), because + binds tighter than |. So row i maps to
 				// select_ i + 1, and the profit row uses 131072 itself.
 				for (int i = 0; i < 4; i++)
@@ -103,7 +103,7 @@ namespace form
 					fillArea_[1] = 126 + i * 17;
 					fillArea_[2] = 39;
 					fillArea_[3] = 14;
-					surface.GameView.AddTouch(g, 3, 119, 124 + 18 * i, 96, 18, 131072 | i + 1, bririlin.unity.surface.TouchOption.Create(256).Arg(fillArea_));
+					surface.GameView.AddTouch(g, 3, 119, 124 + 18 * i, 96, 18, 131072 | i + 1, kairo.unity.surface.TouchOption.Create(256).Arg(fillArea_));
 				}
 				g.SetColor(fukuya.main.AppData.COLOR_TEXT_BLUE);
 				if (Language.Japanese())

@@ -3,7 +3,7 @@ using kairo.unity.surface;
 using kairo.unity.util;
 using java.lang;
 using java.util;
-using GameView = form.surface.GameView;
+using GameView = surface.GameView;
 
 namespace form {
     public partial class SubForm : MyFormBase {

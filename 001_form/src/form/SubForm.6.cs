@@ -1,12 +1,12 @@
-using bririlin.unity.ui;
-using bririlin.unity.form;
-using bririlin.unity.util;
+using kairo.unity.ui;
+using kairo.unity.form;
+using kairo.unity.util;
 using java.util;
 using game;
 using surface;
 using fukuya.main;
 using fukuya.data;
-using bririlin.common.cfg;
+using kairo.common.cfg;
 using System;
 
 namespace form {

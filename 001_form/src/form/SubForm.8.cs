@@ -1,13 +1,13 @@
 using System;
-using bririlin.unity;
-using bririlin.unity.ui;
-using bririlin.unity.form;
-using bririlin.unity.util;
+using kairo.unity;
+using kairo.unity.ui;
+using kairo.unity.form;
+using kairo.unity.util;
 using java.util;
 using fukuya.main;
 using fukuya.data;
 using game;
-using bririlin.unity.ui.form;
+using kairo.unity.ui.form;
 
 namespace form
 {

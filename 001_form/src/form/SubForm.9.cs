@@ -13,7 +13,7 @@ using System;
 
 namespace form
 {
-	public class SubForm : MyFormBase
+	public partial class SubForm : MyFormBase
 	{
 		public const int TYPE_ENLARGE_SHOP = 31;
 

@@ -1,10 +1,10 @@
 using System;
 using java.lang;
 using java.util;
-using bririlin.unity.ui;
-using bririlin.unity.util;
-using bririlin.unity.surface;
-using bririlin.unity;
+using kairo.unity.ui;
+using kairo.unity.util;
+using kairo.unity.surface;
+using kairo.unity;
 using fukuya.data;
 using fukuya.main;
 using game;

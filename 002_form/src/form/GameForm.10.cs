@@ -1,7 +1,7 @@
-using bririlin;
+using kairo;
 namespace form
 {
-	public class GameForm:MyFormBase
+	public partial class GameForm:MyFormBase
 	{
 		internal static int JobMem;
 		internal static int EventGraphic;

@@ -4,8 +4,8 @@ namespace form
 
 	using java.lang;
 	using java.util;
-	using bririlin.unity.util;
-	using bririlin.unity;
+	using kairo.unity.util;
+	using kairo.unity;
 	public partial class GameForm : MyFormBase
 	{
 		/// <summary> 指定文字列を0で埋めた文字列に変換する。 0埋めサンプル</summary>
@@ -211,9 +211,9 @@ namespace form
 			// are reapplied on every call.
 			if (SeasonGraph != GameSeason)
 			{
-				bririlin.unity.util.Log.Info("画像読み替え　" + GameSeason, null);
+				kairo.unity.util.Log.Info("画像読み替え　" + GameSeason, null);
 				EventGChange(3, GameSeason);
-				bririlin.unity.util.Log.Info("画像読み替えend　" + GameSeason, null);
+				kairo.unity.util.Log.Info("画像読み替えend　" + GameSeason, null);
 				SeasonGraph = GameSeason;
 			}
 			if (GameSeason == 2)

@@ -39,7 +39,6 @@ namespace form
         internal static short[] ObjecSY;
         internal static sbyte[] ObjecVisible;
         
-        internal static int[] KentikuMode;
 
         internal static int MapMaxX;
         internal static int MapMaxY;

@@ -5,7 +5,7 @@ using kairo.unity.ui.touch;
 using kairo.unity.io;
 using kairo.unity.io.network;
 
-using zaibatu3.main;
+using fukuya.main;
 
 namespace form {
     public partial class GameForm: MyFormBase

@@ -1,13 +1,13 @@
 using System.Collections.Generic;
-using bririlin.unity.ui;
-using bririlin.unity.surface;
-using bririlin.unity.surface.old;
-using bririlin.unity.form;
-using bririlin.common.cfg;
+using kairo.unity.ui;
+using kairo.unity.surface;
+using kairo.unity.surface.old;
+using kairo.unity.form;
+using kairo.common.cfg;
 
-using bririlin.unity.util;
-using zaibatu3.help;
-using zaibatu3.main;
+using kairo.unity.util;
+using fukuya.help;
+using fukuya.main;
 namespace form
 {
     /// <summary>

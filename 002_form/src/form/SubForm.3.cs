@@ -1,15 +1,15 @@
 using System;
 
 using java.lang;
-using bririlin.net;
-using bririlin.unity.ui;
-using bririlin.unity.form;
-using bririlin.unity.surface;
-using bririlin.unity.util;
+using kairo.net;
+using kairo.unity.ui;
+using kairo.unity.form;
+using kairo.unity.surface;
+using kairo.unity.util;
 
-using zaibatu3.main;
-using bririlin.unity.m3d4.util3d;
-using bririlin.unity.math;
+using fukuya.main;
+using kairo.unity.m3d4.util3d;
+using kairo.unity.math;
 
 namespace form
 {
@@ -353,7 +353,7 @@ namespace form
 				int mtempX2 = view_.GetGameWidth()/2 + GameForm.MapMaxY*4 - (GameForm.MapMaxX*4+GameForm.MapMaxY*4)/2 - 2;
 				// A press inside the viewport rectangle, which is the camera position scaled by
 				// 1/7, starts a viewport drag rather than a pointer jump.
-				if ( BririlinMath.CheckHitPointRect( absX , absY , 
+				if ( KairoMath.CheckHitPointRect( absX , absY , 
 						mtempX2 + (GameForm.CameraX/7) , view_.GetGameHeight()/2 - 60 + (GameForm.CameraY/7) ,
 						view_.GetGameWidth()/7 , view_.GetGameHeight()/7 ) ){
 					touchBuildDrag_ = true;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using kcomponent;
 using kut;
-using zaibatu3.main;
+using fukuya.main;
 
 namespace form
 {

@@ -136,7 +136,7 @@ namespace surface {
     internal Canvas canvas_;
     internal TouchEffectManager effMan_;
 
-    internal form.FormManager formMan_;
+    internal FormManager formMan_;
 
     internal Image render_;
 
@@ -149,7 +149,7 @@ namespace surface {
 
         canvas_ = Canvas.GetInstance();
         effMan_ = TouchEffectManager.GetInstance();
-        formMan_ = form.FormManager.GetInstance();
+        formMan_ = FormManager.GetInstance();
 
         IApplication app = IApplication.GetCurrentApp();
         base.SetScaleRatio(app.GetScaleRatio(false));

@@ -1,9 +1,9 @@
-using bririlin.common.cfg;
-using bririlin.unity.io;
-using bririlin.unity.ui;
-using bririlin.unity.util;
-using bririlin.unity.system;
-using bririlin.unity.system.payment;
+using kairo.common.cfg;
+using kairo.unity.io;
+using kairo.unity.ui;
+using kairo.unity.util;
+using kairo.unity.system;
+using kairo.unity.system.payment;
 using java.lang;
 using System;
 using System.Collections.Generic;	
@@ -24,7 +24,7 @@ namespace system.billing.ui {
 		protected const int TYPE_CONSUMABLE				=0;	//消耗品
 		protected const int TYPE_NON_CONSUMABLE			=1;	//非消耗品
 		protected const int TYPE_SUBSCRIPTION			=2;	//定期購読品
-		private static BririlinService ks_;
+		private static KairoService ks_;
 		
 		private IStoreController storeController_;
 		private IExtensionProvider storeExtensionProvider_;
@@ -44,7 +44,7 @@ namespace system.billing.ui {
 		
 		public virtual void Init(string[][] data, string paymentProduct, params string[] subscription) {
 
-			ks_ = BririlinService.GetInstance();
+			ks_ = KairoService.GetInstance();
 			PAYMENT_PRODUCTS = new string[0];
 
 			// An empty setting leaves the list empty, so IsPaymentProduct is false for every
@@ -267,7 +267,7 @@ namespace system.billing.ui {
 		public void ProcessIncompletePayment(BillingItem item, Purchase purchase) {
 			if(!IsPaymentProduct(item.GetProvisionType())) return;
 
-			BririlinBase k = BririlinBase.GetInstance();
+			KairoBase k = KairoBase.GetInstance();
 			BillingManager bm = (BillingManager)this;
 			
 			try {
@@ -275,7 +275,7 @@ namespace system.billing.ui {
 				k.SetReserveSaveEnable(false);
 				item.provision_ = false; // 決済データの反映だけで、アイテムの付与は行わないようにする
 				try{
-					BririlinBase kairob = BririlinBase.GetInstance();
+					KairoBase kairob = KairoBase.GetInstance();
 					kairob.AddPaymentMoney(item.GetProductId (), purchase.GetOrderId(), purchase.GetToken(), item.GetProvisionValue());
 					
 					purchase = CompletePayment(purchase);
@@ -452,7 +452,7 @@ namespace system.billing.ui {
 			bool p = true;
 			try{
 				
-				BririlinBase kairob = BririlinBase.GetInstance();
+				KairoBase kairob = KairoBase.GetInstance();
 				int money = kairob.GetPaymentMoney();
 				if (money == -1) throw new Exception();
 				p = false;
@@ -562,7 +562,7 @@ namespace system.billing.ui {
 		public bool CallRestoreFlow(out string message) {
 			try {
 				
-				BririlinService ks = BririlinService.GetInstance();
+				KairoService ks = KairoService.GetInstance();
 				BillingManager billing = BillingManager.GetInstance();
 				
 				RestoreResult result = billing.Restore();
