@@ -1,11 +1,5 @@
-using wa;
-using kairo.unity.effect;
-using UnityEngine;
 using java.io;
 using kairo.unity.util;
-using Kairo.Data;
-using kairo.unity.soundbg;
-using kairo.unity.sound;
 using System;
 
 namespace form

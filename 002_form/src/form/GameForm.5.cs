@@ -1,6 +1,5 @@
 namespace form
 {
-	using UnityEngine;
 
 	using java.lang;
 	using java.util;

@@ -1,6 +1,5 @@
 using System;
 
-using Ks.Lib;
 
 
 namespace form

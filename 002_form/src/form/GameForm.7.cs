@@ -1,23 +1,5 @@
-using UnityEngine;
-using Kairo;
-using Kairo.GameUtil;
-using Kairo.Util;
-using Kairo.Server.Base;
-using Kairo.Server.Game;
-using Kairo.Server.ServerLib;
-using Kairo.Server.Util;
-using flash.display;
-using flash.utils;
 using System.Collections.Generic;
-using Kairo.Client.Piece;
-using Kairo.Client.Base;
-using Kairo.Client.Util;
-using flash.geom;
-using flash.events;
-using Kairo.Client.Image;
 
-using UFO = Kairo.Client.Game.UFO;
-using Kairo.Client;
 
 namespace form
 {

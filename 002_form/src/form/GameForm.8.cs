@@ -1,4 +1,3 @@
-using Kairo;
 
 namespace form
 {

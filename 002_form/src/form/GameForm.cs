@@ -1,9 +1,6 @@
 using kairo;
 using kairo.unity;
 using kairo.unity.ui;
-using kairo.unity.ui.touch;
-using kairo.unity.io;
-using kairo.unity.io.network;
 
 using fukuya.main;
 

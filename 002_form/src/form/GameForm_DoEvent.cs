@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using kairo;
 using kairo.common;
-using kairo.common.data;
 using kairo.unity;
 	public partial class GameForm {
 

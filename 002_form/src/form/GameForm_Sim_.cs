@@ -1,5 +1,3 @@
-using util;
-using zEngine;
 
 namespace form
 {

@@ -1,7 +1,6 @@
 using System;
 
 using java.lang;
-using kairo.net;
 using kairo.unity.ui;
 using kairo.unity.form;
 using kairo.unity.surface;
@@ -9,6 +8,7 @@ using kairo.unity.util;
 
 using fukuya.main;
 using kairo.unity.m3d4.util3d;
+using surface;
 using kairo.unity.math;
 
 namespace form

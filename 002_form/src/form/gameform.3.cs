@@ -1,6 +1,3 @@
-using UnityEngine;
-using kcomponent;
-using kut;
 using fukuya.main;
 
 namespace form

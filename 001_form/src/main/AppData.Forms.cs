@@ -1,0 +1,29 @@
+using kairo.unity.form;
+using kairo.unity.ui;
+using form;
+
+namespace fukuya.main
+{
+	// The forms of the app and the soft-key labels they show.
+	public partial class AppData
+	{
+		// Soft-label texts; forms show two of them (left, right) and test them with IsPushSoftLabel.
+		public static readonly string[] softLabels_ = {
+			"メニュー", "決定", "はい", "戻る", "いいえ", "閉じる", "前へ", "次へ", "セーブ", "はじめから",
+			"スタート", "公式サイト", "終了", "前", "閉じる", "次", "選択", "購入", "詳細",
+		};
+
+		public GameForm frmGame_;
+		public FormBase frmTitle_;
+
+		// True when the soft button that shows label id on the top form was pushed this frame.
+		public bool IsPushSoftLabel(int id)
+		{
+			FormBase top = FormManager.GetInstance().GetTopForm();
+			if (top == null) return false;
+			Canvas canvas = Canvas.GetInstance();
+			return (top.softLabels_[0] == softLabels_[id] && canvas.CheckKeyPulse(SoftKey.KEY_LEFT))
+				|| (top.softLabels_[1] == softLabels_[id] && canvas.CheckKeyPulse(SoftKey.KEY_RIGHT));
+		}
+	}
+}

@@ -1,0 +1,21 @@
+// Stand-in for the maker's system dialog ids and soft keys (kairo.unity.ui): the ids are
+// indices of the app's soft-label texts (AppData.softLabels_).
+namespace kairo.unity.ui
+{
+	public static partial class DialogForm
+	{
+		public const int SYSTEM_MENU = 0;
+		public const int SYSTEM_CANCEL = 3;
+		public const int SYSTEM_SAVE = 8;
+		public const int SYSTEM_PLAY_NEW = 9;
+		public const int SYSTEM_NEW_START = 10;
+	}
+
+	public static partial class SoftKey
+	{
+		public const int INDEX_BACK = 3;
+		// The keys of the left and right soft buttons.
+		public const int KEY_LEFT = 1 << 21;
+		public const int KEY_RIGHT = 1 << 22;
+	}
+}
