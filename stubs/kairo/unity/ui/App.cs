@@ -17,7 +17,10 @@ namespace kairo.unity.ui
 		public static IApplication GetCurrentApp() { return current_ ??= new IApplication(); }
 		public static string GetProperty(string name) { return properties_.TryGetValue(name, out string v) ? v : ""; }
 
+		public string packageName_ = "fukuya";
+
 		public int GetScaleRatio(bool pad) { return scaleRatio_; }
+		public string GetPackageName() { return packageName_; }
 		public bool IsSide() { return side_; }
 		public void Terminate() { terminated_ = true; }
 	}

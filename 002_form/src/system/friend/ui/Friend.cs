@@ -2,7 +2,6 @@ using System;
 using java.lang;
 using kairo.unity.util;
 using java.io;
-using Object = kairo.unity.util.Object;
 
 namespace system.friend.ui
 {
