@@ -41,6 +41,11 @@ namespace form
 			return StringUtil.Replace(KairoText.LT(text), values);
 		}
 
+		public static string LT(string text, long value)
+		{
+			return LT(text, value.ToString());
+		}
+
 		// A font from "size, dx, dy" (blank parts keep the default).
 		public static Font LF(string spec)
 		{

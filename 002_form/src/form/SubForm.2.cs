@@ -15,6 +15,81 @@ namespace form
     /// </summary>
     public partial class SubForm : MyFormBase
     {
+		public override void  Draw(Graphics g)
+		{
+			base.Draw(g);
+
+			int x = x_;
+			int y = y_;
+			
+			// errorFunc_ records how far Draw got, so the last value set points at the step that
+			// was running when it failed.
+			errorFunc_ = 1010;
+			if(formMan_.GetForm(0) == apdat_.frmGame_){
+				// Element [2] of the configData_ row is the vertical offset added only when the
+				// game form is the first form.
+				y += configData_[type_][2];
+			}
+
+			errorFunc_ = 1011;
+			
+			int py = 0;
+			if (view_.GetGameWidth() > 240 || view_.GetGameHeight() > 240)
+			{
+				errorFunc_ = 1015;
+				FormBase form = formMan_.GetForm(0);
+				int formId = form.GetId();
+				
+				errorFunc_ = 1020;
+				if (formId == 2 && IsMenu())
+				{
+					py = 1;
+				}
+				else
+				{
+					py = 3;
+					// Centres the 240-wide layout, e.g. a 480-wide view gives x += 120. Height
+					// also leaves out 12 pixels, so a 480-high view gives y += 114.
+					x += (view_.GetGameWidth() - 240) / 2; // 中央揃え
+					y += (view_.GetGameHeight() - 240 - 12) / 2;
+				}
+				errorFunc_ = 1030;
+			}
+			
+			errorFunc_ = 1040;
+
+			bool isAndroid3 = IApplication.GetProperty("Platform").IndexOf("Android 3") != - 1;
+			bool isSide = IApplication.GetCurrentApp().IsSide();
+			// With a side orientation and a row offset of 3, this cancels the offset except on an
+			// "Android 3" platform, where it is kept.
+			if (!isAndroid3 && isSide != false && configData_[type_][2] == 3)
+			{
+				y = y - 3;
+			}
+
+			errorFunc_ = 1070;
+			FormBase morform = formMan_.GetTopForm();
+			
+			g.SetOrigin(x, y);
+			
+			errorFunc_ = 1080;
+			// The origin is reset in finally so a throw from _draw does not leave later drawing
+			// shifted.
+			try
+			{
+				_draw(g);
+			}
+			finally
+			{
+				g.SetOrigin(0, 0);
+				
+				// For 500 ms after touchInvalidTime_ is set, touch components are cleared on every
+				// frame so stale touches are dropped; a value of 0 turns this off.
+				if (touchInvalidTime_ != 0 && JSystem.CurrentTimeMillis() - touchInvalidTime_ < 500)
+					GameView.GetInstance().ClearTouchComponent();
+			}
+		}
+
         /// <summary>
         /// Draws whichever overlay matches type_; the TYPE_GAME branch also draws the side menu,
         /// catalogue, menu list, settings and town map according to GameForm.ModeMenu and
