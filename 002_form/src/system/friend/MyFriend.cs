@@ -1,7 +1,6 @@
 using System;
 using java.io;
 using system.friend.ui;
-using kairo.unity.form.ui;
 using kairo.unity.form;
 using kairo.unity.ui;
 using kairo.unity.util;

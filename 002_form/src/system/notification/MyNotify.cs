@@ -1,12 +1,6 @@
-using kairo.unity.constant;
 using kairo.unity.system.notification.ui;
 using kairo.unity.ui;
 using kairo.unity.form;
-using form;
-using Object = kairo.unity.util.Object;
-using Override = kairo.unity.util.Override;
-using Exception = kairo.unity.util.Exception;
-using kairo.unity.app;
 
 namespace system.notification
 {

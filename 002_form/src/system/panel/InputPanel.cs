@@ -1,4 +1,3 @@
-using form;
 using kairo.unity.system;
 using kairo.unity.form;
 using kfw.panel;

@@ -16,7 +16,7 @@ namespace system.billing.ui
 /**
  * 課金管理クラス
  */
-public abstract class BillingManager : StoreBase
+public abstract partial class BillingManager : StoreBase
 {
 	internal static new BillingManager instance_;
 	

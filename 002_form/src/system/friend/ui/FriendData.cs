@@ -4,16 +4,11 @@ using java.util;
 using java.io;
 using kairo.unity.util;
 using kairo.unity.system;
-using Object = kairo.unity.util.Object;
-using Override = kairo.unity.util.Override;
-using Exception = kairo.unity.util.Exception;
 
 using kairo.unity.system.lineup.ui;
-using kairo.unity.form.ui;
+using kairo.unity.form;
 using kairo.unity.ui;
-using kairo.unity.ui.util;
 using kairo.common.cfg;
-using form;
 using FriendForm = system.form.FriendForm;
 
 namespace system.friend.ui
@@ -357,7 +352,7 @@ namespace system.friend.ui
         public void CgiApproveFriend(String friendId)
         {
 		    if(!CheckRegistFriend()) throw new System.Exception();
-            String query_f = KairoBase.MakeQuery("friendid=", friendId);
+            String query_f = KairoBase.MakeQuery("friendid", friendId);
             String query_m = KairoBase.MakeQuery("max", JString.ValueOf(FRIEND_MAX));
             KairoBase.Connect("friend/friend_approve.php" + query_f + query_m);
         }
@@ -366,7 +361,7 @@ namespace system.friend.ui
         public void CgiRefuseFriend(String friendId)
         {
 		    if(!CheckRegistFriend()) throw new System.Exception();
-            String query_f = KairoBase.MakeQuery("friendid=", friendId);
+            String query_f = KairoBase.MakeQuery("friendid", friendId);
             KairoBase.Connect("friend/friend_refuse.php" + query_f);
         }
 
