@@ -41,7 +41,6 @@ namespace server
 		private static readonly HashSet<string> friends_ = new HashSet<string>();
 		private static readonly HashSet<string> paidOrders_ = new HashSet<string>();
 		private static readonly Random random_ = new Random();
-		private static HttpListener listener_;
 
 		// Starts answering at the setting's address; false when it cannot listen there.
 		public static bool Start() { return Start(KairoService.GetServerUrl()); }
@@ -52,15 +51,8 @@ namespace server
 			listener.Prefixes.Add(url);
 			try { listener.Start(); }
 			catch (HttpListenerException) { return false; }
-			listener_ = listener;
 			new Thread(() => Serve(listener)) { IsBackground = true }.Start();
 			return true;
-		}
-
-		public static void Stop()
-		{
-			if (listener_ != null) listener_.Close();
-			listener_ = null;
 		}
 
 		private static void Serve(HttpListener listener)

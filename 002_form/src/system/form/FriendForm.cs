@@ -10,7 +10,8 @@ using system.panel;
 namespace system.form
 {
 	/// <summary>
-	/// The friend screens FriendData opens, by number: 0 registering the friend name,
+	/// The friend screens FriendData opens, by number: 0 registering the friend name (then the
+	/// friend given, if any),
 	/// 2 the friend list, 4 a friend (applying to be friends), 12 the present for friends' play
 	/// time, 14 the present for new friends. Select acts, the right soft key closes.
 	/// </summary>
@@ -65,6 +66,8 @@ namespace system.form
 				if (!Connect(() => data.CgiRegistFriend(name, data.friSave_.ints[FriendData.FRISAVEI_MINUTE_MY].Get()))) return true;
 				data.SetFriendName(name);
 				KairoBase.GetInstance().Save();
+				// A friend given before the name was registered is shown next.
+				if (friend_ != null) return FormManager.GetInstance().ChangeCurrentForm(data.GetCurrentForm(friend_), false);
 			}
 			else if (type_ == 4)
 			{
