@@ -11,9 +11,9 @@ namespace system.form
 {
 	/// <summary>
 	/// The friend screens FriendData opens, by number: 0 registering the friend name (then the
-	/// friend given, if any),
-	/// 2 the friend list, 4 a friend (applying to be friends), 12 the present for friends' play
-	/// time, 14 the present for new friends. Select acts, the right soft key closes.
+	/// friend given, if any), 2 the friend list, 4 a friend (applying to be friends), 12 the
+	/// present for friends' play time, 14 the present for new friends. Select acts, the right
+	/// soft key closes.
 	/// </summary>
 	public class FriendForm : FormBase
 	{
