@@ -161,8 +161,10 @@ namespace Game.Tests
 			Assert.Equal(100, KairoBase.GetInstance().GetPaymentMoney());
 			Assert.True(item.provision_);
 			Assert.True(billing.GetReceipts()[0].IsConsume());
-			// The server's log holds no order left undelivered.
+			// The server's log holds the order as delivered, and none left undelivered.
 			Assert.Null(billing.ConnectGetMarketPurchase());
+			string delivered = java.lang.JString.New(Http.Connect(KairoService.GetInstance().MakeUrl("get_market_purchase.php" + KairoBase.MakeQuery("state", "1")), null, false));
+			Assert.StartsWith("coin100," + sold.GetOrderId() + "," + BillingItem.LS_COMPLETE + ",", delivered);
 		}
 
 		[Fact]
