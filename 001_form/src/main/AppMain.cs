@@ -1,9 +1,14 @@
 using System;
 using System.IO;
 using kairo.unity.form;
+using kairo.unity.system;
 using kairo.unity.ui;
 using kairo.unity.util;
 using surface;
+using system.billing;
+using system.friend;
+using system.lineup;
+using system.notification;
 using UnityEngine;
 
 namespace fukuya.main
@@ -27,7 +32,27 @@ namespace fukuya.main
 			GameView view = GameView.GetInstance();
 			FormManager formMan = FormManager.GetInstance();
 			formMan.RemoveAllForms();
+			RegistSystem();
 			return new PlayerLoop(view);
+		}
+
+		// The system managers: billing, friends, notifications, lineup; billing and friend data
+		// are kept by KairoBase's save. The local server stands in for the game's server.
+		private static void RegistSystem()
+		{
+			server.LocalServer.Start();
+			KairoBase kairoBase = KairoBase.GetInstance();
+			MyBilling billing = new MyBilling();
+			billing.Init(new string[0][]);
+			byte[] data = kairoBase.Read("billing");
+			if (data != null) billing.Load(data);
+			kairoBase.savers_["billing"] = billing.Write;
+			MyFriend friend = MyFriend.GetInstance();
+			data = kairoBase.Read("friend");
+			if (data != null) friend.Load(data);
+			kairoBase.savers_["friend"] = friend.Write;
+			MyNotify.GetInstance();
+			MyLineup.GetInstance();
 		}
 	}
 }
