@@ -1,0 +1,10 @@
+namespace fukuya.data
+{
+	// A clothing maker the shop can deal with.
+	public class Maker
+	{
+		public int id_;
+		public string name_;
+		public bool visible_;
+	}
+}

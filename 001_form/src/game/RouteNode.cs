@@ -1,0 +1,26 @@
+namespace game
+{
+	/// <summary>
+	/// A spot people walk through: the middle of a free floor cell, or a cell of the street
+	/// before the shop (TYPE_OUTSIDE). branches_ are the spots one step away.
+	/// </summary>
+	public class RouteNode
+	{
+		public const int TYPE_AISLE = 0;
+		public const int TYPE_OUTSIDE = 2;
+
+		public int x_, y_;
+		public int xi_, yi_;
+		public int type_;
+		public RouteNode[] branches_ = new RouteNode[0];
+
+		public RouteNode(int xi, int yi, int x, int y, int type)
+		{
+			xi_ = xi;
+			yi_ = yi;
+			x_ = x;
+			y_ = y;
+			type_ = type;
+		}
+	}
+}

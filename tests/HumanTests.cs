@@ -1,0 +1,109 @@
+using Xunit;
+using fukuya.main;
+using game;
+
+// The game keeps one AppData; tests that reset it must not run side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+	public class HumanTests
+	{
+		private readonly AppData apdat_;
+		private readonly Map map_;
+		private readonly MapChip rack_;
+
+		public HumanTests()
+		{
+			apdat_ = AppData.GetInstance();
+			apdat_.InitializeAppData();
+			map_ = apdat_.map_[1];
+			rack_ = map_.chips_[2][1];
+		}
+
+		// A man in the shop at its door: of the racks only the hanger rack has clothes for him.
+		private Human Customer()
+		{
+			Human h = new Human(apdat_.characters_[1]);
+			h.floor_ = 1;
+			h.inShop_ = true;
+			h.current_ = map_.entrance_.points_[0];
+			h.x_ = h.current_.x_;
+			h.y_ = h.current_.y_;
+			h.ChangeState(Human.STATE_MOVE);
+			apdat_.AddHuman(h);
+			return h;
+		}
+
+		private static int Run(Human h, int frames, System.Func<bool> until)
+		{
+			for (int i = 0; i < frames; i++)
+			{
+				if (until()) return i;
+				h.Update();
+			}
+			return frames;
+		}
+
+		[Fact]
+		public void CustomerWalksToRackAndTakesCloth()
+		{
+			Human h = Customer();
+			h.AddScript(Human.SCR_SEARCH_ROUTE);
+
+			h.Update();
+			Assert.Same(rack_, h.dstChip_);
+			Assert.True(h.route_.Size() > 1);
+
+			int frames = Run(h, 300, () => h.basket_.Size() > 0);
+			Assert.True(frames < 300);
+			Human.BasketItem item = (Human.BasketItem)h.basket_.ElementAt(0);
+			Assert.Same(rack_.cloth_, item.cloth_);
+			Assert.Equal(1, item.count_);
+			Assert.Equal(rack_.cloth_.price_, item.price_);
+			Assert.Equal(9, rack_.itemCount_);
+			Assert.True(rack_.GetPointIndex(h.current_) >= 0);
+			Assert.Equal(h.current_.x_, (int)h.x_);
+		}
+
+		[Fact]
+		public void CustomerPaysAtCounterAndGoesHome()
+		{
+			Human h = Customer();
+			h.basket_.AddElement(new Human.BasketItem(rack_.cloth_, 1, 1500));
+			h.searchCount_ = Human.SEARCH_MAX;
+			long money = apdat_.save_.lngs[0];
+			h.AddScript(Human.SCR_SEARCH_ROUTE);
+
+			int frames = Run(h, 1000, () => h.state_ == Human.STATE_HOME);
+			Assert.True(frames < 1000);
+			Assert.Equal(money + 1500, apdat_.save_.lngs[0]);
+			Assert.Equal(0, h.basket_.Size());
+			Assert.Equal(1, h.chara_.history_.Size());
+			Assert.False(h.inShop_);
+			Assert.True(h.dstChip_.home_);
+		}
+
+		[Fact]
+		public void CustomerGivesUpOnFullQueue()
+		{
+			for (int i = 0; i < rack_.points_.Length; i++)
+			{
+				for (int j = 0; j <= rack_.model_.queueMax_; j++) rack_.queue_[i].AddElement(new Human());
+			}
+			Human h = Customer();
+			h.AddScript(Human.SCR_SEARCH_ROUTE);
+
+			int frames = Run(h, 300, () => h.route_.Size() == 0 && rack_.GetPointIndex(h.current_) >= 0);
+			Assert.True(frames < 300);
+			h.Update();
+			Assert.NotSame(rack_, h.dstChip_);
+			for (int i = 0; i < rack_.points_.Length; i++) Assert.DoesNotContain(h, rack_.queue_[i]);
+
+			frames = Run(h, 1000, () => h.state_ == Human.STATE_HOME);
+			Assert.True(frames < 1000);
+			Assert.Equal(0, h.basket_.Size());
+			Assert.Equal(10, rack_.itemCount_);
+		}
+	}
+}
