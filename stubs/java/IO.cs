@@ -29,7 +29,7 @@ namespace java.io
 	{
 		private readonly byte[] buf_;
 		private int pos_;
-		public ByteArrayInputStream(byte[] buf) { buf_ = buf; }
+		public ByteArrayInputStream(byte[] buf) { buf_ = buf ?? new byte[0]; }
 		public override int Read() { return pos_ < buf_.Length ? buf_[pos_++] : -1; }
 		public override int Available() { return buf_.Length - pos_; }
 	}
