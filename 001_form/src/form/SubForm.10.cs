@@ -1,15 +1,13 @@
 using System;
 
-using kairo.common.lib;
 using kairo.common.cfg;
-using kairo.common.device;
+using kairo.unity.ui;
 using kairo.unity.form;
 
 using fukuya.main;
 using game;
 using fukuya.data;
 using java.util;
-using KairoLibrary;
 
 namespace form {
 	public partial class SubForm : MyFormBase

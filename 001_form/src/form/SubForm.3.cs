@@ -1,4 +1,3 @@
-using kairo.mui;
 using kairo.unity.ui;
 using kairo.unity.util;
 using kairo.unity.surface;
@@ -7,9 +6,7 @@ using fukuya.data;
 using game;
 
 using Form = form.GameForm;
-using GameMode = kairo.unity.ui.GameMode;
 using System;
-using fukuya.activity;
 
 namespace form
 {

@@ -3,12 +3,9 @@ using kairo.unity.ui;
 using kairo.unity.util;
 using fukuya.data;
 using fukuya.main;
-using jp.gr.java_conf.gabow.adventure;
 using game;
 using kairo;
 using kairo.unity;
-using jp.gr.java_conf.gabow.util;
-using kairo.unity.input;
 
 
 namespace form

@@ -7,7 +7,6 @@ using java.util;
 using fukuya.main;
 using fukuya.data;
 using game;
-using kairo.unity.ui.form;
 
 namespace form
 {

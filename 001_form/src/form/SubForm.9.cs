@@ -1,11 +1,9 @@
 using fukuya.data;
-using fukuya.effect;
 using fukuya.main;
 using game;
 using java.lang;
 using java.util;
 using kairo.common.cfg;
-using kairo.unity.edit;
 using kairo.unity.form;
 using kairo.unity.ui;
 using kairo.unity.util;

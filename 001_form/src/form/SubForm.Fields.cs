@@ -161,6 +161,8 @@ namespace form
 
 		public Talent talent_;
 
+		public TalentData talentData_;
+
 		private Vector talents_;
 
 		private Vector trophies_;

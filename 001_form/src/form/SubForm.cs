@@ -3,7 +3,6 @@ using java.lang;
 using java.util;
 using kairo.common.cfg;
 using kairo.unity;
-using kairo.unity.io;
 using kairo.unity.util;
 using kairo.unity.ui;
 using game;
@@ -21,6 +20,7 @@ namespace form
 		/// </summary>
 		public bool Init2()
 		{
+			InitLists();
 			if (type_ == 24)
 			{
 				characters_ = new Vector();

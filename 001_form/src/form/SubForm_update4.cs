@@ -2,7 +2,6 @@ using System;
 
 using kairo.unity;
 using kairo.unity.form;
-using kairo.unity.view.widget;
 using kairo.unity.util;
 
 using java.util;
