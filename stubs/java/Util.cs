@@ -4,17 +4,6 @@ using System;
 
 namespace java.util
 {
-	public partial class JRandom
-	{
-		private readonly Random random_;
-
-		public JRandom() { random_ = new Random(); }
-		public JRandom(long seed) { random_ = new Random((int)seed); }
-
-		// Any int, negative ones included.
-		public int NextInt() { return random_.Next(int.MinValue, int.MaxValue); }
-	}
-
 	public static partial class JTool
 	{
 		// A jagged array of type T (e.g. int[][]) with the given lengths, one per rank.
