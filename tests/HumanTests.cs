@@ -3,7 +3,6 @@ using fukuya.main;
 using game;
 
 // The game keeps one AppData; tests that reset it must not run side by side.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Game.Tests
 {
