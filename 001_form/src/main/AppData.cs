@@ -20,6 +20,15 @@ namespace fukuya.main
 		public const int EVENING_FRAME_TIME = 6;
 		public const int NIGHT_FRAME_TIME = 8;
 		public const int CLOSE_FRAME_TIME = 60;
+		// Passers-by on the street at most in each hour band, and the chance in 100 a tick that
+		// one more sets out.
+		public const int EARY_MORNING_PASSER_COUNT = 2;
+		public const int MORNING_PASSER_COUNT = 4;
+		public const int AFTERNOON_PASSER_COUNT = 6;
+		public const int EVENING_PASSER_COUNT = 5;
+		public const int NIGHT_PASSER_COUNT = 3;
+		public const int CLOSE_PASSER_COUNT = 1;
+		public const int PASSER_RATIO = 20;
 
 		// Speech bubbles (images of the bubble sheet) picked at random for an occasion.
 		public static readonly int[] FUKIDASHI_CUSTOMER_VISIT = new int[] { 0, 1, 2 };
