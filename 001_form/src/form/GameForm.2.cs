@@ -1,8 +1,6 @@
 namespace form {
-	using kairo.common;
-	using kairo.common.utl;
+	using kairo.unity.util;
 	using kairo.common.cfg;
-	using kairo.lib.imgdat;
 
 	using fukuya.main;
 	using fukuya.data;
@@ -13,7 +11,6 @@ namespace form {
 	using java.util;
 	using java.io;
 
-	using kairo.unity.core;
 
 	public partial class GameForm : MyFormBase {
 

@@ -27,7 +27,6 @@ namespace form
 		public const int BOTTOM_PANEL_HEIGHT = 50;
 		public const int BOTTOM_PANEL_Y = 190;
 
-		public static AppData apdat_;
 		Canvas canvas_;
 		FormManager formMan_;
 		SubForm menu_;
@@ -66,14 +65,6 @@ namespace form
 		int shoppersCount_;
 		int shoppersY_ = 191;
 
-		public GameForm() : base(2)
-		{
-			apdat_ = AppData.GetInstance();
-			canvas_ = Canvas.GetInstance();
-			formMan_ = FormManager.GetInstance();
-			random_ = new JRandom();
-		}
-
 		/// <summary>
 		/// The game starts or goes on from the data in apdat_: the shop view of the current
 		/// floor.
@@ -81,6 +72,10 @@ namespace form
 		public override bool Init()
 		{
 			base.Init();
+			apdat_ = AppData.GetInstance();
+			canvas_ = Canvas.GetInstance();
+			formMan_ = FormManager.GetInstance();
+			random_ = new JRandom();
 			menu_ = new SubForm(3);
 			dialog_ = null;
 			frame_ = 0;
@@ -237,6 +232,46 @@ namespace form
 				}
 				if (chip != from && chip.layout_ != 2) {
 					return chip;
+				}
+			}
+		}
+
+		/// <summary>
+		/// A customer sets out from the street for the shop (for chip, the stage, when given): a
+		/// visible customer character that is not out yet, from a random one on. null when every
+		/// one is out.
+		/// </summary>
+		Human AppearVisitor(MapChip chip)
+		{
+			int start = JMath.Abs(random_.NextInt()) % apdat_.characters_.Length;
+			for (int i = 0; i < apdat_.characters_.Length; i++) {
+				Character c = apdat_.characters_[(start + i) % apdat_.characters_.Length];
+				if (c == null || c.type_ != 0 || !c.visible_ || c.refCount_ > 0) {
+					continue;
+				}
+				Human h = new Human(c);
+				c.UpRefCount();
+				h.type_ = 0;
+				h.dstChip_ = chip;
+				h.AddScript(Human.SCR_SEARCH_OUTSIDE_ENTRANCE);
+				apdat_.customers_.AddElement(h);
+				apdat_.AddHuman(h);
+				return h;
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// The stage of map is over: its event staff go home and the stage is done (state 3,
+		/// cleared at midnight).
+		/// </summary>
+		void BackEventor(Map map)
+		{
+			map.ChangeStageState(3);
+			for (int i = 0; i < apdat_.eventer_[map.floor_].Length; i++) {
+				Human h = apdat_.eventer_[map.floor_][i];
+				if (h.state_ != 0) {
+					h.ForceBackHome();
 				}
 			}
 		}

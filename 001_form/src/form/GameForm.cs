@@ -1,20 +1,10 @@
 using System;
 using kairo.common.cfg;
 using fukuya.cfg;
-using kairo.common.obj;
 using kairo.unity.ui;
 using kairo.unity.form;
 using kairo.unity.util;
 using fukuya.main;
-using fukuya.obj.file;
-using kairo.unity.gamemain;
-using kairo.common.item;
-using kairo.unity.game.data;
-using TextCreater;
-using TextCreater.Battle;
-using TextCreater.StoryPlayer;
-using KMath;
-using kairo.unity.menu;
 using java.lang;
 
 namespace form

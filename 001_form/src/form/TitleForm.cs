@@ -19,6 +19,18 @@ namespace form
 		{
 		}
 
+		/// <summary>
+		/// The start's call: makes the shop form and the title (apdat_.frmGame_, frmTitle_) and
+		/// shows the title.
+		/// </summary>
+		public static bool Open()
+		{
+			AppData apdat = AppData.GetInstance();
+			apdat.frmGame_ = new GameForm();
+			apdat.frmTitle_ = new TitleForm();
+			return FormManager.GetInstance().ChangeCurrentForm(apdat.frmTitle_, true);
+		}
+
 		public override bool Init()
 		{
 			base.Init();
@@ -40,7 +52,7 @@ namespace form
 						return FormManager.GetInstance().ChangeCurrentForm(apdat_.frmGame_, true);
 					}
 				} else if (result == 1) {
-					apdat_.NewGame();
+					apdat_.InitializeAppData();
 					return FormManager.GetInstance().ChangeCurrentForm(apdat_.frmGame_, true);
 				} else if (result == 2) {
 					apdat_.DeleteGame();
