@@ -19,6 +19,8 @@ namespace game
 		public const int CHANGE_CLOTH_RATIO = 30;
 		// Frames a customer first in the counter queue takes to pay.
 		public const int COUNTER_PAY_FRAME = 30;
+		// Frames a customer spends picking at a rack.
+		public const int PICK_FRAME = 20;
 		// Frames a clerk takes to tidy a rack.
 		public const int REPAIR_FRAME = 60;
 		// Places a customer looks for before heading for the counter or home.
@@ -222,6 +224,10 @@ namespace game
 					dstChip_.itemCount_--;
 					basket_.AddElement(new BasketItem(dstChip_.cloth_, 1, dstChip_.GetPrice(true)));
 				}
+				// A while at the rack; what Reach queued after the pick follows, then the next
+				// place is looked for.
+				InsertScript(SCR_WAIT, PICK_FRAME, 0);
+				AddScript(SCR_SEARCH_ROUTE);
 				return true;
 			case SCR_MOVE:
 				if (Move(x_, y_, arg1, arg2, arg3))
