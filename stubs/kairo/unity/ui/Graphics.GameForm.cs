@@ -1,5 +1,5 @@
-// Stand-in for the maker's renderer (kairo.unity.ui.Graphics): a clip pushed with the flag that
-// keeps it inside the clip before (PopClip takes it off again).
+// Stand-in for the maker's renderer (kairo.unity.ui.Graphics): a clip pushed with a flag (keep it
+// inside the clip before) that only painting would use; PopClip takes it off again.
 namespace kairo.unity.ui
 {
 	public partial class Graphics
