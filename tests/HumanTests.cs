@@ -67,19 +67,18 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void CustomerPaysAtCounterAndGoesHome()
+		public void CustomerPaysForWhatItTookAndGoesHome()
 		{
 			Human h = Customer();
-			h.basket_.AddElement(new Human.BasketItem(rack_.cloth_, 1, 1500));
-			h.searchCount_ = Human.SEARCH_MAX;
 			long money = apdat_.save_.lngs[0];
 			h.AddScript(Human.SCR_SEARCH_ROUTE);
 
 			int frames = Run(h, 1000, () => h.state_ == Human.STATE_HOME);
 			Assert.True(frames < 1000);
-			Assert.Equal(money + 1500, apdat_.save_.lngs[0]);
+			Assert.Equal(money + rack_.cloth_.price_, apdat_.save_.lngs[0]);
 			Assert.Equal(0, h.basket_.Size());
 			Assert.Equal(1, h.chara_.history_.Size());
+			Assert.Same(rack_.cloth_, ((object[])h.chara_.history_.ElementAt(0))[0]);
 			Assert.False(h.inShop_);
 			Assert.True(h.dstChip_.home_);
 		}
