@@ -25,7 +25,7 @@ namespace fukuya.data
 		public bool visible_;
 		public Job job_;
 		public int visitCount_;
-		// Past purchases: object[] { Cloth, price }.
+		// Past purchases, the latest first: object[] { Cloth, count, price }.
 		public Vector history_ = new Vector();
 
 		public int GetHead(bool work)

@@ -517,7 +517,7 @@ namespace game
 				{
 					BasketItem item = (BasketItem)basket_.ElementAt(i);
 					total += item.price_ * item.count_;
-					chara_.history_.AddElement(new object[] { item.cloth_, item.price_ });
+					AddHistory(item);
 				}
 				apdat_.AddMoney(1, total);
 				SetEffect(EFFECT_USE_MONEY, total, EFFECT_PAY_MONEY_FRAME);
@@ -529,6 +529,23 @@ namespace game
 			}
 			RemoveScript(0);
 			return true;
+		}
+
+		// The purchase goes first in the history, one entry { cloth, count, price } a kind.
+		private void AddHistory(BasketItem item)
+		{
+			int count = item.count_;
+			for (int i = 0; i < chara_.history_.Size(); i++)
+			{
+				object[] objs = (object[])chara_.history_.ElementAt(i);
+				if (objs[0] == item.cloth_)
+				{
+					count += (int)objs[1];
+					chara_.history_.RemoveElementAt(i);
+					break;
+				}
+			}
+			chara_.history_.InsertElementAt(new object[] { item.cloth_, count, item.price_ }, 0);
 		}
 
 		// The work of a clerk's state: building and tidying move on by one a frame.
