@@ -22,7 +22,6 @@ namespace fukuya.data
 		public int bodyUpper_;
 		public int bodyLower_;
 		public int walkSpeed_;
-		public bool visible_;
 		public Job job_;
 		public int visitCount_;
 		// Past purchases, the latest first: object[] { Cloth, count, price }.

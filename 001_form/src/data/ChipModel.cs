@@ -18,13 +18,11 @@ namespace fukuya.data
 		public int cellWidth_;
 		public int cellHeight_;
 		public int queueMax_;
-		public int buildCost_;
 		// Frames one clerk of speed 100 needs to build it.
 		public int buildTime_;
 		// What a customer pays to use a tenant (0: free).
 		public int price_;
 		public int rewardMedal_;
 		public int fukidashi_;
-		public bool visible_;
 	}
 }

@@ -14,13 +14,6 @@ namespace fukuya.data
 		public int imgUpper_;
 		public int imgLower_;
 		public int price_;
-		public int primeCost_;
-		public bool visible_;
-
-		public int GetPrimeCost()
-		{
-			return primeCost_;
-		}
 
 		public bool IsFor(int gender)
 		{

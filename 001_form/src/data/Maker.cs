@@ -5,6 +5,5 @@ namespace fukuya.data
 	{
 		public int id_;
 		public string name_;
-		public bool visible_;
 	}
 }

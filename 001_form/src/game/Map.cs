@@ -21,7 +21,6 @@ namespace game
 
 		public int floor_;
 		public bool enable_;
-		public int floorType_;
 		public int width_, height_;
 		// [yi][xi]: the chip covering the cell, or null.
 		public MapChip[][] chips_;
@@ -34,7 +33,6 @@ namespace game
 		public MapChip[] homes_ = new MapChip[0];
 
 		public int stage_ = int.MaxValue;
-		public int stageState_;
 		public int stageReach_;
 		public bool[][] seat_;
 
@@ -89,7 +87,7 @@ namespace game
 				for (int x = 0; x < width_; x++)
 				{
 					if (chips_[y][x] != null) continue;
-					nodes[y][x] = route_.AddNode(new RouteNode(x, y, GetCellX(x, y), GetCellY(x, y), RouteNode.TYPE_AISLE));
+					nodes[y][x] = route_.AddNode(new RouteNode(GetCellX(x, y), GetCellY(x, y), RouteNode.TYPE_AISLE));
 					if (x > 0 && nodes[y][x - 1] != null) route_.Link(nodes[y][x - 1], nodes[y][x]);
 					if (y > 0 && nodes[y - 1][x] != null) route_.Link(nodes[y - 1][x], nodes[y][x]);
 				}
@@ -124,7 +122,7 @@ namespace game
 
 			for (int x = 0; x < width_; x++)
 			{
-				nodes[height_][x] = route_.AddNode(new RouteNode(x, height_, GetCellX(x, height_), GetCellY(x, height_), RouteNode.TYPE_OUTSIDE));
+				nodes[height_][x] = route_.AddNode(new RouteNode(GetCellX(x, height_), GetCellY(x, height_), RouteNode.TYPE_OUTSIDE));
 				if (x > 0) route_.Link(nodes[height_][x - 1], nodes[height_][x]);
 			}
 			RouteNode inside = nodes[entrance_.yi_ - 1][entrance_.xi_];

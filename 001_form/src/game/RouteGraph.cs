@@ -40,16 +40,6 @@ namespace game
 			return null;
 		}
 
-		public RouteNode GetRouteNodeByCell(int xi, int yi)
-		{
-			for (int i = 0; i < nodes_.Size(); i++)
-			{
-				RouteNode node = (RouteNode)nodes_.ElementAt(i);
-				if (node.xi_ == xi && node.yi_ == yi) return node;
-			}
-			return null;
-		}
-
 		/// <summary>
 		/// Breadth-first search from from to to. The route leaves out from itself; standing on to
 		/// already gives { to }. null when to cannot be reached.

@@ -10,14 +10,11 @@ namespace game
 		public const int TYPE_OUTSIDE = 2;
 
 		public int x_, y_;
-		public int xi_, yi_;
 		public int type_;
 		public RouteNode[] branches_ = new RouteNode[0];
 
-		public RouteNode(int xi, int yi, int x, int y, int type)
+		public RouteNode(int x, int y, int type)
 		{
-			xi_ = xi;
-			yi_ = yi;
 			x_ = x;
 			y_ = y;
 			type_ = type;

@@ -56,12 +56,10 @@ namespace fukuya.main
 				m.cellWidth_ = I(f[5]);
 				m.cellHeight_ = I(f[6]);
 				m.queueMax_ = I(f[7]);
-				m.buildCost_ = I(f[8]);
-				m.buildTime_ = I(f[9]);
-				m.price_ = I(f[10]);
-				m.rewardMedal_ = I(f[11]);
-				m.fukidashi_ = I(f[12]);
-				m.visible_ = true;
+				m.buildTime_ = I(f[8]);
+				m.price_ = I(f[9]);
+				m.rewardMedal_ = I(f[10]);
+				m.fukidashi_ = I(f[11]);
 			}
 			makers_ = new Maker[MaxId(makers) + 1];
 			foreach (string[] f in makers)
@@ -69,7 +67,6 @@ namespace fukuya.main
 				Maker m = new Maker();
 				m.id_ = I(f[0]);
 				m.name_ = f[1];
-				m.visible_ = true;
 				makers_[m.id_] = m;
 			}
 			clothes_ = new Cloth[MaxId(clothes) + 1];
@@ -83,8 +80,6 @@ namespace fukuya.main
 				c.imgUpper_ = I(f[4]);
 				c.imgLower_ = I(f[5]);
 				c.price_ = I(f[6]);
-				c.primeCost_ = I(f[7]);
-				c.visible_ = true;
 				clothes_[c.id_] = c;
 			}
 			jobs_ = new Job[MaxId(jobs) + 1];
@@ -109,8 +104,7 @@ namespace fukuya.main
 				c.bodyUpper_ = I(f[5]);
 				c.bodyLower_ = I(f[6]);
 				c.walkSpeed_ = I(f[7]);
-				c.visible_ = f[8] == "1";
-				c.job_ = I(f[9]) == -1 ? null : jobs_[I(f[9])];
+				c.job_ = I(f[8]) == -1 ? null : jobs_[I(f[8])];
 				characters_[c.id_] = c;
 			}
 			map_ = new Map[MaxId(floors) + 1];

@@ -44,17 +44,16 @@ namespace fukuya.main
 		public const int SAVE_INTS = 160;
 		public const int SYSSAVE_INTS = 32;
 
-		public const int PASSER_MAX = 8;
 		public const string GAME_DATA_FILE = "gamedata.txt";
 
 		private static AppData instance_;
 		private static JRandom random_ = new JRandom();
 
 		public Property save_;
-		public Property sysSave_;
+		// The settings: kept over new games.
+		public Property sysSave_ = new Property(new int[SYSSAVE_INTS], new long[4], new string[4], new byte[8][]);
 
 		public Map[] map_;
-		public int floor_;
 		public ChipModel[] models_;
 		public Maker[] makers_;
 		public Cloth[] clothes_;
@@ -64,11 +63,6 @@ namespace fukuya.main
 
 		public Vector allHumans_ = new Vector();
 		public Vector allEquipments_ = new Vector();
-		public Vector customers_ = new Vector();
-		public Human[] passers_ = new Human[0];
-		public Human[][] clerks_ = new Human[0][];
-		public int customerCount_;
-		public bool openShop_;
 
 		public static AppData GetInstance()
 		{
@@ -92,32 +86,14 @@ namespace fukuya.main
 		public void InitializeAppData()
 		{
 			save_ = new Property(new int[SAVE_INTS], new long[20], new string[4], new byte[8][]);
-			sysSave_ = new Property(new int[SYSSAVE_INTS], new long[4], new string[4], new byte[8][]);
 			save_.ints[7] = 7 * 3600;
-			save_.ints[53] = -1;
 			save_.ints[SAVEI_CLEANLINESS] = 100;
-			save_.strs[0] = "";
 			allHumans_ = new Vector();
 			allEquipments_ = new Vector();
-			customers_ = new Vector();
-			customerCount_ = 0;
-			openShop_ = false;
-			floor_ = 1;
 			LoadGameData(System.IO.Path.Combine(System.AppContext.BaseDirectory, GAME_DATA_FILE));
 			for (int i = 0; i < map_.Length; i++)
 			{
 				map_[i].MakeRoute();
-			}
-			passers_ = new Human[PASSER_MAX];
-			for (int i = 0; i < passers_.Length; i++)
-			{
-				passers_[i] = new Human();
-				AddHuman(passers_[i]);
-			}
-			clerks_ = new Human[map_.Length][];
-			for (int i = 0; i < clerks_.Length; i++)
-			{
-				clerks_[i] = new Human[0];
 			}
 		}
 
