@@ -304,10 +304,6 @@ namespace game
 					chara_.job_ = job;
 					bodyUpper_ = chara_.GetBodyUpper(true);
 					bodyLower_ = chara_.GetBodyLower(true);
-					SetEffect(EFFECT_HIGH_TENSION, 0, EFFECT_HIGH_TENSION_FRAME);
-					fukidashi_ = AppData.FUKIDASHI_CHANGE_JOB[AppData.Random(AppData.FUKIDASHI_CHANGE_JOB.Length)];
-					fukidashiFrame_ = 20;
-					fukidashiWait_ = 60;
 				}
 				return true;
 			default:

@@ -34,7 +34,6 @@ namespace fukuya.main
 		public static readonly int[] FUKIDASHI_CUSTOMER_VISIT = new int[] { 0, 1, 2 };
 		public static readonly int[] FUKIDASHI_BUILD_RACK = new int[] { 10, 11 };
 		public static readonly int[] FUKIDASHI_REPAIR_RACK = new int[] { 12, 13 };
-		public static readonly int[] FUKIDASHI_CHANGE_JOB = new int[] { 20, 21, 22 };
 
 		// save_: ints[4] year, [5] month, [6] week of the month, [7] second of the day,
 		// lngs[0] money, lngs[6..11] income and lngs[12..17] expenses of the year by kind 1..6.
