@@ -40,6 +40,8 @@ namespace Game.Tests
 			for (int i = 0; i < frames; i++)
 			{
 				if (until()) return i;
+				// As the game loop does each frame.
+				Human.snSearchRouteCount = 0;
 				h.Update();
 			}
 			return frames;
@@ -51,7 +53,7 @@ namespace Game.Tests
 			Human h = Customer();
 			h.AddScript(Human.SCR_SEARCH_ROUTE);
 
-			h.Update();
+			Run(h, 1, () => false);
 			Assert.Same(rack_, h.dstChip_);
 			Assert.True(h.route_.Size() > 1);
 
@@ -95,7 +97,7 @@ namespace Game.Tests
 
 			int frames = Run(h, 300, () => h.route_.Size() == 0 && rack_.GetPointIndex(h.current_) >= 0);
 			Assert.True(frames < 300);
-			h.Update();
+			Run(h, 1, () => false);
 			Assert.NotSame(rack_, h.dstChip_);
 			for (int i = 0; i < rack_.points_.Length; i++) Assert.DoesNotContain(h, rack_.queue_[i]);
 

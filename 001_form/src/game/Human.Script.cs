@@ -23,6 +23,8 @@ namespace game
 		public const int PICK_FRAME = 20;
 		// Frames a clerk takes to tidy a rack.
 		public const int REPAIR_FRAME = 60;
+		// Searches for a place all people may start in one frame.
+		public const int SEARCH_ROUTE_PER_FRAME = 4;
 		// Places a customer looks for before heading for the counter or home.
 		public const int SEARCH_MAX = 4;
 
@@ -185,6 +187,12 @@ namespace game
 				ScriptMoveRoute(arg1);
 				return false;
 			case SCR_SEARCH_ROUTE:
+				// Searches are shared out over the frames; the game loop resets the count.
+				if (snSearchRouteCount >= SEARCH_ROUTE_PER_FRAME)
+				{
+					return false;
+				}
+				snSearchRouteCount++;
 				RemoveScript(0);
 				ScriptSearchRoute();
 				return true;

@@ -8,6 +8,9 @@ namespace game
 	/// </summary>
 	public class RouteGraph
 	{
+		// Searches made since the game loop last reset it.
+		public static int _sCount;
+
 		public Vector nodes_ = new Vector();
 
 		public RouteNode AddNode(RouteNode node)
@@ -46,6 +49,7 @@ namespace game
 		/// </summary>
 		public Vector Search(RouteNode from, RouteNode to)
 		{
+			_sCount++;
 			if (from == null || to == null) return null;
 			Vector route = new Vector();
 			if (from == to)
