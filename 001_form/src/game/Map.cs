@@ -132,7 +132,8 @@ namespace game
 			homes_ = new MapChip[2];
 			for (int i = 0; i < homes_.Length; i++)
 			{
-				homes_[i] = new MapChip(this, null, i == 0 ? -1 : width_, height_, 0);
+				// Off the grid: column -1 keeps a saved walker's goal from being looked up in chips_.
+				homes_[i] = new MapChip(this, null, -1, height_, 0);
 				homes_[i].home_ = true;
 				RouteNode end = nodes[height_][i == 0 ? 0 : width_ - 1];
 				homes_[i].SetPoints(new RouteNode[] { end }, new RouteNode[] { end });
