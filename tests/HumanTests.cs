@@ -39,6 +39,8 @@ namespace Game.Tests
 			for (int i = 0; i < frames; i++)
 			{
 				if (until()) return i;
+				// As the game loop does each frame.
+				Human.snSearchRouteCount = 0;
 				h.Update();
 			}
 			return frames;
@@ -50,7 +52,7 @@ namespace Game.Tests
 			Human h = Customer();
 			h.AddScript(Human.SCR_SEARCH_ROUTE);
 
-			h.Update();
+			Run(h, 1, () => false);
 			Assert.Same(rack_, h.dstChip_);
 			Assert.True(h.route_.Size() > 1);
 
@@ -66,19 +68,18 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void CustomerPaysAtCounterAndGoesHome()
+		public void CustomerPaysForWhatItTookAndGoesHome()
 		{
 			Human h = Customer();
-			h.basket_.AddElement(new Human.BasketItem(rack_.cloth_, 1, 1500));
-			h.searchCount_ = Human.SEARCH_MAX;
 			long money = apdat_.save_.lngs[0];
 			h.AddScript(Human.SCR_SEARCH_ROUTE);
 
 			int frames = Run(h, 1000, () => h.state_ == Human.STATE_HOME);
 			Assert.True(frames < 1000);
-			Assert.Equal(money + 1500, apdat_.save_.lngs[0]);
+			Assert.Equal(money + rack_.cloth_.price_, apdat_.save_.lngs[0]);
 			Assert.Equal(0, h.basket_.Size());
 			Assert.Equal(1, h.chara_.history_.Size());
+			Assert.Same(rack_.cloth_, ((object[])h.chara_.history_.ElementAt(0))[0]);
 			Assert.False(h.inShop_);
 			Assert.True(h.dstChip_.home_);
 		}
@@ -95,7 +96,7 @@ namespace Game.Tests
 
 			int frames = Run(h, 300, () => h.route_.Size() == 0 && rack_.GetPointIndex(h.current_) >= 0);
 			Assert.True(frames < 300);
-			h.Update();
+			Run(h, 1, () => false);
 			Assert.NotSame(rack_, h.dstChip_);
 			for (int i = 0; i < rack_.points_.Length; i++) Assert.DoesNotContain(h, rack_.queue_[i]);
 

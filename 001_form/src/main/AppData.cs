@@ -34,7 +34,6 @@ namespace fukuya.main
 		public static readonly int[] FUKIDASHI_CUSTOMER_VISIT = new int[] { 0, 1, 2 };
 		public static readonly int[] FUKIDASHI_BUILD_RACK = new int[] { 10, 11 };
 		public static readonly int[] FUKIDASHI_REPAIR_RACK = new int[] { 12, 13 };
-		public static readonly int[] FUKIDASHI_CHANGE_JOB = new int[] { 20, 21, 22 };
 
 		// save_: ints[4] year, [5] month, [6] week of the month, [7] second of the day,
 		// lngs[0] money, lngs[6..11] income and lngs[12..17] expenses of the year by kind 1..6.
@@ -44,17 +43,16 @@ namespace fukuya.main
 		public const int SAVE_INTS = 160;
 		public const int SYSSAVE_INTS = 32;
 
-		public const int PASSER_MAX = 8;
 		public const string GAME_DATA_FILE = "gamedata.txt";
 
 		private static AppData instance_;
 		private static JRandom random_ = new JRandom();
 
 		public Property save_;
-		public Property sysSave_;
+		// The settings: kept over new games.
+		public Property sysSave_ = new Property(new int[SYSSAVE_INTS], new long[4], new string[4], new byte[8][]);
 
 		public Map[] map_;
-		public int floor_;
 		public ChipModel[] models_;
 		public Maker[] makers_;
 		public Cloth[] clothes_;
@@ -64,11 +62,6 @@ namespace fukuya.main
 
 		public Vector allHumans_ = new Vector();
 		public Vector allEquipments_ = new Vector();
-		public Vector customers_ = new Vector();
-		public Human[] passers_ = new Human[0];
-		public Human[][] clerks_ = new Human[0][];
-		public int customerCount_;
-		public bool openShop_;
 
 		public static AppData GetInstance()
 		{
@@ -92,32 +85,14 @@ namespace fukuya.main
 		public void InitializeAppData()
 		{
 			save_ = new Property(new int[SAVE_INTS], new long[20], new string[4], new byte[8][]);
-			sysSave_ = new Property(new int[SYSSAVE_INTS], new long[4], new string[4], new byte[8][]);
 			save_.ints[7] = 7 * 3600;
-			save_.ints[53] = -1;
 			save_.ints[SAVEI_CLEANLINESS] = 100;
-			save_.strs[0] = "";
 			allHumans_ = new Vector();
 			allEquipments_ = new Vector();
-			customers_ = new Vector();
-			customerCount_ = 0;
-			openShop_ = false;
-			floor_ = 1;
 			LoadGameData(System.IO.Path.Combine(System.AppContext.BaseDirectory, GAME_DATA_FILE));
 			for (int i = 0; i < map_.Length; i++)
 			{
 				map_[i].MakeRoute();
-			}
-			passers_ = new Human[PASSER_MAX];
-			for (int i = 0; i < passers_.Length; i++)
-			{
-				passers_[i] = new Human();
-				AddHuman(passers_[i]);
-			}
-			clerks_ = new Human[map_.Length][];
-			for (int i = 0; i < clerks_.Length; i++)
-			{
-				clerks_[i] = new Human[0];
 			}
 		}
 
