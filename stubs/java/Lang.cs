@@ -39,7 +39,7 @@ namespace java.lang
 		public static string New(byte[] bytes, int offset, int length) { return Encoding.UTF8.GetString(bytes, offset, length); }
 	}
 
-	public static partial class JInteger
+	public partial class JInteger
 	{
 		public const int MAX_VALUE = int.MaxValue;
 		public const int MIN_VALUE = int.MinValue;

@@ -544,12 +544,12 @@ namespace game
 				object[] objs = (object[])chara_.history_.ElementAt(i);
 				if (objs[0] == item.cloth_)
 				{
-					count += (int)objs[1];
+					count += ((JInteger)objs[1]).IntValue();
 					chara_.history_.RemoveElementAt(i);
 					break;
 				}
 			}
-			chara_.history_.InsertElementAt(new object[] { item.cloth_, count, item.price_ }, 0);
+			chara_.history_.InsertElementAt(new object[] { item.cloth_, new JInteger(count), new JInteger(item.price_) }, 0);
 		}
 
 		// The work of a clerk's state: building and tidying move on by one a frame.

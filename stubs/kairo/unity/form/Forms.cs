@@ -56,18 +56,33 @@ namespace kairo.unity.form
 		}
 
 		public bool Pop() { return forms_.Count > 0 && Pop(forms_[forms_.Count - 1]); }
-		public bool Pop(FormBase form) { forms_.Remove(form); return true; }
+		public bool Pop(FormBase form)
+		{
+			if (!forms_.Contains(form)) return false;
+			form.processMode_ = FormBase.PROCESS_FINISH;
+			form.Finish();
+			bool top = GetTopForm() == form;
+			forms_.Remove(form);
+			if (top && GetTopForm() != null) GetTopForm().Resume();
+			return true;
+		}
 
 		// Replaces the form on top (the whole stack when clear) with the given one.
 		public bool ChangeCurrentForm(FormBase form, bool clear)
 		{
-			if (clear) forms_.Clear();
-			else if (forms_.Count > 0) forms_.RemoveAt(forms_.Count - 1);
+			if (clear) RemoveAllForms();
+			else if (forms_.Count > 0) Pop(forms_[forms_.Count - 1]);
 			return Push(form);
 		}
 
 		// With no form left the app has ended.
-		public bool RemoveAllForms() { forms_.Clear(); return false; }
+		public bool RemoveAllForms()
+		{
+			foreach (FormBase f in forms_) f.processMode_ = FormBase.PROCESS_FINISH;
+			for (int i = forms_.Count - 1; i >= 0; i--) forms_[i].Finish();
+			forms_.Clear();
+			return false;
+		}
 
 		public FormBase GetTopForm() { return forms_.Count > 0 ? forms_[forms_.Count - 1] : null; }
 		public FormBase GetCurrentForm() { return current_ ?? GetTopForm(); }

@@ -1,4 +1,4 @@
-// Stand-in for the maker's system dialog ids and soft keys (kairo.unity.ui): the ids are
+// Stand-in for the maker's system dialog ids and soft keys (kairo.unity.ui, kairo.unity.form): the ids are
 // indices of the app's soft-label texts (AppData.softLabels_).
 namespace kairo.unity.ui
 {
@@ -10,7 +10,10 @@ namespace kairo.unity.ui
 		public const int SYSTEM_PLAY_NEW = 9;
 		public const int SYSTEM_NEW_START = 10;
 	}
+}
 
+namespace kairo.unity.form
+{
 	public static partial class SoftKey
 	{
 		public const int INDEX_BACK = 3;
