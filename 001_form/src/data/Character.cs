@@ -8,7 +8,7 @@ namespace fukuya.data
 	/// A person of the town: a customer (type 0), a clerk (type 1) or one of the shop's helpers.
 	/// The look is kept as image numbers; a job may put a uniform over the own clothes.
 	/// </summary>
-	public class Character
+	public partial class Character
 	{
 		// One walking step per direction (up, right, down, left) on the slanted floor.
 		public static readonly int[][] ROUTE_VECTOR = new int[][] {

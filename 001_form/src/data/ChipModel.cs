@@ -4,7 +4,7 @@ namespace fukuya.data
 	/// The kind of a thing placed on a floor: a rack (buildCategory_ 0), an equipment or a tenant,
 	/// or a fixture of the shop (entrance, counter, stairs). build_: the player builds it.
 	/// </summary>
-	public class ChipModel
+	public partial class ChipModel
 	{
 		// Where the customer stands inside a fitting room, per layout, in the chip's own pixels.
 		public static readonly int[][] WORKPOINT_FITTING_ROOM = new int[][] {

@@ -4,7 +4,7 @@ namespace fukuya.data
 	/// An article a maker supplies. imgUpper_ / imgLower_ are the body images it puts on the
 	/// wearer (-1: that half is not covered).
 	/// </summary>
-	public class Cloth
+	public partial class Cloth
 	{
 		public int id_;
 		public string name_;

@@ -4,7 +4,7 @@ namespace fukuya.data
 	/// A trade a customer can take up. Its uniform is a body image pair (-1: not part of the
 	/// uniform); trying on a cloth of that image can change the customer's job.
 	/// </summary>
-	public class Job
+	public partial class Job
 	{
 		public int id_;
 		public string name_;

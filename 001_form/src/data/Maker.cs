@@ -1,7 +1,7 @@
 namespace fukuya.data
 {
 	// A clothing maker the shop can deal with.
-	public class Maker
+	public partial class Maker
 	{
 		public int id_;
 		public string name_;

@@ -10,7 +10,7 @@ namespace game
 	/// GetCellY), the chips on it, the walkable spots between them (route_), and on the ground
 	/// floor the street before the shop, whose ends are the homes of the passers-by.
 	/// </summary>
-	public class Map
+	public partial class Map
 	{
 		public static readonly string[] FLOOR_NAME = new string[] { "B1F", "1F", "2F", "3F" };
 

@@ -8,7 +8,7 @@ namespace game
 	/// and stock, the spots customers use (points_, one queue of humans each) and the spots its
 	/// clerks work from (clerkPoints_). Home chips stand for the ends of the street.
 	/// </summary>
-	public class MapChip
+	public partial class MapChip
 	{
 		public const int STATE_NORMAL = 0;
 		public const int STATE_REPAIR = 5;

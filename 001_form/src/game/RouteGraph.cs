@@ -6,7 +6,7 @@ namespace game
 	/// The walkable spots of one floor and their links. Search finds the shortest route between
 	/// two spots, kept as Human keeps it: the goal first and the next step last.
 	/// </summary>
-	public class RouteGraph
+	public partial class RouteGraph
 	{
 		// Searches made since the game loop last reset it.
 		public static int _sCount;

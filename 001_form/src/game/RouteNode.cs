@@ -4,7 +4,7 @@ namespace game
 	/// A spot people walk through: the middle of a free floor cell, or a cell of the street
 	/// before the shop (TYPE_OUTSIDE). branches_ are the spots one step away.
 	/// </summary>
-	public class RouteNode
+	public partial class RouteNode
 	{
 		public const int TYPE_AISLE = 0;
 		public const int TYPE_OUTSIDE = 2;

@@ -1,7 +1,7 @@
 namespace game
 {
 	// The show stage: where its viewers sit, row by row, as offsets from the spot they reach.
-	public class Stage
+	public partial class Stage
 	{
 		public static readonly int[][][] SEAT_POINTS = new int[][][] {
 			new int[][] { new int[] { -12, 6 }, new int[] { 0, 12 }, new int[] { 12, 18 } },

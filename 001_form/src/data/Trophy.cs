@@ -1,0 +1,7 @@
+namespace fukuya.data
+{
+	// A trophy the shop can win.
+	public partial class Trophy
+	{
+	}
+}

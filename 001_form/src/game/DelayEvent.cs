@@ -1,0 +1,7 @@
+namespace game
+{
+	// A script to run once its time has come.
+	public partial class DelayEvent
+	{
+	}
+}
