@@ -23,6 +23,8 @@ namespace game
 		public const int PICK_FRAME = 20;
 		// Frames a clerk takes to tidy a rack.
 		public const int REPAIR_FRAME = 60;
+		// Searches for a place all people may start in one frame.
+		public const int SEARCH_ROUTE_PER_FRAME = 4;
 		// Places a customer looks for before heading for the counter or home.
 		public const int SEARCH_MAX = 4;
 
@@ -185,6 +187,12 @@ namespace game
 				ScriptMoveRoute(arg1);
 				return false;
 			case SCR_SEARCH_ROUTE:
+				// Searches are shared out over the frames; the game loop resets the count.
+				if (snSearchRouteCount >= SEARCH_ROUTE_PER_FRAME)
+				{
+					return false;
+				}
+				snSearchRouteCount++;
 				RemoveScript(0);
 				ScriptSearchRoute();
 				return true;
@@ -304,10 +312,6 @@ namespace game
 					chara_.job_ = job;
 					bodyUpper_ = chara_.GetBodyUpper(true);
 					bodyLower_ = chara_.GetBodyLower(true);
-					SetEffect(EFFECT_HIGH_TENSION, 0, EFFECT_HIGH_TENSION_FRAME);
-					fukidashi_ = AppData.FUKIDASHI_CHANGE_JOB[AppData.Random(AppData.FUKIDASHI_CHANGE_JOB.Length)];
-					fukidashiFrame_ = 20;
-					fukidashiWait_ = 60;
 				}
 				return true;
 			default:
@@ -517,7 +521,7 @@ namespace game
 				{
 					BasketItem item = (BasketItem)basket_.ElementAt(i);
 					total += item.price_ * item.count_;
-					chara_.history_.AddElement(new object[] { item.cloth_, item.price_ });
+					AddHistory(item);
 				}
 				apdat_.AddMoney(1, total);
 				SetEffect(EFFECT_USE_MONEY, total, EFFECT_PAY_MONEY_FRAME);
@@ -529,6 +533,23 @@ namespace game
 			}
 			RemoveScript(0);
 			return true;
+		}
+
+		// The purchase goes first in the history, one entry { cloth, count, price } a kind.
+		private void AddHistory(BasketItem item)
+		{
+			int count = item.count_;
+			for (int i = 0; i < chara_.history_.Size(); i++)
+			{
+				object[] objs = (object[])chara_.history_.ElementAt(i);
+				if (objs[0] == item.cloth_)
+				{
+					count += (int)objs[1];
+					chara_.history_.RemoveElementAt(i);
+					break;
+				}
+			}
+			chara_.history_.InsertElementAt(new object[] { item.cloth_, count, item.price_ }, 0);
 		}
 
 		// The work of a clerk's state: building and tidying move on by one a frame.

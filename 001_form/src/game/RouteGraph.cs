@@ -8,6 +8,9 @@ namespace game
 	/// </summary>
 	public class RouteGraph
 	{
+		// Searches made since the game loop last reset it.
+		public static int _sCount;
+
 		public Vector nodes_ = new Vector();
 
 		public RouteNode AddNode(RouteNode node)
@@ -40,22 +43,13 @@ namespace game
 			return null;
 		}
 
-		public RouteNode GetRouteNodeByCell(int xi, int yi)
-		{
-			for (int i = 0; i < nodes_.Size(); i++)
-			{
-				RouteNode node = (RouteNode)nodes_.ElementAt(i);
-				if (node.xi_ == xi && node.yi_ == yi) return node;
-			}
-			return null;
-		}
-
 		/// <summary>
 		/// Breadth-first search from from to to. The route leaves out from itself; standing on to
 		/// already gives { to }. null when to cannot be reached.
 		/// </summary>
 		public Vector Search(RouteNode from, RouteNode to)
 		{
+			_sCount++;
 			if (from == null || to == null) return null;
 			Vector route = new Vector();
 			if (from == to)
