@@ -1,5 +1,5 @@
-// Stand-in for the maker's Java compatibility layer (java.util): random numbers and the
-// helper that makes rectangular jagged arrays.
+// Stand-in for the maker's Java compatibility layer (java.util): the helper that makes
+// rectangular jagged arrays.
 using System;
 
 namespace java.util
