@@ -1,7 +1,12 @@
 namespace fukuya.data
 {
-	// A trophy the shop can win.
+	// A trophy the shop can win; visible_ once won, new_ until the list has shown it.
 	public partial class Trophy
 	{
+		public int id_;
+		public string name_;
+		public string explain_;
+		public bool visible_;
+		public bool new_;
 	}
 }

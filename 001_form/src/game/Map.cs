@@ -22,7 +22,8 @@ namespace game
 		public int floor_;
 		public bool enable_;
 		public int width_, height_;
-		// [yi][xi]: the chip covering the cell, or null.
+		// [yi][xi]: the chip of the cell: one without a model when it is empty, one whose parent_
+		// is the chip at the top left cell where a larger model covers it.
 		public MapChip[][] chips_;
 		public RouteGraph route_ = new RouteGraph();
 
@@ -45,6 +46,10 @@ namespace game
 			width_ = width;
 			height_ = height;
 			chips_ = JTool.MakeArray<MapChip[][]>(new int[] { height, width });
+			for (int y = 0; y < height; y++)
+			{
+				for (int x = 0; x < width; x++) chips_[y][x] = new MapChip(this, null, x, y, 0);
+			}
 			seat_ = new bool[Stage.SEAT_POINTS.Length][];
 			for (int i = 0; i < seat_.Length; i++) seat_[i] = new bool[Stage.SEAT_POINTS[i].Length];
 		}
@@ -62,18 +67,27 @@ namespace game
 		public MapChip PutChip(ChipModel model, int xi, int yi, int layout)
 		{
 			MapChip chip = new MapChip(this, model, xi, yi, layout);
+			chip.cellWidth_ = model.cellWidth_;
+			chip.cellHeight_ = model.cellHeight_;
+			chip.placeType_ = GetPlaceType(xi, yi, model.cellWidth_, model.cellHeight_);
 			for (int y = yi; y < yi + model.cellHeight_; y++)
 			{
 				for (int x = xi; x < xi + model.cellWidth_; x++)
 				{
-					chips_[y][x] = chip;
+					MapChip cell = chip;
+					if (x != xi || y != yi)
+					{
+						cell = new MapChip(this, model, x, y, layout);
+						cell.parent_ = chip;
+					}
+					chips_[y][x] = cell;
 				}
 			}
 			return chip;
 		}
 
 		/// <summary>
-		/// Builds the spots: one per free cell, linked to the free cells beside it; the street
+		/// Builds the spots: one per empty cell, linked to the free cells beside it; the street
 		/// row below the grid when the floor has an entrance, joined to the shop through it. A
 		/// chip's customers stand on the free spots below or right of it, its clerks on those
 		/// above or left (or on the same ones when it has no such side).
@@ -86,7 +100,7 @@ namespace game
 			{
 				for (int x = 0; x < width_; x++)
 				{
-					if (chips_[y][x] != null) continue;
+					if (chips_[y][x].model_ != null) continue;
 					nodes[y][x] = route_.AddNode(new RouteNode(GetCellX(x, y), GetCellY(x, y), RouteNode.TYPE_AISLE));
 					if (x > 0 && nodes[y][x - 1] != null) route_.Link(nodes[y][x - 1], nodes[y][x]);
 					if (y > 0 && nodes[y - 1][x] != null) route_.Link(nodes[y - 1][x], nodes[y][x]);
@@ -98,7 +112,7 @@ namespace game
 				for (int x = 0; x < width_; x++)
 				{
 					MapChip chip = chips_[y][x];
-					if (chip == null || done.Contains(chip) || chip == entrance_) continue;
+					if (chip.model_ == null || chip.parent_ != null || done.Contains(chip) || chip == entrance_) continue;
 					done.AddElement(chip);
 					Vector front = new Vector();
 					Vector back = new Vector();

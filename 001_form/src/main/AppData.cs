@@ -90,6 +90,7 @@ namespace fukuya.main
 			allHumans_ = new Vector();
 			allEquipments_ = new Vector();
 			LoadGameData(System.IO.Path.Combine(System.AppContext.BaseDirectory, GAME_DATA_FILE));
+			LoadTables(System.IO.Path.Combine(System.AppContext.BaseDirectory, GAME_DATA_FILE));
 			for (int i = 0; i < map_.Length; i++)
 			{
 				map_[i].MakeRoute();
