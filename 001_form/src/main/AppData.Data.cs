@@ -35,6 +35,7 @@ namespace fukuya.main
 				else if (table == "floor") floors.AddElement(f);
 				else if (table == "chip") chips.AddElement(f);
 				else if (table == "weather") for (int i = 0; i < weathers_.Length; i++) weathers_[i] = I(f[i]);
+				else LoadShopRow(table, f);
 			}
 
 			models_ = new ChipModel[MaxId(models) + 1];

@@ -95,6 +95,7 @@ namespace fukuya.main
 			{
 				map_[i].MakeRoute();
 			}
+			InitializeShop();
 		}
 
 		public int GetTime()
