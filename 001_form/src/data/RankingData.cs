@@ -19,6 +19,8 @@ namespace fukuya.data
 		public int nominate_;
 		public int bonus_;
 		public long[] rivals_ = new long[0];
+		// The shop's best figure this round.
+		public long best_;
 		public int ranking_ = int.MaxValue;
 		public int preRanking_ = int.MaxValue;
 
@@ -31,13 +33,20 @@ namespace fukuya.data
 			return apdat.clothCount_;
 		}
 
+		// A frame: the shop's figure is kept when it is its best this round.
+		public void Update()
+		{
+			long score = GetScore();
+			if (score > best_) best_ = score;
+		}
+
 		/// <summary>
-		/// Places the shop among the rival shops by its figure. open: a contest the shop is
-		/// nominated in opens to it.
+		/// Places the shop among the rival shops by its best figure of the round. open: a contest
+		/// the shop is nominated in opens to it.
 		/// </summary>
 		public void UpdateRanking(bool open)
 		{
-			long score = GetScore();
+			long score = System.Math.Max(best_, GetScore());
 			ranking_ = 1;
 			for (int i = 0; i < rivals_.Length; i++)
 			{
@@ -49,6 +58,7 @@ namespace fukuya.data
 		// A new round: the last place is kept to compare with, the entry is over.
 		public void ResetRanking()
 		{
+			best_ = 0;
 			if (ranking_ != int.MaxValue) preRanking_ = ranking_;
 			ranking_ = int.MaxValue;
 			enter_ = false;

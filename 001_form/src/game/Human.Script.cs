@@ -200,6 +200,10 @@ namespace game
 				RemoveScript(0);
 				ScriptSearchHome();
 				return true;
+			case SCR_SEARCH_OUTSIDE_ENTRANCE:
+				RemoveScript(0);
+				ScriptSearchOutsideEntrance();
+				return true;
 			case SCR_MOVE_ENTRANCE:
 				RemoveScript(0);
 				{

@@ -223,6 +223,7 @@ namespace fukuya.main
 				d.name_ = f[1];
 				d.price_ = I(f[2]);
 				d.clerkLength_ = I(f[3]);
+				d.visible_ = f[4] == "1";
 				floorData_[d.id_] = d;
 			}
 			requestData_ = new RequestData[MaxId(Rows(rows, "request")) + 1];
@@ -324,6 +325,49 @@ namespace fukuya.main
 					if (t.talentData_.bonusType_ != -1) talentBonus_[t.talentData_.bonusType_] += t.talentData_.bonus_ * t.lv_;
 				}
 			}
+		}
+
+		public int GetVisibleClothCount()
+		{
+			int n = 0;
+			for (int i = 0; i < clothes_.Length; i++) if (clothes_[i] != null && clothes_[i].visible_) n++;
+			return n;
+		}
+
+		public int GetVisibleJobCount()
+		{
+			int n = 0;
+			for (int i = 0; i < jobs_.Length; i++) if (jobs_[i] != null && jobs_[i].visible_) n++;
+			return n;
+		}
+
+		public int GetVisibleTrophyCount()
+		{
+			int n = 0;
+			for (int i = 0; i < trophies_.Length; i++) if (trophies_[i] != null && trophies_[i].visible_) n++;
+			return n;
+		}
+
+		// The least a kind of floor the shop can choose costs (0: none to choose).
+		public int GetMinimumFloorPrice()
+		{
+			int min = int.MaxValue;
+			for (int i = 0; i < floorData_.Length; i++)
+			{
+				if (floorData_[i] != null && floorData_[i].visible_ && floorData_[i].price_ < min) min = floorData_[i].price_;
+			}
+			return min == int.MaxValue ? 0 : min;
+		}
+
+		// The clothes maker supplies the shop: those of it the shop deals in.
+		public Vector GetMakerSuuplyClothes(Maker maker)
+		{
+			Vector list = new Vector();
+			for (int i = 0; i < clothes_.Length; i++)
+			{
+				if (clothes_[i] != null && clothes_[i].maker_ == maker && clothes_[i].visible_) list.AddElement(clothes_[i]);
+			}
+			return list;
 		}
 
 		private static Vector Rows(System.Collections.Generic.Dictionary<string, Vector> rows, string table)

@@ -1,0 +1,115 @@
+using Xunit;
+using java.util;
+using fukuya.data;
+using fukuya.main;
+using game;
+
+namespace Game.Tests
+{
+	public class ModelTests
+	{
+		private readonly AppData apdat_;
+		private readonly Map map_;
+
+		public ModelTests()
+		{
+			apdat_ = AppData.GetInstance();
+			apdat_.InitializeAppData();
+			map_ = apdat_.map_[1];
+		}
+
+		// The rack of a cloth put on the floor at xi, yi, built and ready.
+		private MapChip Rack(int model, int xi, int yi, int cloth)
+		{
+			MapChip chip = map_.PutChip(apdat_.models_[model], xi, yi, 0);
+			chip.buildValue_ = chip.model_.buildTime_;
+			chip.ChangeState(MapChip.STATE_NORMAL);
+			chip.cloth_ = apdat_.clothes_[cloth];
+			chip.UpdateParameters();
+			apdat_.allEquipments_.AddElement(chip);
+			return chip;
+		}
+
+		[Fact]
+		public void CustomerWalksFromTheDoorToTheCounterOverTheEmptyCellsBetween()
+		{
+			MapChip counter = map_.chips_[0][5];
+			Vector route = map_.route_.Search(map_.entrance_.points_[0], counter.points_[0]);
+
+			Assert.Null(map_.chips_[3][3].model_);
+			Assert.Same(counter, map_.chips_[0][6].parent_);
+			Assert.NotNull(route);
+			Assert.Same(counter.points_[0], route.FirstElement());
+			RouteNode from = map_.entrance_.points_[0];
+			for (int i = route.Size() - 1; i >= 0; i--)
+			{
+				RouteNode next = (RouteNode)route.ElementAt(i);
+				Assert.Contains(next, from.branches_);
+				from = next;
+			}
+		}
+
+		[Fact]
+		public void TakenPlanIsPaidAndItsRewardComesWhenDone()
+		{
+			RequestData show = apdat_.requestData_[1];
+			apdat_.save_.lngs[0] = 100000;
+			int medal = apdat_.GetMedal();
+
+			show.Start();
+			Assert.Equal(2, show.state_);
+			Assert.Equal(100000 - show.price_, apdat_.save_.lngs[0]);
+
+			show.Finish(true);
+			Assert.Equal(3, show.state_);
+			Assert.Equal(medal + show.reward_, apdat_.GetMedal());
+		}
+
+		[Fact]
+		public void OrderedStockGoesOnTheRackUpToItsCapacity()
+		{
+			MapChip rack = map_.chips_[2][1];
+			rack.UpdateParameters();
+			apdat_.save_.lngs[0] = 1000000;
+			rack.itemCount_ = 0;
+
+			int ordered = rack.SetOrderManual(30);
+			Assert.Equal(30, ordered);
+			Assert.Equal(1000000 - 30 * rack.cloth_.GetPrimeCost(), apdat_.save_.lngs[0]);
+			Assert.Contains(rack, apdat_.order_);
+
+			rack.warehouse_ += rack.orderCount_;
+			rack.ResetOrder();
+			rack.Update();
+			Assert.Equal(rack.capacity_, rack.itemCount_);
+			Assert.Equal(30 - rack.capacity_, rack.warehouse_);
+		}
+
+		[Fact]
+		public void RacksSideBySideMakeTheirCombinationAndGainItsAppeal()
+		{
+			MapChip shirts = Rack(0, 1, 4, 0);
+			MapChip denim = Rack(0, 3, 4, 1);
+			int appeal = shirts.GetAppeal(false);
+
+			map_.UpdateClothCombination(true);
+
+			ClothCombination cc = apdat_.combinations_[0];
+			Assert.True(cc.visible_);
+			Assert.Contains(cc, denim.combinations_);
+			Assert.Equal(appeal + cc.bonus_, shirts.GetAppeal(false));
+		}
+
+		[Fact]
+		public void ItemRaisesAClerksSenseAsFarAsLoveAllows()
+		{
+			Character clerk = apdat_.characters_[3];
+			int sense = clerk.GetSense();
+			int target = clerk.GetLVUpValueSense(clerk.GetLevel()) + clerk.GetTalentValueSense() + 10;
+
+			apdat_.items_[2].ExecItem(clerk.id_);
+
+			Assert.Equal(sense + (target - sense) * clerk.love_ / 10, clerk.GetSense());
+		}
+	}
+}
