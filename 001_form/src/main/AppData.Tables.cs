@@ -327,49 +327,6 @@ namespace fukuya.main
 			}
 		}
 
-		public int GetVisibleClothCount()
-		{
-			int n = 0;
-			for (int i = 0; i < clothes_.Length; i++) if (clothes_[i] != null && clothes_[i].visible_) n++;
-			return n;
-		}
-
-		public int GetVisibleJobCount()
-		{
-			int n = 0;
-			for (int i = 0; i < jobs_.Length; i++) if (jobs_[i] != null && jobs_[i].visible_) n++;
-			return n;
-		}
-
-		public int GetVisibleTrophyCount()
-		{
-			int n = 0;
-			for (int i = 0; i < trophies_.Length; i++) if (trophies_[i] != null && trophies_[i].visible_) n++;
-			return n;
-		}
-
-		// The least a kind of floor the shop can choose costs (0: none to choose).
-		public int GetMinimumFloorPrice()
-		{
-			int min = int.MaxValue;
-			for (int i = 0; i < floorData_.Length; i++)
-			{
-				if (floorData_[i] != null && floorData_[i].visible_ && floorData_[i].price_ < min) min = floorData_[i].price_;
-			}
-			return min == int.MaxValue ? 0 : min;
-		}
-
-		// The clothes maker supplies the shop: those of it the shop deals in.
-		public Vector GetMakerSuuplyClothes(Maker maker)
-		{
-			Vector list = new Vector();
-			for (int i = 0; i < clothes_.Length; i++)
-			{
-				if (clothes_[i] != null && clothes_[i].maker_ == maker && clothes_[i].visible_) list.AddElement(clothes_[i]);
-			}
-			return list;
-		}
-
 		private static Vector Rows(System.Collections.Generic.Dictionary<string, Vector> rows, string table)
 		{
 			return rows.ContainsKey(table) ? rows[table] : new Vector();
