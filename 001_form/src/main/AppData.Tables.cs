@@ -223,6 +223,7 @@ namespace fukuya.main
 				d.name_ = f[1];
 				d.price_ = I(f[2]);
 				d.clerkLength_ = I(f[3]);
+				d.visible_ = f[4] == "1";
 				floorData_[d.id_] = d;
 			}
 			requestData_ = new RequestData[MaxId(Rows(rows, "request")) + 1];
