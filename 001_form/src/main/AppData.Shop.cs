@@ -250,13 +250,13 @@ namespace fukuya.main
 			return count;
 		}
 
-		// The cheapest kind of floor the shop can be enlarged with.
+		// The cheapest kind of floor the shop can choose.
 		public int GetMinimumFloorPrice()
 		{
 			int min = int.MaxValue;
 			for (int i = 0; i < floorData_.Length; i++)
 			{
-				min = JMath.Min(min, floorData_[i].price_);
+				if (floorData_[i].visible_) min = JMath.Min(min, floorData_[i].price_);
 			}
 			return min;
 		}
