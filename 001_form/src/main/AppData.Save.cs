@@ -73,6 +73,10 @@ namespace fukuya.main
 			{
 				StreamUtil.WriteInt(os, characters_[i] == null ? 0 : characters_[i].visitCount_);
 			}
+			for (int i = 0; i < makers_.Length; i++)
+			{
+				StreamUtil.WriteInt(os, makers_[i] == null ? 0 : makers_[i].salesCount_);
+			}
 			StreamUtil.WriteBoolean(os, openShop_);
 			StreamUtil.WriteInt(os, floor_);
 			StreamUtil.WriteInt(os, customerCount_);
@@ -138,6 +142,7 @@ namespace fukuya.main
 				Vector clerks = ReadHumans(s);
 				clerks_[i] = new Human[clerks.Size()];
 				clerks.CopyInto(clerks_[i]);
+				for (int j = 0; j < clerks_[i].Length; j++) clerks_[i][j].chara_.employment_ = true;
 			}
 			Vector passers = ReadHumans(s);
 			for (int i = 0; i < passers.Size() && i < passers_.Length; i++) passers_[i] = (Human)passers.ElementAt(i);
@@ -146,6 +151,11 @@ namespace fukuya.main
 			{
 				int visits = StreamUtil.ReadInt(s);
 				if (characters_[i] != null) characters_[i].visitCount_ = visits;
+			}
+			for (int i = 0; i < makers_.Length; i++)
+			{
+				int sales = StreamUtil.ReadInt(s);
+				if (makers_[i] != null) makers_[i].salesCount_ = sales;
 			}
 			openShop_ = StreamUtil.ReadBoolean(s);
 			floor_ = StreamUtil.ReadInt(s);
