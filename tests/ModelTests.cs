@@ -50,17 +50,25 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void TakenPlanIsPaidAndItsRewardComesWhenDone()
+		public void ShowIsOfferedOnItsTermsPaidWhenTakenAndDoneWhenItsStageIsCleared()
 		{
 			RequestData show = apdat_.requestData_[1];
+			apdat_.save_.lngs[0] = 10000;
+			Assert.False(show.CheckAppearCondition());
 			apdat_.save_.lngs[0] = 100000;
-			int medal = apdat_.GetMedal();
+			Assert.True(show.CheckAppearCondition());
+			Assert.Equal(1, show.state_);
+			Assert.True(show.new_);
 
+			int medal = apdat_.GetMedal();
 			show.Start();
+			map_.SetStage(show.GetStageID());
 			Assert.Equal(2, show.state_);
 			Assert.Equal(100000 - show.price_, apdat_.save_.lngs[0]);
+			Assert.False(show.CheckFinishCondition());
 
-			show.Finish(true);
+			map_.SetStage(int.MaxValue);
+			Assert.True(show.CheckFinishCondition());
 			Assert.Equal(3, show.state_);
 			Assert.Equal(medal + show.reward_, apdat_.GetMedal());
 		}

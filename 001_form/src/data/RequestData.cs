@@ -73,6 +73,70 @@ namespace fukuya.data
 			}
 		}
 
+		/// <summary>
+		/// Offers the request once its terms hold (it is new to the list then); true when it was
+		/// offered now.
+		/// </summary>
+		public bool CheckAppearCondition()
+		{
+			if (state_ != 0 || !AppData.GetInstance().CheckTermScript(appearTerm_, null))
+			{
+				return false;
+			}
+			state_ = 1;
+			visible_ = true;
+			new_ = true;
+			return true;
+		}
+
+		/// <summary>
+		/// Finishes the request under way once it is done and its terms hold: a show when the
+		/// stage of its floor is cleared, a rebuilding when the floor is of the new kind. true when
+		/// it finished now.
+		/// </summary>
+		public bool CheckFinishCondition()
+		{
+			AppData apdat = AppData.GetInstance();
+			if (state_ != 2)
+			{
+				return false;
+			}
+			if (type_ == 1 && apdat.map_[floor_].stage_ != int.MaxValue)
+			{
+				return false;
+			}
+			if (type_ == 6 && apdat.map_[floor_].floorType_ != target_)
+			{
+				return false;
+			}
+			if (!apdat.CheckTermScript(finishTerm_, null))
+			{
+				return false;
+			}
+			Finish(true);
+			if (finishEvent_ != -1)
+			{
+				apdat.ExecEvent(finishEvent_, name_, GetCharaArgs());
+			}
+			return true;
+		}
+
+		// The event of the client coming to the shop for the request under way.
+		public void ExecStartEvent()
+		{
+			if (startEvent_ != -1)
+			{
+				AppData.GetInstance().ExecEvent(startEvent_, name_, GetCharaArgs());
+			}
+		}
+
+		// The client and its look, as the events take them.
+		private int[] GetCharaArgs()
+		{
+			Character c = AppData.GetInstance().characters_[chara_];
+			return new int[] { c.id_, c.GetHead(false), c.GetBodyLower(false), c.GetBodyUpper(false) };
+		}
+
 		// Done (success: with its reward); offered again only when it is not once_.
 		public void Finish(bool success)
 		{

@@ -245,7 +245,6 @@ namespace fukuya.main
 				r.finishTerm_ = f[12];
 				r.startEvent_ = I(f[13]);
 				r.finishEvent_ = I(f[14]);
-				r.visible_ = true;
 				requestData_[r.id_] = r;
 			}
 			rankingData_ = new RankingData[MaxId(Rows(rows, "ranking")) + 1];
