@@ -48,8 +48,10 @@ namespace kairo.unity.form
 
 		public static FormManager GetInstance() { return instance_ ??= new FormManager(); }
 
+		// A form already on the stack stays where it is.
 		public bool Push(FormBase form)
 		{
+			if (forms_.Contains(form)) return true;
 			forms_.Add(form);
 			form.Init();
 			return true;
