@@ -18,15 +18,15 @@ namespace Game.Tests
 			map_ = apdat_.map_[1];
 		}
 
-		// The rack of a cloth put on the floor at xi, yi, built and ready.
+		// A rack of a cloth built on the empty place at xi, yi, finished.
 		private MapChip Rack(int model, int xi, int yi, int cloth)
 		{
-			MapChip chip = map_.PutChip(apdat_.models_[model], xi, yi, 0);
+			MapChip chip = map_.chips_[yi][xi];
+			chip.SetEquipment(apdat_.models_[model]);
 			chip.buildValue_ = chip.model_.buildTime_;
 			chip.ChangeState(MapChip.STATE_NORMAL);
 			chip.cloth_ = apdat_.clothes_[cloth];
 			chip.UpdateParameters();
-			apdat_.allEquipments_.AddElement(chip);
 			return chip;
 		}
 
@@ -94,10 +94,29 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void RackBuiltOnAPlaceBlocksItsCellsUntilTakenDown()
+		{
+			RouteNode spot = map_.route_.GetRouteNode(Map.GetCellX(2, 4), Map.GetCellY(2, 4));
+			Assert.NotNull(spot);
+
+			MapChip rack = Rack(0, 1, 4, 0);
+			Assert.Same(rack.model_, map_.chips_[4][2].model_);
+			Assert.Contains(rack, apdat_.allEquipments_);
+			Assert.Null(map_.route_.GetRouteNode(Map.GetCellX(2, 4), Map.GetCellY(2, 4)));
+
+			rack.StartDestroy();
+			for (int i = 0; i < MapChip.DESTROY_FRAME; i++) rack.UpdateDestroy();
+			Assert.Null(rack.model_);
+			Assert.Null(rack.cloth_);
+			Assert.DoesNotContain(rack, apdat_.allEquipments_);
+			Assert.NotNull(map_.route_.GetRouteNode(Map.GetCellX(2, 4), Map.GetCellY(2, 4)));
+		}
+
+		[Fact]
 		public void RacksSideBySideMakeTheirCombinationAndGainItsAppeal()
 		{
 			MapChip shirts = Rack(0, 1, 4, 0);
-			MapChip denim = Rack(0, 3, 4, 1);
+			MapChip denim = Rack(0, 1, 3, 1);
 			int appeal = shirts.GetAppeal(false);
 
 			map_.UpdateClothCombination(true);

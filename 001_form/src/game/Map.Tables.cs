@@ -23,6 +23,26 @@ namespace game
 		public int stageCustomer_;
 		public int stageFinishHour_;
 
+		/// <summary>
+		/// Makes the cells from xi, yi one empty place of w by h cells, where a model of that size
+		/// can be built.
+		/// </summary>
+		public MapChip PutPlace(int xi, int yi, int w, int h)
+		{
+			MapChip chip = chips_[yi][xi];
+			chip.cellWidth_ = w;
+			chip.cellHeight_ = h;
+			chip.placeType_ = GetPlaceType(xi, yi, w, h);
+			for (int y = yi; y < yi + h; y++)
+			{
+				for (int x = xi; x < xi + w; x++)
+				{
+					if (x != xi || y != yi) chips_[y][x].parent_ = chip;
+				}
+			}
+			return chip;
+		}
+
 		// See ChipModel.PLACE_TYPE_TEXT: a chip reaching the front row is by the entrance, one
 		// reaching the back or left wall by the wall, others in the middle.
 		private int GetPlaceType(int xi, int yi, int w, int h)

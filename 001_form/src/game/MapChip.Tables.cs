@@ -18,7 +18,7 @@ namespace game
 	{
 		// Hours from an order to its delivery.
 		public const int ORDER_PERIOD = 20;
-		// Frames of the picture of a removed chip.
+		// Frames of the picture of a chip being taken down.
 		public const int DESTROY_FRAME = 16;
 
 		public MapChip parent_;
@@ -306,10 +306,60 @@ namespace game
 			if (fukidashiFrame_ > 0 && --fukidashiFrame_ == 0) fukidashi_ = -1;
 		}
 
-		// A frame of the picture of a removed chip.
+		/// <summary>
+		/// Puts model on the chip's cells (null: clears them, leaving the place empty). A model
+		/// the player builds is built from nothing; the floor's ways are laid again.
+		/// </summary>
+		public void SetEquipment(ChipModel model)
+		{
+			AppData apdat = AppData.GetInstance();
+			model_ = model;
+			for (int y = yi_; y < yi_ + cellHeight_; y++)
+			{
+				for (int x = xi_; x < xi_ + cellWidth_; x++)
+				{
+					if (map_.chips_[y][x].parent_ == this) map_.chips_[y][x].model_ = model;
+				}
+			}
+			buildValue_ = 0;
+			ChangeState(model != null && model.build_ && model.buildTime_ > 0 ? STATE_BUILD : STATE_NORMAL);
+			if (model == null) apdat.allEquipments_.RemoveElement(this);
+			else if (!apdat.allEquipments_.Contains(this)) apdat.allEquipments_.AddElement(this);
+			map_.MakeRoute();
+		}
+
+		// The chip is taken down: its picture goes in DESTROY_FRAME frames, then it is removed.
+		public void StartDestroy()
+		{
+			destroyFrame_ = DESTROY_FRAME;
+		}
+
+		// A frame of the chip being taken down; at the end it is removed.
 		public void UpdateDestroy()
 		{
-			if (destroyFrame_ > 0) destroyFrame_--;
+			if (destroyFrame_ <= 0)
+			{
+				return;
+			}
+			if (--destroyFrame_ == 0)
+			{
+				Destroy();
+				SetEquipment(null);
+				UpdateParameters();
+			}
+		}
+
+		// The people at the chip leave, its order and cloth go and its stock with them.
+		public void Destroy()
+		{
+			EscapeHuman();
+			ResetOrder();
+			DeleteClothCombination();
+			if (cloth_ != null) cloth_.DownRefCount();
+			cloth_ = null;
+			itemCount_ = 0;
+			warehouse_ = 0;
+			effects_.RemoveAllElements();
 		}
 	}
 }

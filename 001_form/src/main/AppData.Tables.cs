@@ -9,7 +9,7 @@ namespace fukuya.main
 	/// The tables of the shop part read from the game data file beside the ones LoadGameData
 	/// reads (talents, items, trophies, coordinates, combinations, kinds of floor, requests,
 	/// rankings, shop events, shows), the further columns of the chip models, makers, clothes
-	/// and characters, and what the shop keeps of them while it runs: the orders on the way, the
+	/// and characters, the empty places of the floors, and what the shop keeps of them while it runs: the orders on the way, the
 	/// event staff of each floor and the talent bonus.
 	/// </summary>
 	public partial class AppData
@@ -110,6 +110,10 @@ namespace fukuya.main
 				c.contractVisible_ = f[14] == "1";
 				c.contractFriendship_ = I(f[15]);
 				c.contractMedal_ = I(f[16]);
+			}
+			foreach (string[] f in Rows(rows, "place"))
+			{
+				map_[I(f[0])].PutPlace(I(f[1]), I(f[2]), I(f[3]), I(f[4]));
 			}
 			talents_ = new TalentData[MaxId(Rows(rows, "talent")) + 1];
 			foreach (string[] f in Rows(rows, "talent"))
