@@ -33,6 +33,7 @@ namespace fukuya.main
 			FormManager formMan = FormManager.GetInstance();
 			formMan.RemoveAllForms();
 			RegistSystem();
+			form.TitleForm.Open();
 			return new PlayerLoop(view);
 		}
 

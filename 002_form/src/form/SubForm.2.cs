@@ -15,6 +15,18 @@ namespace form
     /// </summary>
     public partial class SubForm : MyFormBase
     {
+		public const System.String BUTTONSTR_HAI_IIE = "はい\tいいえ";
+		private AppData apdat_;
+		private Canvas canvas_;
+		public int type_;
+		private int scrollMaximum_;
+		private int scrollValue_;
+		private int select_;
+		private int frame_;
+		public int value1_;
+		public int result_ = - 1;
+		public int page_;
+		private SubForm dialog_;
 		public override void  Draw(Graphics g)
 		{
 			base.Draw(g);

@@ -174,7 +174,7 @@ namespace form
 		}
 
 		public bool IsMenu(){
-			return configData_[ type_ ][ 3 ] == 1;
+			return type_ < configData_.Length && configData_[ type_ ] != null && configData_[ type_ ].Length > 3 && configData_[ type_ ][ 3 ] == 1;
 		}
 
 		public override bool CheckMainWindow(){

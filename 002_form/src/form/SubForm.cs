@@ -45,20 +45,16 @@ namespace form
 		private const int MENU_NEWGAME = 8;
 		private const int MENU_DELETE = 9;
 		
-		public const System.String BUTTONSTR_HAI_IIE = "はい\tいいえ";
 		
 		public const int TITLE_HEIGHT = 16;
 		
 		public static int errorFunc_;
 		
-		private AppData apdat_;
 		
-		private Canvas canvas_;
 		
 		private FormManager formMan_;
 		
 		private int ZenkaiForm = -1;
-		public int type_;
 		
 		internal static readonly int CONFIG_QUALITY;
 		
@@ -117,14 +113,11 @@ namespace form
 		
 		private static readonly System.String[] MENU_STR = new System.String[]{"システム", "セーブ", "設定", "遊び方", "ランキング", "ゲーム終了", "施設一覧", "かいせつ", "くわしく", "セーブデータ消去"};
 
-		private int scrollMaximum_;
-		private int scrollValue_;
 		
 		private int saveState_;
 		
 		public bool untilActiveHide_;
 		
-		private int select_;
 		
 		private int x_;
 		
@@ -132,7 +125,6 @@ namespace form
 		
 		private int loopCounter_;
 		
-		private int frame_;
 		
 		private int frame2_;
 		
@@ -142,7 +134,6 @@ namespace form
 		
 		private System.String[] selectButtons_;
 		
-		public int value1_;
 		
 		private System.String text_;
 		
@@ -158,11 +149,9 @@ namespace form
 		
 		public Int64 touchInvalidTime_;
 		
-		public int result_ = - 1;
 		
 		public int dialogId_ = - 1;
 		
-		public int page_;
 		
 		public int TSubMenuX = 0;
 		
@@ -182,7 +171,6 @@ namespace form
 		
 		internal int TDragStart = 0;
 		
-		private SubForm dialog_;
 		public SubForm():base(4)
 		{
 			untilActiveHide_ = true;
@@ -337,7 +325,7 @@ namespace form
 				InitDialog("ゲームセーブ中", "");
 			}
 
-			return true;
+			return Init2();
 		}
 	}
 }

@@ -26,6 +26,9 @@ namespace kairo.unity.ui
 			}
 		}
 
+		// A frame of sprite set index at x, y.
+		public void DrawSeb(Graphics g, float x, float y, int index, int frame) { seb[index].DrawFrame(g, x, y, img, frame, -1); }
+
 		public void Dispose() { img = null; seb = null; }
 	}
 }
