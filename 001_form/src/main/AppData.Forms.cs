@@ -16,10 +16,11 @@ namespace fukuya.main
 		public GameForm frmGame_;
 		public FormBase frmTitle_;
 
-		// True when the soft button that shows label id on the top form was pushed this frame.
+		// True when the soft button that shows label id on the form being updated (else the top form)
+		// was pushed this frame.
 		public bool IsPushSoftLabel(int id)
 		{
-			FormBase top = FormManager.GetInstance().GetTopForm();
+			FormBase top = FormManager.GetInstance().GetCurrentForm();
 			if (top == null) return false;
 			Canvas canvas = Canvas.GetInstance();
 			return (top.softLabels_[0] == softLabels_[id] && canvas.CheckKeyPulse(SoftKey.KEY_LEFT))

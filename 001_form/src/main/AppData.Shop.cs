@@ -137,22 +137,26 @@ namespace fukuya.main
 			return FormManager.GetInstance().GetTopForm() == form;
 		}
 
-		// Closes every menu form above the shop form; false when no shop is left.
+		// The pop-ups that are menus: the main menu (3), the system menu (4) and the sub-menus.
+		private static readonly int[] MENU_TYPES = { 3, 4, 23, SubForm.TYPE_SHOP_MENU, SubForm.TYPE_CLOTH_MENU, SubForm.TYPE_CLERK_MENU };
+
+		// Closes the menu forms, leaving the form a menu opened on top; false when no form is left.
 		public bool RemoveAllMenuForms()
 		{
 			FormManager man = FormManager.GetInstance();
-			while (man.GetTopForm() != null && man.GetTopForm() != frmGame_)
+			for (int i = man.GetFormsNum() - 1; i >= 0; i--)
 			{
-				man.Pop(man.GetTopForm());
+				SubForm form = man.GetForm(i) as SubForm;
+				if (form != null && System.Array.IndexOf(MENU_TYPES, form.type_) != -1) man.Pop(form);
 			}
 			return man.GetTopForm() != null;
 		}
 
-		// True when the soft button of label id was pushed, or the key key while the top form
+		// True when the soft button of label id was pushed, or the key key while the form being updated
 		// shows label id (a form without it leaves the key to its own use).
 		public bool IsPushSoftLabel(int id, int key)
 		{
-			FormBase top = FormManager.GetInstance().GetTopForm();
+			FormBase top = FormManager.GetInstance().GetCurrentForm();
 			return IsPushSoftLabel(id) || (top != null && System.Array.IndexOf(top.softLabels_, softLabels_[id]) != -1 && Canvas.GetInstance().CheckKeyPulse(key));
 		}
 

@@ -170,6 +170,7 @@ namespace fukuya.main
 				{
 					c.talents_.AddElement(new Talent(talents_[talents[i]], talents[i + 1]));
 				}
+				c.employment_ = f[15] == "1";
 			}
 			items_ = new Item[MaxId(Rows(rows, "item")) + 1];
 			foreach (string[] f in Rows(rows, "item"))

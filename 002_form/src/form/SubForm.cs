@@ -297,7 +297,7 @@ namespace form
 				textLay_.SetText(apdat_.manualTexts_[page_]);
 				textLay_.Flush();
 			}
-			else if (type_ == TYPE_SAVE_MENU)
+			else if (type_ == TYPE_SAVE_MENU && type_ < configData_.Length)
 			{
 				// The save menu takes its two soft-label ids from its configData_ row.
 				int id1 = configData_[type_][0];

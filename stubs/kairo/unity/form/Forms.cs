@@ -98,14 +98,25 @@ namespace kairo.unity.form
 		// A form asks for all forms to be shown again; the host draws every frame.
 		public void DrawAllForms() { redraw_ = true; }
 
+		// Updates the top form. When it closes itself, the form it uncovers takes its turn in
+		// the same frame, before anything is drawn, with the keys already used cleared.
 		public bool Update()
 		{
 			frames_++;
 			FormBase top = GetTopForm();
 			if (top == null) return false;
-			current_ = top;
-			try { return top.Update(); }
-			finally { current_ = null; }
+			bool ret;
+			while (true)
+			{
+				List<FormBase> before = new List<FormBase>(forms_);
+				current_ = top;
+				try { ret = top.Update(); }
+				finally { current_ = null; }
+				FormBase next = GetTopForm();
+				if (forms_.Contains(top) || next == null || !before.Contains(next)) return ret;
+				Canvas.GetInstance().ClearKeyBuffer();
+				top = next;
+			}
 		}
 
 		public void Draw(Graphics g)
