@@ -152,12 +152,10 @@ namespace fukuya.main
 			return man.GetTopForm() != null;
 		}
 
-		// True when the soft button of label id was pushed, or the key key while the form being updated
-		// shows label id (a form without it leaves the key to its own use).
+		// True when the soft button of label id was pushed, or the key key.
 		public bool IsPushSoftLabel(int id, int key)
 		{
-			FormBase top = FormManager.GetInstance().GetCurrentForm();
-			return IsPushSoftLabel(id) || (top != null && System.Array.IndexOf(top.softLabels_, softLabels_[id]) != -1 && Canvas.GetInstance().CheckKeyPulse(key));
+			return IsPushSoftLabel(id) || Canvas.GetInstance().CheckKeyPulse(key);
 		}
 
 		public long GetMoney()
