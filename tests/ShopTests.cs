@@ -1,0 +1,312 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using form;
+using fukuya.main;
+using game;
+using kairo.unity.form;
+using kairo.unity.ui;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	// The shop game played through the start, as the host plays it: keys and frames.
+	public class ShopTests : IDisposable
+	{
+		private const int LEFT = 1 << 16, UP = 1 << 17, RIGHT = 1 << 18, DOWN = 1 << 19, SELECT = 1 << 20;
+		private const int SOFT1 = 1 << 21, SOFT2 = 1 << 22;
+
+		private readonly string dataDir_;
+		private readonly string oldDataDir_;
+		private PlayerLoop host_;
+		private AppData apdat_;
+
+		public ShopTests()
+		{
+			oldDataDir_ = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
+			dataDir_ = Path.Combine(Path.GetTempPath(), "shop-tests-" + Guid.NewGuid().ToString("N"));
+			Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir_);
+		}
+
+		public void Dispose()
+		{
+			Environment.SetEnvironmentVariable("GAME_DATA_DIR", oldDataDir_);
+			if (Directory.Exists(dataDir_)) Directory.Delete(dataDir_, true);
+		}
+
+		private void Frames(int n)
+		{
+			for (int i = 0; i < n && host_.IsAlive(); i++) host_.Frame();
+		}
+
+		// Each key after a few frames, as a player presses them.
+		private void Keys(params int[] keys)
+		{
+			foreach (int key in keys)
+			{
+				Frames(5);
+				host_.Key(key);
+			}
+			Frames(5);
+		}
+
+		private bool Shows(string text)
+		{
+			foreach (string s in host_.GetScreen()) if (s.Contains(text)) return true;
+			return false;
+		}
+
+		private static FormBase Top()
+		{
+			return FormManager.GetInstance().GetTopForm();
+		}
+
+		private void Start()
+		{
+			host_ = fukuya.main.AppMain.Start();
+			apdat_ = AppData.GetInstance();
+			Frames(2);
+		}
+
+		// Title, the save menu, its second entry (a new game) and yes.
+		private void NewGame()
+		{
+			Start();
+			Keys(SELECT, DOWN, SELECT, LEFT, SELECT);
+		}
+
+		// Runs until the opening talk and closes its pages.
+		private void ToOpening()
+		{
+			for (int i = 0; i < 5000 && !(Top() is SubForm); i++) host_.Frame();
+			while (Top() is SubForm) Keys(SELECT);
+		}
+
+		private void Employ()
+		{
+			// The menu, its clerk menu, hiring: the clerk the shop can hire, then her word.
+			Keys(SOFT1, DOWN, SELECT, DOWN, SELECT, SELECT, SELECT);
+		}
+
+		private MapChip EmptyChip()
+		{
+			Map map = apdat_.map_[apdat_.floor_];
+			for (int y = 0; y < map.height_; y++)
+				for (int x = 0; x < map.width_; x++)
+					if (map.chips_[y][x].model_ == null) return map.chips_[y][x];
+			return null;
+		}
+
+		[Fact]
+		public void TheTitleStartsANewGameInTheShopWithTheClockRunning()
+		{
+			NewGame();
+			Assert.Same(apdat_.frmGame_, Top());
+			Assert.True(Shows("1年目 1月 1週"));
+			int time = apdat_.GetTime();
+			Frames(60);
+			Assert.True(apdat_.GetTime() > time);
+		}
+
+		[Fact]
+		public void ADayOpensTheShopAndCustomersBuyAndPay()
+		{
+			NewGame();
+			ToOpening();
+			Assert.True(apdat_.openShop_);
+			int stock = 0;
+			foreach (MapChip c in Racks()) stock += c.itemCount_;
+			long money = apdat_.GetMoney();
+			bool customerIn = false;
+			for (int i = 0; i < 4000 && apdat_.GetTime() < 20 * 3600; i++)
+			{
+				host_.Frame();
+				if (apdat_.customerCount_ > 0) customerIn = true;
+			}
+			Assert.True(customerIn);
+			int stockAfter = 0;
+			foreach (MapChip c in Racks()) stockAfter += c.itemCount_;
+			Assert.True(stockAfter < stock);
+			Assert.True(apdat_.GetMonthSales() > 0);
+			for (int i = 0; i < 8000 && apdat_.openShop_; i++) host_.Frame();
+			Assert.False(apdat_.openShop_);
+		}
+
+		private List<MapChip> Racks()
+		{
+			List<MapChip> racks = new List<MapChip>();
+			for (int i = 0; i < apdat_.allEquipments_.Size(); i++)
+			{
+				MapChip c = (MapChip)apdat_.allEquipments_.ElementAt(i);
+				if (c.model_.buildCategory_ == 0) racks.Add(c);
+			}
+			return racks;
+		}
+
+		[Fact]
+		public void TheMonthEndsInItsReportAndTheAutosave()
+		{
+			NewGame();
+			ToOpening();
+			for (int i = 0; i < 60000 && apdat_.save_.ints[5] == 0; i++)
+			{
+				if (Top() is SubForm) host_.Key(SELECT);
+				else host_.Frame();
+			}
+			Assert.Equal(1, apdat_.save_.ints[5]);
+			Assert.NotEmpty(Directory.GetFiles(dataDir_));
+			// The report of the month is on the shop view until the morning.
+			for (int i = 0; i < 2000 && apdat_.GetTime() < 5 * 3600; i++) host_.Frame();
+			Assert.NotEqual(-1, apdat_.GetMonthlySalesPage());
+			Assert.True(Shows("今月利益"));
+		}
+
+		[Fact]
+		public void LeftAndRightSwitchTheViewsAndUpAndDownTheFloor()
+		{
+			NewGame();
+			ToOpening();
+			Keys(RIGHT);
+			Assert.True(Shows("お客さん一覧"));
+			Keys(RIGHT);
+			Assert.True(Shows("売場一覧"));
+			Keys(RIGHT);
+			Assert.Equal(0, apdat_.frmGame_.state_);
+			Keys(LEFT);
+			Assert.True(Shows("売場一覧"));
+			Keys(LEFT, LEFT);
+			apdat_.map_[2].enable_ = true;
+			Keys(UP);
+			Assert.Equal(2, apdat_.floor_);
+			Assert.True(Shows("2F"));
+			Keys(DOWN);
+			Assert.Equal(1, apdat_.floor_);
+		}
+
+		[Fact]
+		public void BuildingOnAnEmptyChipPaysAndTheClerkFinishesIt()
+		{
+			NewGame();
+			ToOpening();
+			Employ();
+			Assert.Equal(1, apdat_.clerks_[1].Length);
+			apdat_.save_.lngs[0] = 100000;
+			// Build mode and its first talk; the chip picked first is empty: the build list,
+			// its third rack (the wagon), its cloth and yes.
+			Keys(SELECT, SELECT);
+			MapChip chip = apdat_.selChip_;
+			Assert.Null(chip.model_);
+			Keys(SELECT, DOWN, DOWN, SELECT, SELECT, SELECT);
+			Assert.Equal("Wagon", chip.model_.name_);
+			Assert.Equal(100000 - chip.model_.buildCost_, apdat_.GetMoney());
+			Assert.False(chip.IsBuildFinish());
+			Frames(300);
+			Assert.True(chip.IsBuildFinish());
+		}
+
+		[Fact]
+		public void BuildingWithTooLittleMoneyIsRefused()
+		{
+			NewGame();
+			ToOpening();
+			apdat_.save_.lngs[0] = 1000;
+			Keys(SELECT, SELECT, SELECT, DOWN, DOWN, SELECT);
+			Assert.True(Shows("お金が足りません。"));
+			Assert.Equal(1000, apdat_.GetMoney());
+			Assert.Null(apdat_.selChip_.model_);
+		}
+
+		[Fact]
+		public void AFixtureMovesToAnEmptyChip()
+		{
+			NewGame();
+			ToOpening();
+			Employ();
+			apdat_.save_.lngs[0] = 100000;
+			Keys(SELECT, SELECT, SELECT, DOWN, DOWN, SELECT, SELECT, SELECT);
+			MapChip wagon = apdat_.selChip_;
+			int xi = wagon.xi_, yi = wagon.yi_;
+			Frames(300);
+			// Build mode on the wagon: its details, move, then the chip to its right.
+			Keys(SELECT, SELECT, SELECT);
+			Assert.Equal(3, apdat_.frmGame_.state_);
+			Keys(RIGHT, SELECT);
+			Assert.Equal(xi + 1, wagon.xi_);
+			Assert.Same(wagon, wagon.map_.chips_[yi][xi + 1]);
+			Assert.Null(wagon.map_.chips_[yi][xi].model_);
+		}
+
+		[Fact]
+		public void DoubleSpeedRunsTheClockTwiceAsFast()
+		{
+			NewGame();
+			int t0 = apdat_.GetTime();
+			Frames(30);
+			int normal = apdat_.GetTime() - t0;
+			apdat_.save_.ints[2] = 1;
+			t0 = apdat_.GetTime();
+			Frames(30);
+			Assert.Equal(2 * normal, apdat_.GetTime() - t0);
+			Assert.True(Shows("x2"));
+		}
+
+		[Fact]
+		public void ASavedShopGoesOnAfterQuittingAndStartingAgain()
+		{
+			NewGame();
+			ToOpening();
+			Frames(200);
+			long money = apdat_.GetMoney();
+			int time = apdat_.GetTime();
+			int stock = Racks()[0].itemCount_;
+			// The save, then its end closed; the shop waits under the menus.
+			host_.Key(SOFT2);
+			Frames(5);
+			host_.Key(SELECT);
+			// The menu, the system menu, quit and yes.
+			Keys(SOFT1, DOWN, DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, DOWN, DOWN, DOWN, DOWN, SELECT, LEFT, SELECT);
+			Assert.False(host_.IsAlive());
+
+			Start();
+			Keys(SELECT);
+			host_.Key(SELECT);
+			Assert.Same(apdat_.frmGame_, Top());
+			Assert.Equal(money, apdat_.GetMoney());
+			Assert.Equal(time, apdat_.GetTime());
+			Assert.Equal(stock, Racks()[0].itemCount_);
+		}
+
+		[Fact]
+		public void TheLiteLimitShowsItsTalksAndOpensTheStore()
+		{
+			NewGame();
+			ToOpening();
+			List<string> opened = new List<string>();
+			Action<string> browser = Canvas.browser_;
+			Canvas.browser_ = url => opened.Add(url);
+			try
+			{
+				apdat_.save_.ints[4] = 1;
+				apdat_.save_.ints[5] = 2;
+				apdat_.save_.ints[7] = 23 * 3600;
+				Frames(3);
+				Assert.True(Shows("会話ウィンドウ"));
+				int talks = 0;
+				while (Top() is SubForm)
+				{
+					talks++;
+					Keys(SELECT);
+				}
+				Assert.Equal(4, talks);
+				Assert.False(host_.IsAlive());
+				Assert.Single(opened);
+				Assert.StartsWith("market://details?id=", opened[0]);
+			}
+			finally
+			{
+				Canvas.browser_ = browser;
+			}
+		}
+	}
+}
