@@ -117,7 +117,6 @@ namespace Game.Tests
 			Assert.True(apdat_.openShop_);
 			int stock = 0;
 			foreach (MapChip c in Racks()) stock += c.itemCount_;
-			long money = apdat_.GetMoney();
 			bool customerIn = false;
 			for (int i = 0; i < 4000 && apdat_.GetTime() < 20 * 3600; i++)
 			{
