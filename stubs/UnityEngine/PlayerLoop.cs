@@ -72,33 +72,37 @@ namespace UnityEngine
 			{
 				string[] p = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 				if (p.Length == 0) continue;
-				try
-				{
-					switch (p[0])
-					{
-						case "key":
-							Key(KEYS.TryGetValue(p[1], out int code) ? code : int.Parse(p[1]));
-							break;
-						case "touch":
-							Touch(int.Parse(p[1]), int.Parse(p[2]));
-							break;
-						case "frames":
-							for (int i = int.Parse(p[1]); i > 0 && alive_; i--) Frame();
-							break;
-						case "screen":
-							foreach (string s in lastScreen_) output.WriteLine(s);
-							output.WriteLine("--");
-							break;
-						case "quit":
-							return;
-						default:
-							output.WriteLine("unknown command: " + p[0]);
-							break;
-					}
-				}
-				catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException)
+				// The numbers of the command; a code may stand for a key name.
+				int[] n = new int[p.Length - 1];
+				bool ok = true;
+				for (int i = 1; i < p.Length; i++)
+					ok &= (p[0] == "key" && KEYS.TryGetValue(p[i], out n[i - 1])) || int.TryParse(p[i], out n[i - 1]);
+				int need = p[0] == "key" || p[0] == "frames" ? 1 : p[0] == "touch" ? 2 : 0;
+				if (!ok || n.Length < need)
 				{
 					output.WriteLine("bad command: " + line);
+					continue;
+				}
+				switch (p[0])
+				{
+					case "key":
+						Key(n[0]);
+						break;
+					case "touch":
+						Touch(n[0], n[1]);
+						break;
+					case "frames":
+						for (int i = n[0]; i > 0 && alive_; i--) Frame();
+						break;
+					case "screen":
+						foreach (string s in lastScreen_) output.WriteLine(s);
+						output.WriteLine("--");
+						break;
+					case "quit":
+						return;
+					default:
+						output.WriteLine("unknown command: " + p[0]);
+						break;
 				}
 			}
 			if (!alive_) output.WriteLine("app ended");

@@ -9,8 +9,8 @@ namespace fukuya.main
 	{
 		// Soft-label texts; forms show two of them (left, right) and test them with IsPushSoftLabel.
 		public static readonly string[] softLabels_ = {
-			"メニュー", "決定", "はい", "戻る", "いいえ", "閉じる", "前へ", "次へ", "セーブ", "はじめから",
-			"スタート", "公式サイト", "終了", "前", "閉じる", "次", "選択", "購入", "詳細",
+			"決定", "選択", "はい", "戻る", "いいえ", "閉じる", "前へ", "セーブ", "メニュー", "はじめから",
+			"スタート", "公式サイト", "終了", "切替", "フロア", "建築", "クリア", "詳細", "メーカー",
 		};
 
 		public GameForm frmGame_;

@@ -4,9 +4,9 @@ namespace kairo.unity.ui
 {
 	public static partial class DialogForm
 	{
-		public const int SYSTEM_MENU = 0;
+		public const int SYSTEM_MENU = 8;
 		public const int SYSTEM_CANCEL = 3;
-		public const int SYSTEM_SAVE = 8;
+		public const int SYSTEM_SAVE = 7;
 		public const int SYSTEM_PLAY_NEW = 9;
 		public const int SYSTEM_NEW_START = 10;
 	}
