@@ -16,17 +16,10 @@ namespace fukuya.main
 		{
 			Vector models = new Vector(), makers = new Vector(), clothes = new Vector(), jobs = new Vector();
 			Vector charas = new Vector(), floors = new Vector(), chips = new Vector();
-			string table = null;
-			foreach (string raw in System.IO.File.ReadAllLines(path))
+			foreach (System.Collections.Generic.KeyValuePair<string, Vector> section in ReadSections(path))
+			foreach (string[] f in section.Value)
 			{
-				string line = raw.Trim();
-				if (line.Length == 0 || line.StartsWith("#")) continue;
-				if (line.StartsWith("["))
-				{
-					table = line.Substring(1, line.Length - 2);
-					continue;
-				}
-				string[] f = line.Split(',');
+				string table = section.Key;
 				if (table == "model") models.AddElement(f);
 				else if (table == "maker") makers.AddElement(f);
 				else if (table == "cloth") clothes.AddElement(f);
@@ -132,6 +125,26 @@ namespace fukuya.main
 				else if (model.id_ == 21) map.stair_ = chip;
 				allEquipments_.AddElement(chip);
 			}
+		}
+
+		// The rows of each [section] of the game data file, split at ','; blank and '#' lines skipped.
+		private static System.Collections.Generic.Dictionary<string, Vector> ReadSections(string path)
+		{
+			System.Collections.Generic.Dictionary<string, Vector> rows = new System.Collections.Generic.Dictionary<string, Vector>();
+			string table = null;
+			foreach (string raw in System.IO.File.ReadAllLines(path))
+			{
+				string line = raw.Trim();
+				if (line.Length == 0 || line.StartsWith("#")) continue;
+				if (line.StartsWith("["))
+				{
+					table = line.Substring(1, line.Length - 2);
+					if (!rows.ContainsKey(table)) rows[table] = new Vector();
+					continue;
+				}
+				rows[table].AddElement(line.Split(','));
+			}
+			return rows;
 		}
 
 		private static int I(string s)

@@ -41,20 +41,7 @@ namespace fukuya.main
 		/// </summary>
 		public void LoadTables(string path)
 		{
-			System.Collections.Generic.Dictionary<string, Vector> rows = new System.Collections.Generic.Dictionary<string, Vector>();
-			string table = null;
-			foreach (string raw in System.IO.File.ReadAllLines(path))
-			{
-				string line = raw.Trim();
-				if (line.Length == 0 || line.StartsWith("#")) continue;
-				if (line.StartsWith("["))
-				{
-					table = line.Substring(1, line.Length - 2);
-					if (!rows.ContainsKey(table)) rows[table] = new Vector();
-					continue;
-				}
-				rows[table].AddElement(line.Split(','));
-			}
+			System.Collections.Generic.Dictionary<string, Vector> rows = ReadSections(path);
 
 			foreach (string[] f in Rows(rows, "modelinfo"))
 			{
