@@ -61,20 +61,7 @@ namespace form
 				string[] rows = { "商品", "入荷", "入荷する在庫数", "入荷数", "手動入荷", "全商品に適用" };
 				string[] values = { chip.cloth_ != null ? chip.cloth_.name_ : "", select2_ == 0 ? LT("自動") : LT("停止"),
 					"" + value_, "" + value1_, "", "" };
-				for (int i = 0; i < rows.Length; i++)
-				{
-					int y = 66 + 22 * i;
-					if (i == select_)
-					{
-						g.SetColor(AppData.COLOR_SELECT_FILL);
-						g.FillRect(22, y - 2, 194, 16);
-					}
-					g.SetColor(AppData.COLOR_TEXT_BLUE);
-					g.DrawString(rows[i], 26, y, 1);
-					g.SetColor(AppData.COLOR_TEXT_BLACK);
-					g.DrawString(values[i], 212, y, 4);
-					GameView.AddTouch(g, 11, 18, y - 4, 202, 20, 0x20000 | i);
-				}
+				DrawSettingRows(g, rows, values, 66, 22);
 			}
 			else if (type_ == 21)
 			{
@@ -84,20 +71,7 @@ namespace form
 				string[] rows = { "入荷数", "入荷する", "対象" };
 				string[] values = { "" + value_, YEN("円", (long)value_ * cloth_.GetPrimeCost()),
 					select2_ == 0 ? LT("この棚") : LT("全ての棚") };
-				for (int i = 0; i < rows.Length; i++)
-				{
-					int y = 80 + 26 * i;
-					if (i == select_)
-					{
-						g.SetColor(AppData.COLOR_SELECT_FILL);
-						g.FillRect(22, y - 2, 194, 16);
-					}
-					g.SetColor(AppData.COLOR_TEXT_BLUE);
-					g.DrawString(rows[i], 26, y, 1);
-					g.SetColor(AppData.COLOR_TEXT_BLACK);
-					g.DrawString(values[i], 212, y, 4);
-					GameView.AddTouch(g, 11, 18, y - 4, 202, 24, 0x20000 | i);
-				}
+				DrawSettingRows(g, rows, values, 80, 26);
 			}
 			else if (type_ == 22)
 			{
@@ -576,6 +550,26 @@ namespace form
 				g.SetColor(AppData.COLOR_TEXT_BLACK);
 				g.DrawString(buttons[i], cx, 167, 2);
 				GameView.AddTouch(g, 2, cx - 25, 156, 50, TYPE_REQUEST_DETAIL, 0x20000 | i);
+			}
+		}
+
+		// A list of setting rows, name on the left and value on the right, the selected one filled;
+		// each row is a touch item of the list.
+		private void DrawSettingRows(Graphics g, string[] rows, string[] values, int top, int pitch)
+		{
+			for (int i = 0; i < rows.Length; i++)
+			{
+				int y = top + pitch * i;
+				if (i == select_)
+				{
+					g.SetColor(AppData.COLOR_SELECT_FILL);
+					g.FillRect(22, y - 2, 194, 16);
+				}
+				g.SetColor(AppData.COLOR_TEXT_BLUE);
+				g.DrawString(rows[i], 26, y, 1);
+				g.SetColor(AppData.COLOR_TEXT_BLACK);
+				g.DrawString(values[i], 212, y, 4);
+				GameView.AddTouch(g, 11, 18, y - 4, 202, pitch - 2, 0x20000 | i);
 			}
 		}
 	}
