@@ -81,7 +81,8 @@ namespace fukuya.main
 				tx += 18;
 			}
 			g.SetColor(COLOR_TEXT_WHITE);
-			g.DrawString(popup.text_, tx, y + 4, 1);
+			// The text may carry colour marks (<co=RRGGBB>), which the text layout reads.
+			TextLayout.Draw(g, popup.text_, tx, y + 4, COLOR_TEXT_WHITE, 1);
 			if (popup.value_ != int.MaxValue) g.DrawString(CommaSeparate(popup.value_), x + 236, y + 4, 4);
 		}
 
