@@ -110,6 +110,21 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void TheSaveMenuShowsItsEntriesAndATouchOnOneChoosesIt()
+		{
+			Start();
+			Keys(SELECT);
+			Assert.True(Shows("はじめから"));
+			// The second row of the menu, then yes on the dialog it opens.
+			host_.Touch(50, 110);
+			Frames(5);
+			Assert.True(Shows("上書きされます"));
+			host_.Touch(80, 235);
+			Frames(5);
+			Assert.Same(apdat_.frmGame_, Top());
+		}
+
+		[Fact]
 		public void ADayOpensTheShopAndCustomersBuyAndPay()
 		{
 			NewGame();

@@ -9,6 +9,15 @@ namespace form
 {
 	public partial class SubForm : MyFormBase
 	{
+		/// <summary>
+		/// The names of the menu entries, by the button id the menus' updates act on.
+		/// </summary>
+		private static readonly string[] MENU_NAMES = {
+			"つづきから", "はじめから", "データ消去", "洋服", "店員", "依頼", "お店", "情報", "システム", "セーブ",
+			"設定", "遊び方", "ランキング", "ゲーム終了", "お客さん", "お店の情報", "天気予報", "トロフィー", "雇う", "配置",
+			"店員一覧", "アイテム", "お店の設定", "棚に置く", "メーカー", "洋服一覧", "タイトルへ", "職業", "組み合わせ",
+		};
+
 		public const int TYPE_ITEM_USE = 29;
 
 		public const int TYPE_BUILD_RACK = 30;

@@ -36,6 +36,17 @@ namespace form
 			menus_ = ms;
 		}
 		private void DrawMenu(Graphics g,int type){
+			// One row an entry of menus_, the selected one filled: type 0 is the main menu (its
+			// rows are main tabs), 1 a menu of its own (rows are sub tabs).
+			if (menus_ == null) return;
+			for (int i = 0; i < menus_.Length; i++) {
+				int y = y_ + 1 + 25 * i;
+				g.SetColor(i == select_ ? AppData.COLOR_SELECT_FILL : AppData.COLOR_TEXT_WHITE);
+				g.FillRect(x_ + 4, y, 96, 24);
+				g.SetColor(AppData.COLOR_TEXT_BLACK);
+				g.DrawString(LT(MENU_NAMES[menus_[i][0]]), x_ + 10, y + 6, 1);
+				GameView.AddTouch(g, type == 0 ? GameView.ID_MAINMENU : GameView.ID_SUBMENU, x_ + 4, y, 96, 24, GameView.VALUE_SELECT | i);
+			}
 		}
 
 		public void DrawMenu(Graphics g,String[] T_Menu, int tx, int ty, int TStatusY) {
