@@ -26,7 +26,6 @@ namespace java.lang
 		public static int Max(int a, int b) { return System.Math.Max(a, b); }
 		public static int Min(int a, int b) { return System.Math.Min(a, b); }
 		public static double Sin(double a) { return System.Math.Sin(a); }
-		public static double Cos(double a) { return System.Math.Cos(a); }
 		public static double Sqrt(double a) { return System.Math.Sqrt(a); }
 		public static double ToRadians(double deg) { return deg * System.Math.PI / 180.0; }
 	}
@@ -42,7 +41,6 @@ namespace java.lang
 	public partial class JInteger
 	{
 		public const int MAX_VALUE = int.MaxValue;
-		public const int MIN_VALUE = int.MinValue;
 		public static int ParseInt(string s) { return int.Parse(s.Trim()); }
 		public static int ValueOf(int v) { return v; }
 		public static int ValueOf(string s) { return ParseInt(s); }
@@ -53,6 +51,5 @@ namespace java.lang
 		private static readonly JRuntime runtime_ = new JRuntime();
 		public static JRuntime GetRuntime() { return runtime_; }
 		public long FreeMemory() { return GC.GetGCMemoryInfo().TotalAvailableMemoryBytes - GC.GetTotalMemory(false); }
-		public long TotalMemory() { return GC.GetTotalMemory(false); }
 	}
 }

@@ -12,7 +12,6 @@ namespace java.util
 		public Vector(int capacity) { items_.Capacity = capacity; }
 
 		public int Size() { return items_.Count; }
-		public bool IsEmpty() { return items_.Count == 0; }
 		public T ElementAt(int index) { return items_[index]; }
 		public T Get(int index) { return items_[index]; }
 		public T FirstElement() { return items_[0]; }
@@ -20,8 +19,6 @@ namespace java.util
 		public void AddElement(T o) { items_.Add(o); }
 		public bool Add(T o) { items_.Add(o); return true; }
 		public void InsertElementAt(T o, int index) { items_.Insert(index, o); }
-		public void SetElementAt(T o, int index) { items_[index] = o; }
-		public T Set(int index, T o) { T old = items_[index]; items_[index] = o; return old; }
 		public bool RemoveElement(T o) { return items_.Remove(o); }
 		public void RemoveElementAt(int index) { items_.RemoveAt(index); }
 		public T Remove(int index) { T o = items_[index]; items_.RemoveAt(index); return o; }

@@ -21,7 +21,6 @@ namespace kairo.unity.surface
 
 		public void SetScaleRatio(int ratio) { scaleRatio_ = ratio; }
 		public int GetScaleRatio() { return scaleRatio_; }
-		public void SetBounds(int x, int y, int width, int height) { x_ = x; y_ = y; width_ = width; height_ = height; }
 		public int GetX() { return x_; }
 		public int GetY() { return y_; }
 		public int GetWidth() { return width_; }

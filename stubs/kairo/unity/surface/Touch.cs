@@ -61,12 +61,9 @@ namespace kairo.unity.surface
 		public const int TYPE_DOWN = 0;        // the touch went down on the component
 		public const int TYPE_CLICK = 1;       // it went up on the component it went down on
 		public const int TYPE_SELECT = 2;      // it is on the component (down, or moved onto it)
-		public const int TYPE_MOVE = 3;
 		public const int TYPE_TAP = 5;         // a down and up on the component without leaving it
 		public const int TYPE_OUT = 6;         // it left the component
 		public const int TYPE_HOLD = 7;        // it stays on the component
-		public const int TYPE_DRAG = 8;        // relative drag: dy is the step count moved
-		public const int TYPE_DRAG_SET = 9;    // absolute drag: dx/dy are the cell reached
 		public const int TYPE_UP = 10;         // it went up
 		public const int TYPE_GRID_DRAG = 11;
 		public const int TYPE_PINCH = 12;
@@ -128,7 +125,5 @@ namespace kairo.unity.surface
 			foreach (TouchEffect e in effects_) e.Update();
 			effects_.RemoveAll(e => e.frame_ > 10);
 		}
-
-		public int GetCount() { return effects_.Count; }
 	}
 }

@@ -1,27 +1,23 @@
 // Stand-ins for the maker's application shell (kairo.unity.ui): the running app, the on-screen
 // game pad and the system dialog. The host fills in the screen size and scale.
 using System;
-using System.Collections.Generic;
 
 namespace kairo.unity.ui
 {
 	public partial class IApplication
 	{
 		private static IApplication current_;
-		public static readonly Dictionary<string, string> properties_ = new Dictionary<string, string> { { "Platform", "Host" } };
 
 		public int scaleRatio_ = 100;
 		public bool side_;
 		public bool terminated_;
 
 		public static IApplication GetCurrentApp() { return current_ ??= new IApplication(); }
-		public static string GetProperty(string name) { return properties_.TryGetValue(name, out string v) ? v : ""; }
 
 		public string packageName_ = "fukuya";
 
 		public int GetScaleRatio(bool pad) { return scaleRatio_; }
 		public string GetPackageName() { return packageName_; }
-		public bool IsSide() { return side_; }
 		public void Terminate() { terminated_ = true; }
 	}
 

@@ -61,9 +61,5 @@ namespace kairo.unity.ui
 		public const int KEY_RIGHT = 1 << 18;
 		public const int KEY_DOWN = 1 << 19;
 		public const int KEY_OK = 1 << 20;
-		public const int KEY_SOFT1 = 1 << 21;
-		public const int KEY_SOFT2 = 1 << 22;
-		public const int KEY_SOFT3 = 1 << 23;
-		public const int KEY_SOFT4 = 1 << 24;
 	}
 }

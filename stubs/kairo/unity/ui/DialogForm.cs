@@ -4,7 +4,6 @@ namespace kairo.unity.ui
 {
 	public static partial class DialogForm
 	{
-		public const int SYSTEM_MENU = 8;
 		public const int SYSTEM_CANCEL = 3;
 		public const int SYSTEM_SAVE = 7;
 		public const int SYSTEM_PLAY_NEW = 9;

@@ -44,7 +44,6 @@ namespace kairo.unity.ui
 
 		public void Flush() { shown_ = total_; }
 		public bool IsEnd() { return shown_ >= total_; }
-		public int GetLineCount() { return lines_.Count; }
 
 		public void Draw(Graphics g, float x, float y)
 		{

@@ -7,7 +7,6 @@ namespace kairo.unity.util
 		public static string code_ = "ja-JP";
 		public static bool Japanese() { return code_ == "ja-JP"; }
 		public static bool English() { return code_ == "en-US"; }
-		public static string GetLanguageCode() { return code_; }
 		public static string LT(string text) { return text; }
 	}
 
