@@ -30,13 +30,6 @@ namespace fukuya.data
 			count_ = JMath.Max(0, count_ - count);
 		}
 
-		public void CountUp(int count)
-		{
-			count_ += count;
-			if (!visible_) new_ = true;
-			visible_ = true;
-		}
-
 		// A shop item.
 		public void ExecItem()
 		{
