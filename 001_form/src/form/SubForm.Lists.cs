@@ -75,6 +75,24 @@ namespace form
 				AddMenu(1, 1);
 				AddMenu(2, 1);
 			}
+			else if (type_ == 20)
+			{
+				// The rack's own order settings: automatic (0) or stopped (1), the stock it orders at, the count.
+				MapChip chip = apdat_.selChip_;
+				select2_ = chip.orderAuto_ ? 0 : 1;
+				value_ = chip.orderPoint_;
+				value1_ = chip.orderAutoCount_;
+			}
+			else if (type_ == 21)
+			{
+				// The racks "every rack" orders for.
+				chips_ = new Vector();
+				for (int i = 0; i < apdat_.allEquipments_.Size(); i++)
+				{
+					MapChip chip = (MapChip)apdat_.allEquipments_.ElementAt(i);
+					if (chip.model_ != null && chip.model_.buildCategory_ == 0) chips_.AddElement(chip);
+				}
+			}
 			else if (type_ == 6)
 			{
 				// The walkers of the last manual page.
@@ -196,6 +214,9 @@ namespace form
 		/// </summary>
 		private void BuildRack(MapChip chip, Cloth cloth, bool pay)
 		{
+			// The stock of the cloth it held goes with that cloth.
+			chip.itemCount_ = 0;
+			chip.warehouse_ = 0;
 			chip.cloth_ = cloth;
 			cloth.UpRefCount();
 			chip.ChangeState(MapChip.STATE_BUILD);

@@ -19,6 +19,8 @@ namespace game
 		public const int CHANGE_CLOTH_RATIO = 30;
 		// Frames a customer first in the counter queue takes to pay.
 		public const int COUNTER_PAY_FRAME = 30;
+		// Frames a customer stays at the counter after paying.
+		public const int COUNTER_FINISH_FRAME = 10;
 		// Frames a customer spends picking at a rack.
 		public const int PICK_FRAME = 20;
 		// Frames a clerk takes to tidy a rack.
@@ -216,7 +218,7 @@ namespace game
 				return ScriptWaitQueue();
 			case SCR_INQUEUE:
 				RemoveScript(0);
-				if (dstChip_ != null && dstChip_.queue_.Length > 0)
+				if (dstChip_ != null && dstChip_.queue_.Length > 0 && !(type_ == 1 && dstChip_.model_.id_ == 24))
 				{
 					int point = JMath.Max(0, dstChip_.GetPointIndex(current_));
 					if (!dstChip_.queue_[point].Contains(this))
@@ -467,6 +469,17 @@ namespace game
 			Map map = apdat_.map_[floor_];
 			for (int i = 0; i < apdat_.allEquipments_.Size(); i++)
 			{
+				// A counter where customers wait and no clerk serves comes first.
+				MapChip c = (MapChip)apdat_.allEquipments_.ElementAt(i);
+				if (c.map_ == map && c.model_.id_ == 24 && c.GetQueueNum() > 0 && !IsCounterServed(c) && StartRoute(c, c.clerkPoints_[0]))
+				{
+					c.clerks_.AddElement(this);
+					InsertScript(SCR_MOVE_ROUTE, chara_.GetWalkSpeed(), 0);
+					return;
+				}
+			}
+			for (int i = 0; i < apdat_.allEquipments_.Size(); i++)
+			{
 				MapChip c = (MapChip)apdat_.allEquipments_.ElementAt(i);
 				if (c.map_ != map || c.points_.Length == 0 || c.GetQueueNum() > 0)
 				{
@@ -512,8 +525,19 @@ namespace game
 			{
 				return false;
 			}
+			if (type_ == 1 && dstChip_ != null && dstChip_.model_.id_ == 24)
+			{
+				return ScriptCounterClerk();
+			}
 			if (place == 0 && type_ == 0 && dstChip_.model_.id_ == 24)
 			{
+				// Paid to a clerk at the counter; while the floor has none in the shop, no one serves.
+				if (GetCounterClerk(dstChip_) == null && HasClerkInShop())
+				{
+					if (state_ != STATE_COUNTER_CUSTOMER) ChangeState(STATE_COUNTER_CUSTOMER);
+					return false;
+				}
+				if (state_ != STATE_COUNTER_MAIN_CUSTOMER) ChangeState(STATE_COUNTER_MAIN_CUSTOMER);
 				counterWaitFrame_++;
 				if (counterWaitFrame_ < COUNTER_PAY_FRAME)
 				{
@@ -526,17 +550,78 @@ namespace game
 					BasketItem item = (BasketItem)basket_.ElementAt(i);
 					total += item.price_ * item.count_;
 					AddHistory(item);
+					apdat_.CountMakerSales(item.cloth_.maker_, item.count_);
 				}
 				apdat_.AddMoney(1, total);
 				SetEffect(EFFECT_USE_MONEY, total, EFFECT_PAY_MONEY_FRAME);
 				basket_.RemoveAllElements();
 				hand_ = -1;
-				Dequeue(dstChip_);
+				ChangeState(STATE_COUNTER_FINISH_CUSTOMER);
+				AddScript(SCR_WAIT, COUNTER_FINISH_FRAME);
+				AddScript(SCR_DEQUEUE);
 				AddScript(SCR_SEARCH_HOME);
 				AddScript(SCR_MOVE_ROUTE, chara_.GetWalkSpeed());
 			}
 			RemoveScript(0);
 			return true;
+		}
+
+		/// <summary>
+		/// A clerk at the counter serves the customer first in its queue (the clerk's state
+		/// follows the customer's: waiting, paying, done) and goes back to work when no one waits.
+		/// </summary>
+		private bool ScriptCounterClerk()
+		{
+			if (!dstChip_.clerks_.Contains(this)) dstChip_.clerks_.AddElement(this);
+			Human first = null;
+			for (int i = 0; i < dstChip_.queue_.Length && first == null; i++)
+			{
+				if (dstChip_.queue_[i].Size() > 0) first = (Human)dstChip_.queue_[i].FirstElement();
+			}
+			if (first == null)
+			{
+				dstChip_.clerks_.RemoveElement(this);
+				dstChip_ = null;
+				ChangeState(STATE_WAIT);
+				RemoveScript(0);
+				AddScript(SCR_FREE_WALK);
+				return true;
+			}
+			int state = first.state_ == STATE_COUNTER_MAIN_CUSTOMER ? STATE_COUNTER_MAIN_CLERK
+				: first.state_ == STATE_COUNTER_FINISH_CUSTOMER ? STATE_COUNTER_FINISH_CLERK : STATE_COUNTER;
+			if (state_ != state) ChangeState(state);
+			return false;
+		}
+
+		// The clerk in the shop at the counter chip; null when there is none.
+		private static Human GetCounterClerk(MapChip counter)
+		{
+			for (int i = 0; i < counter.clerks_.Size(); i++)
+			{
+				Human h = (Human)counter.clerks_.ElementAt(i);
+				if (h.inShop_ && h.dstChip_ == counter && h.current_ != null && counter.IsClerkNode(h.current_)) return h;
+			}
+			return null;
+		}
+
+		// A clerk serves the counter or is on the way to it.
+		private static bool IsCounterServed(MapChip counter)
+		{
+			for (int i = 0; i < counter.clerks_.Size(); i++)
+			{
+				if (((Human)counter.clerks_.ElementAt(i)).dstChip_ == counter) return true;
+			}
+			return false;
+		}
+
+		private bool HasClerkInShop()
+		{
+			Human[] clerks = apdat_.clerks_[floor_];
+			for (int i = 0; i < clerks.Length; i++)
+			{
+				if (clerks[i].inShop_ && !clerks[i].dismissal_) return true;
+			}
+			return false;
 		}
 
 		// The purchase goes first in the history, one entry { cloth, count, price } a kind.

@@ -36,7 +36,8 @@ namespace game
 
 		/// <summary>
 		/// SCR_SEARCH_OUTSIDE_ENTRANCE: a customer coming to the shop appears at one end of the
-		/// street and walks to the entrance, going in there; home again when no way leads there.
+		/// street and walks to the entrance, going in there; home again when no way leads there,
+		/// and on along the street while the shop is closed.
 		/// </summary>
 		private void ScriptSearchOutsideEntrance()
 		{
@@ -55,9 +56,17 @@ namespace game
 			}
 			floor_ = map.floor_;
 			inShop_ = false;
-			current_ = map.homes_[fukuya.main.AppData.Random(map.homes_.Length)].points_[0];
+			int side = fukuya.main.AppData.Random(map.homes_.Length);
+			current_ = map.homes_[side].points_[0];
 			x_ = current_.x_;
 			y_ = current_.y_;
+			// The shop closed or its entrance shut (state 3): the customer walks on by.
+			if (!apdat_.openShop_ || map.entrance_.state_ == 3)
+			{
+				ClearScript();
+				if (StartRoute(map.homes_[1 - side], map.homes_[1 - side].points_[0])) AddScript(SCR_MOVE_ROUTE, chara_.GetWalkSpeed());
+				return;
+			}
 			if (StartRoute(map.entrance_, map.entrance_.points_[0]))
 			{
 				InsertScript(SCR_MOVE_ROUTE, chara_.GetWalkSpeed(), 0);

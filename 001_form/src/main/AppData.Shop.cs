@@ -387,6 +387,19 @@ namespace fukuya.main
 			return list;
 		}
 
+		/// <summary>
+		/// count of the maker's clothes sold: its sales count, and its friendship up a step each
+		/// time the count reaches the step's condition.
+		/// </summary>
+		public void CountMakerSales(Maker maker, int count)
+		{
+			maker.salesCount_ += count;
+			while (maker.friendship_ < maker.conditions_.Length && maker.salesCount_ >= maker.conditions_[maker.friendship_])
+			{
+				maker.friendship_++;
+			}
+		}
+
 		public int GetMakerYearlySalesCount(Maker maker)
 		{
 			return maker.salesCount_ - makerYearStart_[maker.id_];

@@ -87,6 +87,8 @@ namespace fukuya.main
 			save_ = new Property(new int[SAVE_INTS], new long[20], new string[4], new byte[8][]);
 			save_.ints[7] = 7 * 3600;
 			save_.ints[SAVEI_CLEANLINESS] = 100;
+			// The most a rack's stock (its warehouse) may hold: the order settings and deliveries keep to it.
+			save_.ints[37] = 50;
 			allHumans_ = new Vector();
 			allEquipments_ = new Vector();
 			LoadGameData(System.IO.Path.Combine(System.AppContext.BaseDirectory, GAME_DATA_FILE));
