@@ -85,8 +85,8 @@ namespace Game.Tests
 
 		private void Employ()
 		{
-			// The menu, its clerk menu, hiring: the clerk the shop can hire, then her word.
-			Keys(SOFT1, DOWN, SELECT, DOWN, SELECT, SELECT, SELECT);
+			// The menu, its clerk menu, hiring: the clerk the shop can hire, then her word and her talk (event 77).
+			Keys(SOFT1, DOWN, SELECT, DOWN, SELECT, SELECT, SELECT, SELECT);
 		}
 
 		private MapChip EmptyChip()
@@ -207,11 +207,11 @@ namespace Game.Tests
 			Assert.Equal(1, apdat_.clerks_[1].Length);
 			apdat_.save_.lngs[0] = 100000;
 			// Build mode and its first talk; the chip picked first is empty: the build list,
-			// its third rack (the wagon), its cloth and yes.
+			// its third rack (the wagon), its cloth, yes and the talks of the first rack (50, 79).
 			Keys(SELECT, SELECT);
 			MapChip chip = apdat_.selChip_;
 			Assert.Null(chip.model_);
-			Keys(SELECT, DOWN, DOWN, SELECT, SELECT, SELECT);
+			Keys(SELECT, DOWN, DOWN, SELECT, SELECT, SELECT, SELECT, SELECT);
 			Assert.Equal("Wagon", chip.model_.name_);
 			Assert.Equal(100000 - chip.model_.buildCost_, apdat_.GetMoney());
 			Assert.False(chip.IsBuildFinish());
@@ -238,7 +238,7 @@ namespace Game.Tests
 			ToOpening();
 			Employ();
 			apdat_.save_.lngs[0] = 100000;
-			Keys(SELECT, SELECT, SELECT, DOWN, DOWN, SELECT, SELECT, SELECT);
+			Keys(SELECT, SELECT, SELECT, DOWN, DOWN, SELECT, SELECT, SELECT, SELECT, SELECT);
 			MapChip wagon = apdat_.selChip_;
 			int xi = wagon.xi_, yi = wagon.yi_;
 			Frames(300);

@@ -238,8 +238,8 @@ namespace form
 
 		/// <summary>
 		/// A customer sets out from the street for the shop (for chip, the stage, when given) and,
-		/// in, looks for where to go: a visible customer character that is not out yet, from a
-		/// random one on. null when every one is out.
+		/// in, offers its coordinate request and looks for where to go: a visible customer
+		/// character that is not out yet, from a random one on. null when every one is out.
 		/// </summary>
 		Human AppearVisitor(MapChip chip)
 		{
@@ -254,6 +254,7 @@ namespace form
 				h.type_ = 0;
 				h.dstChip_ = chip;
 				h.AddScript(Human.SCR_SEARCH_OUTSIDE_ENTRANCE);
+				h.AddScript(Human.SCR_CHECK_REQUEST);
 				h.AddScript(Human.SCR_SEARCH_ROUTE);
 				apdat_.customers_.AddElement(h);
 				apdat_.AddHuman(h);

@@ -295,6 +295,15 @@ namespace game
 				RemoveScript(0);
 				ScriptFreeWalk();
 				return true;
+			case SCR_CHECK_REQUEST:
+				// A customer come in with a coordinate request (type 2) of its own offers it.
+				RemoveScript(0);
+				for (int i = 0; i < apdat_.requestData_.Length; i++)
+				{
+					RequestData rd = apdat_.requestData_[i];
+					if (rd != null && rd.type_ == 2 && rd.chara_ == chara_.id_) rd.CheckAppearCondition();
+				}
+				return true;
 			case SCR_CHANGE_CLOTH:
 				RemoveScript(0);
 				bodyUpper_ = arg1;
@@ -381,7 +390,8 @@ namespace game
 				for (int i = 0; i < apdat_.allEquipments_.Size(); i++)
 				{
 					MapChip c = (MapChip)apdat_.allEquipments_.ElementAt(i);
-					if (c.map_ != map || !c.model_.build_ || !c.IsBuildFinish() || c.points_.Length == 0 || IsAlreadyWentChip(c))
+					// The walk keeps to its floor: the stairs are not a place to go.
+					if (c.map_ != map || !c.model_.build_ || !c.IsBuildFinish() || c.points_.Length == 0 || c == map.stair_ || IsAlreadyWentChip(c))
 					{
 						continue;
 					}

@@ -325,6 +325,7 @@ namespace game
 			ChangeState(model != null && model.build_ && model.buildTime_ > 0 ? STATE_BUILD : STATE_NORMAL);
 			if (model == null) apdat.allEquipments_.RemoveElement(this);
 			else if (!apdat.allEquipments_.Contains(this)) apdat.allEquipments_.AddElement(this);
+			if (model != null && model.id_ == 21) map_.stair_ = this;
 			map_.MakeRoute();
 			// The people of the floor stand on the new spots, the nearest where theirs is gone,
 			// and those under way look for their way again.

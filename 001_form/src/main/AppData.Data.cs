@@ -101,6 +101,14 @@ namespace fukuya.main
 				c.job_ = I(f[8]) == -1 ? null : jobs_[I(f[8])];
 				characters_[c.id_] = c;
 			}
+			// The ids the file leaves out stand for people the shop never meets (type -1).
+			for (int i = 0; i < characters_.Length; i++)
+			{
+				if (characters_[i] != null) continue;
+				characters_[i] = new fukuya.data.Character();
+				characters_[i].id_ = i;
+				characters_[i].type_ = -1;
+			}
 			map_ = new Map[MaxId(floors) + 1];
 			foreach (string[] f in floors)
 			{
