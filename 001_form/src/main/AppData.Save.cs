@@ -65,6 +65,7 @@ namespace fukuya.main
 				StreamUtil.WriteInt(os, chip.buildValue_);
 				StreamUtil.WriteInt(os, chip.cloth_ == null ? -1 : chip.cloth_.id_);
 				StreamUtil.WriteInt(os, chip.itemCount_);
+				WriteInts(os, new int[] { chip.warehouse_, chip.orderCount_, chip.orderPeriod_, B(chip.orderAuto_), chip.orderAutoCount_, chip.orderPoint_, chip.reinforcementCount_ });
 			}
 			WriteHumans(os, customers_);
 			for (int i = 0; i < clerks_.Length; i++) WriteHumans(os, ToVector(clerks_[i]));
@@ -87,6 +88,7 @@ namespace fukuya.main
 			WriteInts(os, makerYearStart_);
 			WriteInts(os, makerSeasonStart_);
 			for (int i = 0; i < monthlySales_.Length; i++) StreamUtil.WriteLong(os, monthlySales_[i]);
+			WriteTables(os);
 			RecordStore.WriteRecord(SAVE_STORE, auto ? RECORD_AUTO : RECORD_GAME, os.ToByteArray());
 		}
 
@@ -129,6 +131,15 @@ namespace fukuya.main
 				int cloth = StreamUtil.ReadInt(s);
 				chip.cloth_ = cloth == -1 ? null : clothes_[cloth];
 				chip.itemCount_ = StreamUtil.ReadInt(s);
+				int[] stock = ReadInts(s);
+				chip.warehouse_ = stock[0];
+				chip.orderCount_ = stock[1];
+				chip.orderPeriod_ = stock[2];
+				chip.orderAuto_ = stock[3] == 1;
+				chip.orderAutoCount_ = stock[4];
+				chip.orderPoint_ = stock[5];
+				chip.reinforcementCount_ = stock[6];
+				if (chip.orderPeriod_ >= 0) order_.AddElement(chip);
 				if (model.id_ == 10) map.entrance_ = chip;
 				else if (model.id_ == 11) map.counterBack_ = chip;
 				else if (model.id_ == 21) map.stair_ = chip;
@@ -171,6 +182,8 @@ namespace fukuya.main
 			makerYearStart_ = ReadInts(s);
 			makerSeasonStart_ = ReadInts(s);
 			for (int i = 0; i < monthlySales_.Length; i++) monthlySales_[i] = StreamUtil.ReadLong(s);
+			ReadTables(s);
+			UpdateEquipmentParameters();
 			return true;
 		}
 

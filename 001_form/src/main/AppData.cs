@@ -97,7 +97,14 @@ namespace fukuya.main
 			{
 				map_[i].MakeRoute();
 			}
+			UpdateEquipmentParameters();
 			InitializeShop();
+		}
+
+		// The figures of every fixture (a rack's capacity among them) from its model and cloth.
+		private void UpdateEquipmentParameters()
+		{
+			for (int i = 0; i < allEquipments_.Size(); i++) ((MapChip)allEquipments_.ElementAt(i)).UpdateParameters();
 		}
 
 		public int GetTime()
