@@ -28,17 +28,27 @@ namespace Game.Tests
 	{
 		static SystemTests()
 		{
+			Environment.SetEnvironmentVariable("GAME_DATA_DIR", Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "game-system-tests-" + Guid.NewGuid().ToString("N"))).FullName);
+			StartServer();
+		}
+
+		// The local server on a free port, from the state kept in the data folder.
+		private static void StartServer()
+		{
 			TcpListener l = new TcpListener(IPAddress.Loopback, 0);
 			l.Start();
 			int port = ((IPEndPoint)l.LocalEndpoint).Port;
 			l.Stop();
 			Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + port + "/");
-			Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "game-system-tests-" + port));
 			Assert.True(server.LocalServer.Start());
 		}
 
 		// A new player: the next server call gets a new id.
-		private static void NewPlayer() { KairoService.GetInstance().userId_ = null; }
+		private static void NewPlayer()
+		{
+			KairoService.GetInstance().userId_ = null;
+			File.Delete(Path.Combine(KairoBase.GetDataDir(), "userid.txt"));
+		}
 
 		private static MyFriend RegisteredFriend(string name, int minute)
 		{
@@ -115,7 +125,7 @@ namespace Game.Tests
 		{
 			NewPlayer();
 			MyBilling billing = new MyBilling();
-			billing.Init(new string[][] { new string[] { "1", "1", "coin100", "100 coins", "payment", "100", "" } });
+			billing.Init(fukuya.main.AppData.ReadTable("billing"));
 			return billing;
 		}
 
@@ -132,14 +142,19 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void NothingIsBoughtByDefault()
+		public void TheStoreGivesTheCatalogueAndAnswersUnpaid()
 		{
 			MyBilling billing = Billing();
-			BillingItem item = billing.GetItem("coin100");
-			Assert.Same(billing, BillingManager.GetInstance());
+			billing.UpdateBillingItems(true);
+			BillingItem item = billing.GetItem(1);
+			Assert.Equal(3, billing.GetSales().Length);
+			Assert.Equal("¥120", item.price_);
+			Assert.Equal("コイン100枚", item.explain_);
 			Assert.False(billing.LaunchPurchaseFlow(item));
+			Assert.Equal(StoreBase.RestoreResult.Complete, billing.Restore());
 			billing.UpdateBillingItems(false);
 			Assert.Equal(BillingItem.NON_PURCHASE, item.GetState());
+			Assert.Empty(billing.GetReceipts());
 			Assert.False(item.provision_);
 			Assert.Equal(0, KairoBase.GetInstance().GetPaymentMoney());
 		}
@@ -148,23 +163,49 @@ namespace Game.Tests
 		public void AReceiptIsPaidOnlyForAnOrderTheStoreSold()
 		{
 			MyBilling billing = Billing();
-			BillingItem item = billing.GetItem("coin100");
-			Receipt forged = new Receipt("coin100", "{\"orderId\":\"forged.1\",\"purchaseTime\":1700000000000,\"purchaseToken\":\"t\"}", true);
+			BillingItem item = billing.GetItem(1);
+			Receipt forged = new Receipt(item.GetProductId(), "{\"orderId\":\"forged.1\",\"purchaseTime\":1700000000000,\"purchaseToken\":\"t\"}", true);
 			billing.Load(SaveWith(forged));
 			billing.ProcessIncompletePayment(item, forged.GetPurchase());
 			Assert.Empty(billing.GetReceipts());
 			Assert.Equal(0, KairoBase.GetInstance().GetPaymentMoney());
 
-			Receipt sold = new Receipt("coin100", FakeStore.MarkBought("coin100"), true);
-			billing.Load(SaveWith(sold));
-			billing.ProcessIncompletePayment(item, sold.GetPurchase());
+			string order = FakeStore.MarkBought(item.GetProductId());
+			Assert.True(billing.LaunchPurchaseFlow(item));
 			Assert.Equal(100, KairoBase.GetInstance().GetPaymentMoney());
 			Assert.True(item.provision_);
 			Assert.True(billing.GetReceipts()[0].IsConsume());
 			// The server's log holds the order as delivered, and none left undelivered.
 			Assert.Null(billing.ConnectGetMarketPurchase());
 			string delivered = java.lang.JString.New(Http.Connect(KairoService.GetInstance().MakeUrl("get_market_purchase.php" + KairoBase.MakeQuery("state", "1")), null, false));
-			Assert.StartsWith("coin100," + sold.GetOrderId() + "," + BillingItem.LS_COMPLETE + ",", delivered);
+			Assert.StartsWith(item.GetProductId() + "," + order + "," + BillingItem.LS_COMPLETE + ",", delivered);
+		}
+
+		[Fact]
+		public void FriendsAreKeptAcrossARestart()
+		{
+			string bob = RegisteredFriend("Bob", 0).GetFriendID();
+			byte[] bobSave = MyFriend.GetInstance().Write();
+			MyFriend friend = RegisteredFriend("Alice", 0);
+			string alice = friend.GetFriendID();
+			KairoBase.GetInstance().savers_["friend"] = friend.Write;
+			KairoBase.GetInstance().Save();
+			KairoService.GetInstance().userId_ = bob;
+			friend.Load(bobSave);
+			friend.CgiApplyFriend(alice);
+
+			// The program starts again: its server from its file, the player's id and name from the data folder.
+			StartServer();
+			KairoService.GetInstance().userId_ = null;
+			fukuya.main.AppMain.Start();
+			Assert.Equal(alice, friend.GetFriendID());
+			Assert.Equal("Alice", friend.GetFriendName());
+			friend.RefreshFriendList();
+			FriendForm form = friend.GetCurrentForm();
+			Canvas.GetInstance().KeyClick(CustomKeyCode.KEY_OK);
+			Canvas.GetInstance().DecideKeyState();
+			form.Update();
+			Assert.Equal(bob, SecureString.ToString(((Friend)Assert.Single(friend.friendList_)).friendId_));
 		}
 
 		[Fact]

@@ -1,9 +1,10 @@
 // Stand-in for the maker's game servers, which the code reaches through KairoBase.Connect and
 // Http.Connect: the friend server (friend/*.php) and the payment and purchase log server. A small
 // HTTP server on this machine, at the address of the setting GAME_SERVER_URL (see
-// KairoService.GetServerUrl), keeping in memory the players, their friend names, friend
-// applications and friendships, their paid money (a payment counts only for an order the store
-// sold, once) and their purchase logs. Failures are answered with a status and a text.
+// KairoService.GetServerUrl), keeping the players, their friend names, friend applications and
+// friendships, their paid money (a payment counts only for an order the store sold, once) and
+// their purchase logs, in the file server.txt of the data folder (GAME_DATA_DIR) from which it
+// starts. Failures are answered with a status and a text.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -41,6 +42,7 @@ namespace server
 		private static readonly HashSet<string> friends_ = new HashSet<string>();
 		private static readonly HashSet<string> paidOrders_ = new HashSet<string>();
 		private static readonly Random random_ = new Random();
+		private static string file_;
 
 		// Starts answering at the setting's address; false when it cannot listen there.
 		public static bool Start() { return Start(KairoService.GetServerUrl()); }
@@ -51,6 +53,7 @@ namespace server
 			listener.Prefixes.Add(url);
 			try { listener.Start(); }
 			catch (HttpListenerException) { return false; }
+			lock (lock_) Load(Path.Combine(KairoBase.GetDataDir(), "server.txt"));
 			new Thread(() => Serve(listener)) { IsBackground = true }.Start();
 			return true;
 		}
@@ -68,7 +71,11 @@ namespace server
 				{
 					Dictionary<string, string> q = ParseQuery(c.Request.Url.Query);
 					string body = new StreamReader(c.Request.InputStream, Encoding.UTF8).ReadToEnd();
-					lock (lock_) reply = Answer(c.Request.Url.AbsolutePath.TrimStart('/'), q, body);
+					lock (lock_)
+					{
+						reply = Answer(c.Request.Url.AbsolutePath.TrimStart('/'), q, body);
+						Save();
+					}
 				}
 				catch (Refusal r) { status = r.status_; reply = r.Message; }
 				byte[] data = Encoding.UTF8.GetBytes(reply);
@@ -77,6 +84,43 @@ namespace server
 				c.Response.OutputStream.Write(data, 0, data.Length);
 				c.Response.Close();
 			}
+		}
+
+		// The state kept in the file: a line a player ("p", id, name URL-encoded, minute, updated,
+		// money), purchase log line ("l", id, line), application ("a", from, to), friendship ("f",
+		// from, to) or paid order ("o", order id), fields split by tabs.
+		private static void Load(string file)
+		{
+			file_ = file;
+			players_.Clear();
+			applications_.Clear();
+			friends_.Clear();
+			paidOrders_.Clear();
+			if (!File.Exists(file)) return;
+			foreach (string line in File.ReadAllLines(file))
+			{
+				string[] f = line.Split('\t');
+				if (f[0] == "p") players_[f[1]] = new Player { id_ = f[1], name_ = WebUtility.UrlDecode(f[2]), minute_ = int.Parse(f[3]), updated_ = int.Parse(f[4]), money_ = int.Parse(f[5]) };
+				else if (f[0] == "l") players_[f[1]].log_[f[2].Split(',')[0] + "," + f[2].Split(',')[1]] = f[2];
+				else if (f[0] == "a") applications_.Add(f[1] + "\n" + f[2]);
+				else if (f[0] == "f") friends_.Add(f[1] + "\n" + f[2]);
+				else if (f[0] == "o") paidOrders_.Add(f[1]);
+			}
+		}
+
+		private static void Save()
+		{
+			List<string> lines = new List<string>();
+			foreach (Player p in players_.Values)
+			{
+				lines.Add(string.Join("\t", "p", p.id_, WebUtility.UrlEncode(p.name_), p.minute_, p.updated_, p.money_));
+				foreach (string l in p.log_.Values) lines.Add("l\t" + p.id_ + "\t" + l);
+			}
+			foreach (string a in applications_) lines.Add("a\t" + a.Replace("\n", "\t"));
+			foreach (string f in friends_) lines.Add("f\t" + f.Replace("\n", "\t"));
+			foreach (string o in paidOrders_) lines.Add("o\t" + o);
+			Directory.CreateDirectory(Path.GetDirectoryName(file_));
+			File.WriteAllLines(file_, lines);
 		}
 
 		private static Dictionary<string, string> ParseQuery(string query)

@@ -128,6 +128,18 @@ namespace fukuya.main
 		}
 
 		// The rows of each [section] of the game data file, split at ','; blank and '#' lines skipped.
+		/// <summary>
+		/// The rows of one table of the game data file, as the system modules take them (the
+		/// billing products).
+		/// </summary>
+		public static string[][] ReadTable(string table)
+		{
+			Vector rows = Rows(ReadSections(System.IO.Path.Combine(System.AppContext.BaseDirectory, GAME_DATA_FILE)), table);
+			string[][] data = new string[rows.Size()][];
+			rows.CopyInto(data);
+			return data;
+		}
+
 		private static System.Collections.Generic.Dictionary<string, Vector> ReadSections(string path)
 		{
 			System.Collections.Generic.Dictionary<string, Vector> rows = new System.Collections.Generic.Dictionary<string, Vector>();

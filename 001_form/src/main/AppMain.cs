@@ -44,7 +44,7 @@ namespace fukuya.main
 			server.LocalServer.Start();
 			KairoBase kairoBase = KairoBase.GetInstance();
 			MyBilling billing = new MyBilling();
-			billing.Init(new string[0][]);
+			billing.Init(AppData.ReadTable("billing"));
 			byte[] data = kairoBase.Read("billing");
 			if (data != null) billing.Load(data);
 			kairoBase.savers_["billing"] = billing.Write;

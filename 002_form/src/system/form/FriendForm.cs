@@ -11,15 +11,18 @@ namespace system.form
 {
 	/// <summary>
 	/// The friend screens FriendData opens, by number: 0 registering the friend name (then the
-	/// friend given, if any), 2 the friend list, 4 a friend (applying to be friends), 12 the
-	/// present for friends' play time, 14 the present for new friends. Select acts, the right
-	/// soft key closes.
+	/// friend given, if any), 2 the friend list (up and down choose an application, left and right
+	/// approving or refusing it), 4 a friend (applying to be friends), 12 the present for friends'
+	/// play time, 14 the present for new friends. Select acts, the right soft key closes.
 	/// </summary>
 	public class FriendForm : FormBase
 	{
 		public Friend friend_;
 		private readonly int type_;
 		private string message_ = "";
+		// The application chosen on the friend list, and whether select refuses it.
+		private int select_;
+		private bool refuse_;
 
 		public FriendForm(int type) : base(type)
 		{
@@ -58,6 +61,12 @@ namespace system.form
 			Canvas canvas = Canvas.GetInstance();
 			FriendData data = FriendData.GetInstance();
 			if (canvas.CheckKeyPulse(SoftKey.KEY_RIGHT)) return Pop();
+			if (type_ == 2 && data.applyList_.Size() > 0)
+			{
+				if (canvas.CheckKeyPulse(CustomKeyCode.KEY_UP)) select_ = (select_ + data.applyList_.Size() - 1) % data.applyList_.Size();
+				if (canvas.CheckKeyPulse(CustomKeyCode.KEY_DOWN)) select_ = (select_ + 1) % data.applyList_.Size();
+				if (canvas.CheckKeyPulse(CustomKeyCode.KEY_LEFT) || canvas.CheckKeyPulse(CustomKeyCode.KEY_RIGHT)) refuse_ = !refuse_;
+			}
 			if (!canvas.CheckKeyPulse(CustomKeyCode.KEY_OK) && !canvas.CheckKeyPulse(SoftKey.KEY_LEFT)) return true;
 			if (type_ == 0)
 			{
@@ -72,6 +81,15 @@ namespace system.form
 			else if (type_ == 4)
 			{
 				if (!Connect(() => data.CgiApplyFriend(SecureString.ToString(friend_.friendId_)))) return true;
+			}
+			else if (type_ == 2 && data.applyList_.Size() > 0)
+			{
+				string id = SecureString.ToString(((Friend)data.applyList_.ElementAt(select_)).friendId_);
+				if (!Connect(() => { if (refuse_) data.CgiRefuseFriend(id); else data.CgiApproveFriend(id); })) return true;
+				message_ = KairoText.LT(refuse_ ? "申請を拒否しました" : "申請を承認しました");
+				select_ = 0;
+				Connect(() => data.RefreshFriendList());
+				return true;
 			}
 			return Pop();
 		}
@@ -100,7 +118,7 @@ namespace system.form
 			if (type_ == 2)
 			{
 				for (int i = 0; i < data.friendList_.Size(); i++) g.DrawString(SecureString.ToString(((Friend)data.friendList_.ElementAt(i)).name_), 8, y += 24);
-				for (int i = 0; i < data.applyList_.Size(); i++) g.DrawString(SecureString.ToString(((Friend)data.applyList_.ElementAt(i)).name_) + " " + KairoText.LT("(申請)"), 8, y += 24);
+				for (int i = 0; i < data.applyList_.Size(); i++) g.DrawString((i == select_ ? "> " : "") + SecureString.ToString(((Friend)data.applyList_.ElementAt(i)).name_) + " " + KairoText.LT("(申請)") + (i == select_ ? " " + KairoText.LT(refuse_ ? "拒否" : "承認") : ""), 8, y += 24);
 			}
 			if (type_ == 4) g.DrawString(SecureString.ToString(friend_.name_) + " " + KairoText.LT("に申請する"), 8, y += 24);
 			g.DrawString(message_, 8, y += 24);

@@ -1,7 +1,7 @@
 // Stand-in for the maker's service layer (kairo.unity.system.KairoService): the player's id at
-// the game server, got from it on first need, and the addresses of the server's methods. The
-// server's address is the setting GAME_SERVER_URL (default http://127.0.0.1:8710/, this
-// machine, where server.LocalServer answers).
+// the game server, got from it on first need and kept in the data folder, and the addresses of
+// the server's methods. The server's address is the setting GAME_SERVER_URL (default
+// http://127.0.0.1:8710/, this machine, where server.LocalServer answers).
 using System;
 using java.lang;
 using java.net;
@@ -24,13 +24,18 @@ namespace kairo.unity.system
 			return url.EndsWith("/") ? url : url + "/";
 		}
 
-		// True when the player has an id at the server (asked for once if not).
+		// True when the player has an id at the server: the one kept in the data folder, else one
+		// asked for once and kept there (userid.txt).
 		public bool CheckUserId()
 		{
+			string kept = System.IO.Path.Combine(KairoBase.GetDataDir(), "userid.txt");
+			if (userId_ == null && System.IO.File.Exists(kept)) userId_ = System.IO.File.ReadAllText(kept);
 			if (userId_ == null)
 			{
 				try { userId_ = JString.New(Http.Connect(MakeUrl("regist_user.php"), null, false)); }
 				catch (System.IO.IOException) { return false; }
+				System.IO.Directory.CreateDirectory(KairoBase.GetDataDir());
+				System.IO.File.WriteAllText(kept, userId_);
 			}
 			return userId_.Length > 0;
 		}

@@ -59,6 +59,41 @@ namespace system.billing.ui {
 		
 		
 		private void InitializePurchasing(string[][] data, string paymentProduct, string[] subscriptions) {
+			// The product type by the row's flags: the first bit marks a consumable.
+			ConfigurationBuilder builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
+			foreach (string[] row in data) {
+				int type = row[1].StartsWith("1") ? TYPE_CONSUMABLE : TYPE_NON_CONSUMABLE;
+				if (Array.IndexOf(subscriptions, row[2]) >= 0) type = TYPE_SUBSCRIPTION;
+				builder.AddProduct(row[2], (ProductType)type);
+			}
+			UnityPurchasing.Initialize(this, builder);
+		}
+
+		public void OnInitialized(IStoreController controller, IExtensionProvider extensions) {
+			storeController_ = controller;
+			storeExtensionProvider_ = extensions;
+		}
+
+		public void OnInitializeFailed(InitializationFailureReason error) {
+			Log.Info("OnInitializeFailed " + error, null);
+		}
+
+		// The store hands over a purchase: its receipt, with the purchase time, is kept once.
+		public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e) {
+			string id = e.purchasedProduct.definition.id;
+			Receipt r = new Receipt(id, Json.AdjustJson(e.purchasedProduct.receipt, id), IsPaymentProduct(id));
+			Purchase timed = SetTime(r);
+			if (timed != null) r = new Receipt(id, timed.GetOriginalJson(), r.IsTicketProduct());
+			if (SearchReceipt(r.GetJson()) == null) receipts_.Add(r);
+			purchased_ = r.GetPurchase();
+			purchaseAnswered_ = true;
+			return PurchaseProcessingResult.Complete;
+		}
+
+		public void OnPurchaseFailed(Product product, PurchaseFailureReason reason) {
+			Log.Info("OnPurchaseFailed " + product.definition.id + " " + reason, null);
+			purchased_ = null;
+			purchaseAnswered_ = true;
 		}
 
 		public virtual bool CheckPaymentProduct_NonConsumable(int productType, string productID, string paymentProduct) {
@@ -67,7 +102,7 @@ namespace system.billing.ui {
 			else return false;
 		}
 		public bool IsInitialized() {
-			return true;
+			return storeController_ != null && storeExtensionProvider_ != null;
 		}
 
 		protected void WaitForInitialized() {
@@ -75,8 +110,19 @@ namespace system.billing.ui {
 			
 		}
 
+		private volatile bool purchaseAnswered_;
+		private Purchase purchased_;
+
+		// Null when the store does not sell it or the purchase failed.
 		public system.billing.util.Purchase LaunchPurchaseFlow(string productId){
-			return null;
+			WaitForInitialized();
+			Product product = storeController_.products.WithID(productId);
+			if (product == null) return null;
+			SetRestoreRequest(0);
+			purchaseAnswered_ = false;
+			storeController_.InitiatePurchase(product);
+			while (!purchaseAnswered_) JThread.Yield();
+			return purchased_;
 		}
 		
 		public enum RestoreResult{
@@ -93,7 +139,13 @@ namespace system.billing.ui {
 				Log.Info("RestorePurchases FAIL. Not initialized." , null);
 				restoreResult_ = RestoreResult.Faild;
 			}else{
-				restoreResult_ = RestoreResult.Complete;
+				isRestoreProcessed_ = true;
+				SetRestoreRequest(1);
+				bool? restored = null;
+				storeExtensionProvider_.GetExtension<IGooglePlayStoreExtensions>().RestoreTransactions(result => restored = result);
+				while (restored == null) JThread.Yield();
+				restoreResult_ = restored.Value ? RestoreResult.Complete : RestoreResult.Faild;
+				isRestoreProcessed_ = false;
 			}
 			return restoreResult_;
 		}
@@ -114,7 +166,12 @@ namespace system.billing.ui {
 			}
 			
 			Inventory inv = new Inventory();
-			
+			foreach (string sku in moreSkus) {
+				Product p = storeController_.products.WithID(sku);
+				if (p == null) continue;
+				if (querySkuDetails) inv.AddSkuDetails(sku, new SkuDetails(p.definition.type == ProductType.Subscription ? "subs" : "inapp", p.metadata.localizedPriceString, p.metadata.localizedDescription));
+				if (p.hasReceipt) inv.AddPurchase(sku, new Purchase(Json.AdjustJson(p.receipt, sku)));
+			}
 			return inv;
 		}
 
@@ -168,6 +225,8 @@ namespace system.billing.ui {
 		}
 
 		public ProductType GetProductType(string productID){
+			Product p = storeController_.products.WithID(productID);
+			if (p != null) return p.definition.type;
 			throw new Exception("[ 存在しないproductID : " + productID + " ]");
 		}
 
@@ -341,9 +400,14 @@ namespace system.billing.ui {
 			
 		}
 
+		// The purchase time from the store's receipt of the product (its in_app entry).
 		private Purchase SetTime (Receipt receipt)
 		{
-			return null;
+			Product p = storeController_.products.WithID(receipt.GetProductID());
+			if (p == null || p.receipt == null) return null;
+			String time = GetUnityJson(p.receipt.Replace("\\", ""), receipt.GetOrderId(), "purchase_date_ms");
+			if (time == null) return null;
+			return new Purchase(Json.AdjustJson(p.receipt, receipt.GetProductID(), time));
 		}
 
 		/// <summary>

@@ -21,6 +21,9 @@ namespace system.billing.util
 			return purchaseMap_.TryGetValue(sku, out Purchase p) ? p : null;
 		}
 
+		public void AddSkuDetails(string sku, SkuDetails d) { skuMap_[sku] = d; }
+		public void AddPurchase(string sku, Purchase p) { purchaseMap_[sku] = p; }
+
 		public bool HasPurchase(string sku)
 		{
 			return purchaseMap_.ContainsKey(sku);

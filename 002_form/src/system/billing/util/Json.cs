@@ -113,7 +113,7 @@ namespace system.billing.util
 										record [1] = productID;
 								}
 								if (record [0] == JsonParam.PURCHASE_TIME) {
-										record [1] = "0";
+										record [1] = iOSPurchaseTime;
 								}
 								if (record [0] == JsonParam.PURCHASE_STATE) {
 										record [1] = "0";

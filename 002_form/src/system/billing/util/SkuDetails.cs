@@ -10,6 +10,13 @@ namespace system.billing.util
 		private string price_;
 		private string description_;
 
+		public SkuDetails(string type, string price, string description)
+		{
+			type_ = type;
+			price_ = price;
+			description_ = description;
+		}
+
 		public string GetTypeA() { return type_; }
 		public string GetPrice() { return price_; }
 		public string GetDescription() { return description_; }
