@@ -220,6 +220,38 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void APopUpShowsTheLabelsItsUpdateTestsAndClosesOnThem()
+		{
+			NewGame();
+			ToOpening();
+			// Build mode, its first talk (no labels), then the build list on the empty chip.
+			Keys(SELECT);
+			Assert.Null(Top().softLabels_[0]);
+			Keys(SELECT, SELECT);
+			Assert.True(Shows("soft: 建築 | 戻る"));
+			Keys(SOFT1);
+			Assert.True(Shows("soft: 決定 | 戻る"));
+			Keys(SOFT2, SOFT2);
+			Assert.Same(apdat_.frmGame_, Top());
+			Assert.Equal(1, apdat_.frmGame_.state_);
+		}
+
+		[Fact]
+		public void SelectWithNothingToActOnClosesThePopUpAndNotTheFormUnderIt()
+		{
+			NewGame();
+			ToOpening();
+			// The build list's empty tenant page: select falls through to the cancel.
+			Keys(SELECT, SELECT, SELECT, RIGHT, RIGHT, SELECT);
+			Assert.Same(apdat_.frmGame_, Top());
+			Assert.Equal(1, apdat_.frmGame_.state_);
+			// The system menu's "to the title" leaves the title alone on the stack.
+			Keys(SOFT2, SOFT1, DOWN, DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, DOWN, DOWN, DOWN, SELECT);
+			Assert.Same(apdat_.frmTitle_, Top());
+			Assert.Equal(1, FormManager.GetInstance().GetFormsNum());
+		}
+
+		[Fact]
 		public void BuildingWithTooLittleMoneyIsRefused()
 		{
 			NewGame();
@@ -304,8 +336,8 @@ namespace Game.Tests
 				apdat_.save_.ints[4] = 1;
 				apdat_.save_.ints[5] = 2;
 				apdat_.save_.ints[7] = 23 * 3600;
-				Frames(3);
-				Assert.True(Shows("会話ウィンドウ"));
+				Frames(60);
+				Assert.True(Shows("おつかれさまでした"));
 				int talks = 0;
 				while (Top() is SubForm)
 				{

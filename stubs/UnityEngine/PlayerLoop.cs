@@ -3,7 +3,7 @@
 //   key NAME|CODE   press and release a key (left up right down select soft1 soft2, or a code)
 //   touch X Y       tap the screen at X,Y (pixels)
 //   frames N        run N frames
-//   screen          print the strings the last frame drew
+//   screen          print the strings the last frame drew, and the soft labels
 //   quit            end
 // A key or touch is followed by one frame, so the forms see it.
 using System;
@@ -46,6 +46,10 @@ namespace UnityEngine
 			TouchEffectManager.GetInstance().Update();
 			lastScreen_.Clear();
 			lastScreen_.AddRange(Graphics.frameStrings_);
+			// The soft-key bar the framework draws below the screen: the top form's labels.
+			string[] labels = fm.GetTopForm()?.softLabels_;
+			if (labels != null && (labels[0] ?? labels[1]) != null)
+				lastScreen_.Add("soft: " + labels[0] + " | " + labels[1]);
 			// The app ends when its last form is gone.
 			if (hadForms && fm.GetFormsNum() == 0) alive_ = false;
 		}

@@ -125,8 +125,8 @@ namespace form {
                     }
                     if (Item.ITEM_GROUP[d.type_] == 1)
                     {
-                        // The event form is pushed first, so the clerk list pushed next sits above
-                        // it.
+                        // The event form is pushed first, so it shows before the clerk list pushed
+                        // next.
                         SubForm e = apdat_.ExecEvent(83);
                         Push(e);
 

@@ -11,12 +11,44 @@ namespace form
 {
 	public partial class SubForm : MyFormBase
 	{
+		// The pop-ups that show no soft labels from their opening: the talk and the wait test none,
+		// and the result screens show theirs once their result is revealed.
+		private static readonly int[] TYPES_NO_LABEL = { TYPE_TALK, TYPE_WAIT, 28, TYPE_ITEM_USE,
+			TYPE_BUILD_RACK, TYPE_NEW_CLOTH, TYPE_NEW_MAPCHIP, TYPE_NEW_ITEM, TYPE_NEW_CONTRACT,
+			TYPE_CHANGE_JOB, TYPE_SALARY_UP };
+
+		// {type, label}: the label other than 戻る that a pop-up's update tests.
+		private static readonly int[][] LEFT_LABELS = {
+			new int[]{ TYPE_MAIN_MENU, 7 }, new int[]{ TYPE_SYSTEM_MENU, 11 }, new int[]{ 11, 15 },
+			new int[]{ 12, 15 }, new int[]{ TYPE_COORDINATE_CLOTH, 15 }, new int[]{ TYPE_CLOTH_ITEM, 15 },
+			new int[]{ TYPE_CLOTH_LIST, 15 }, new int[]{ TYPE_CHANGE_CLOTH, 15 }, new int[]{ 13, 13 },
+			new int[]{ TYPE_CLERK_LIST_ITEM, 13 }, new int[]{ TYPE_CLERK_CHANGE, 13 }, new int[]{ 22, 12 },
+			new int[]{ TYPE_COORDINATE, 16 }, new int[]{ TYPE_MAKER_DETAIL, 18 },
+		};
+
+		/// <summary>
+		/// The soft labels a pop-up shows from its opening: 戻る (label 3, which every pop-up's
+		/// update tests to close it) on the right, and on the left the other label its update
+		/// tests, else 決定.
+		/// </summary>
+		private void InitSoftLabel()
+		{
+			if (Array.IndexOf(TYPES_NO_LABEL, type_) != -1) return;
+			int left = 0;
+			foreach (int[] row in LEFT_LABELS)
+			{
+				if (row[0] == type_) left = row[1];
+			}
+			SetSoftLabel(AppData.softLabels_[left], AppData.softLabels_[3]);
+		}
+
 		/// <summary>
 		/// Fills the menus of the menu types with the button ids their updates act on, and
 		/// prepares the lists the build, cloth, clerk and manual pop-ups show.
 		/// </summary>
 		private void InitLists()
 		{
+			InitSoftLabel();
 			if (type_ == 3)
 			{
 				menus_ = null;

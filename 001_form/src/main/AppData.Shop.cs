@@ -152,10 +152,12 @@ namespace fukuya.main
 			return man.GetTopForm() != null;
 		}
 
-		// True when the soft button of label id was pushed, or the key key.
+		// True when the soft button of label id was pushed, or the key key while the form being updated
+		// shows label id (a form without it leaves the key to its own use).
 		public bool IsPushSoftLabel(int id, int key)
 		{
-			return IsPushSoftLabel(id) || Canvas.GetInstance().CheckKeyPulse(key);
+			FormBase top = FormManager.GetInstance().GetCurrentForm();
+			return IsPushSoftLabel(id) || (top != null && System.Array.IndexOf(top.softLabels_, softLabels_[id]) != -1 && Canvas.GetInstance().CheckKeyPulse(key));
 		}
 
 		public long GetMoney()

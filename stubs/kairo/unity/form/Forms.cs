@@ -42,17 +42,23 @@ namespace kairo.unity.form
 
 		private static FormManager instance_;
 		private readonly List<FormBase> forms_ = new List<FormBase>();
-		private FormBase current_;
+		private FormBase current_, pushedLast_;
 		private bool redraw_;
 		private int frames_;
 
 		public static FormManager GetInstance() { return instance_ ??= new FormManager(); }
 
-		// A form already on the stack stays where it is.
+		// A form already on the stack stays where it is. Forms pushed one after another while a
+		// form updates show in the order they were pushed: each goes under the one before it. The
+		// keys of the frame are used up when the forms change.
 		public bool Push(FormBase form)
 		{
 			if (forms_.Contains(form)) return true;
-			forms_.Add(form);
+			int last = forms_.IndexOf(pushedLast_);
+			if (last >= 0) forms_.Insert(last, form);
+			else forms_.Add(form);
+			if (current_ != null) pushedLast_ = form;
+			Canvas.GetInstance().ClearKeyBuffer();
 			form.Init();
 			return true;
 		}
@@ -65,15 +71,24 @@ namespace kairo.unity.form
 			form.Finish();
 			bool top = GetTopForm() == form;
 			forms_.Remove(form);
+			Canvas.GetInstance().ClearKeyBuffer();
 			if (top && GetTopForm() != null) GetTopForm().Resume();
 			return true;
 		}
 
-		// Replaces the form on top (the whole stack when clear) with the given one.
+		// Replaces the main window of the form being updated (the form itself, or the one its
+		// pop-ups stand on), with the forms above it, by the given one; clear: the whole stack.
 		public bool ChangeCurrentForm(FormBase form, bool clear)
 		{
 			if (clear) RemoveAllForms();
-			else if (forms_.Count > 0) Pop(forms_[forms_.Count - 1]);
+			int main = forms_.IndexOf(GetCurrentForm());
+			while (main > 0 && !forms_[main].CheckMainWindow()) main--;
+			for (int i = forms_.Count - 1; main >= 0 && i >= main; i--)
+			{
+				forms_[i].processMode_ = FormBase.PROCESS_FINISH;
+				forms_[i].Finish();
+				forms_.RemoveAt(i);
+			}
 			return Push(form);
 		}
 
@@ -99,7 +114,7 @@ namespace kairo.unity.form
 		public void DrawAllForms() { redraw_ = true; }
 
 		// Updates the top form. When it closes itself, the form it uncovers takes its turn in
-		// the same frame, before anything is drawn, with the keys already used cleared.
+		// the same frame, before anything is drawn.
 		public bool Update()
 		{
 			frames_++;
@@ -110,11 +125,11 @@ namespace kairo.unity.form
 			{
 				List<FormBase> before = new List<FormBase>(forms_);
 				current_ = top;
+				pushedLast_ = null;
 				try { ret = top.Update(); }
-				finally { current_ = null; }
+				finally { current_ = null; pushedLast_ = null; }
 				FormBase next = GetTopForm();
 				if (forms_.Contains(top) || next == null || !before.Contains(next)) return ret;
-				Canvas.GetInstance().ClearKeyBuffer();
 				top = next;
 			}
 		}

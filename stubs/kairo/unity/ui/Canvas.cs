@@ -37,14 +37,7 @@ namespace kairo.unity.ui
 		}
 
 		public void ClearKeyBuffer() { once_ = 0; pulse_ = 0; repeat_ = 0; }
-		// A pulse is used up by the check that takes it: a later check of the same key in the
-		// frame finds it no more.
-		public bool CheckKeyPulse(int key)
-		{
-			bool on = (pulse_ & key) != 0;
-			pulse_ &= ~key;
-			return on;
-		}
+		public bool CheckKeyPulse(int key) { return (pulse_ & key) != 0; }
 		public bool CheckKeyRepeat(int key) { return (repeat_ & key) != 0; }
 		public bool CheckKeyState(int key) { return (state_ & key) != 0; }
 
