@@ -34,9 +34,9 @@ namespace form
 					int type = dialog_.type_;
 					dialog_ = null;
 
-					// int.MaxValue as a result means nothing was chosen. Nothing is recalculated
-					// and no sound plays.
-					if(result != int.MaxValue)
+					// int.MaxValue (or -1, the list's common close) as a result means nothing was
+					// chosen. Nothing is recalculated and no sound plays.
+					if(result != int.MaxValue && result != -1)
 					{
 						//反物選択
 						if(type == TYPE_COORDINATE_CLOTH)

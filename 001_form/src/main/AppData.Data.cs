@@ -126,6 +126,7 @@ namespace fukuya.main
 				if (I(f[5]) != -1)
 				{
 					chip.cloth_ = clothes_[I(f[5])];
+					chip.cloth_.UpRefCount();
 					chip.itemCount_ = I(f[6]);
 				}
 				if (model.id_ == 10) map.entrance_ = chip;

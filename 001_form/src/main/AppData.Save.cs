@@ -118,6 +118,7 @@ namespace fukuya.main
 				}
 			}
 			allEquipments_ = new Vector();
+			for (int i = 0; i < clothes_.Length; i++) if (clothes_[i] != null) clothes_[i].refCount_ = 0;
 			int chips = StreamUtil.ReadInt(s);
 			for (int i = 0; i < chips; i++)
 			{
@@ -130,6 +131,7 @@ namespace fukuya.main
 				chip.buildValue_ = StreamUtil.ReadInt(s);
 				int cloth = StreamUtil.ReadInt(s);
 				chip.cloth_ = cloth == -1 ? null : clothes_[cloth];
+				if (chip.cloth_ != null) chip.cloth_.UpRefCount();
 				chip.itemCount_ = StreamUtil.ReadInt(s);
 				int[] stock = ReadInts(s);
 				chip.warehouse_ = stock[0];

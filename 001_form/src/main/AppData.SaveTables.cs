@@ -31,7 +31,7 @@ namespace fukuya.main
 		private void WriteTables(OutputStream os)
 		{
 			WriteRows(os, requestData_.Length, i => requestData_[i] == null ? null : new int[] { requestData_[i].state_, B(requestData_[i].visible_), B(requestData_[i].new_) });
-			WriteRows(os, makers_.Length, i => makers_[i] == null ? null : new int[] { makers_[i].friendship_, B(makers_[i].contract_), B(makers_[i].visible_), makers_[i].flag_, makers_[i].state_, makers_[i].stopPeriod_ });
+			WriteRows(os, makers_.Length, i => makers_[i] == null ? null : new int[] { makers_[i].friendship_, B(makers_[i].contract_), B(makers_[i].visible_), makers_[i].flag_, makers_[i].state_, makers_[i].stopPeriod_, makers_[i].ranking_ });
 			WriteRows(os, clothes_.Length, i =>
 			{
 				Cloth c = clothes_[i];
@@ -87,6 +87,7 @@ namespace fukuya.main
 				m.flag_ = r[i][3];
 				m.state_ = r[i][4];
 				m.stopPeriod_ = r[i][5];
+				m.ranking_ = r[i][6];
 			}
 			r = ReadRows(s);
 			for (int i = 0; i < r.Length; i++)
