@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using form;
+using fukuya.data;
 using fukuya.main;
 using game;
 using kairo.unity.form;
@@ -297,6 +298,104 @@ namespace Game.Tests
 			Assert.True(Shows("x2"));
 		}
 
+		// Runs until done holds (at most frames frames), closing the talks and messages that stop the shop.
+		private void RunUntil(Func<bool> done, int frames)
+		{
+			for (int i = 0; i < frames && !done(); i++)
+			{
+				host_.Frame();
+				if (Top() is SubForm) Keys(SELECT);
+			}
+			Assert.True(done());
+		}
+
+		[Fact]
+		public void RacksOrderingByThemselvesRestockAndTheirMakersCountTheSales()
+		{
+			NewGame();
+			ToOpening();
+			int stock = 0;
+			foreach (MapChip c in Racks()) stock += c.itemCount_;
+			// The rack list, the first rack's order settings (after their first talk), which open
+			// stopped as the rack is: automatic, order at 5, 10 at a time, for every rack.
+			Keys(RIGHT, RIGHT, SELECT, SELECT);
+			Assert.True(Shows("停止"));
+			Keys(DOWN, LEFT, DOWN, LEFT, LEFT, LEFT, LEFT, LEFT, DOWN);
+			for (int i = 0; i < 10; i++) Keys(LEFT);
+			Keys(DOWN, RIGHT, SELECT, LEFT, SELECT);
+			foreach (MapChip c in Racks())
+			{
+				Assert.True(c.orderAuto_);
+				Assert.Equal(5, c.orderPoint_);
+				Assert.Equal(10, c.orderAutoCount_);
+			}
+			// Into March: far more sold than the opening stock, and the basic maker a friend.
+			RunUntil(() => apdat_.save_.ints[5] >= 2, 200000);
+			Maker basic = apdat_.makers_[0];
+			Assert.True(basic.salesCount_ + apdat_.makers_[1].salesCount_ > 2 * stock);
+			Assert.True(basic.friendship_ >= 1);
+		}
+
+		[Fact]
+		public void CustomersWaitForTheOpenShopAndPayAClerkAtTheCounter()
+		{
+			NewGame();
+			for (int i = 0; i < 5000 && !apdat_.openShop_; i++)
+			{
+				host_.Frame();
+				Assert.Equal(0, apdat_.customerCount_);
+			}
+			ToOpening();
+			Employ();
+			long money = apdat_.GetMoney();
+			bool served = false;
+			for (int i = 0; i < 6000 && apdat_.GetMoney() == money; i++)
+			{
+				host_.Frame();
+				Human clerk = apdat_.clerks_[1][0];
+				for (int j = 0; j < apdat_.customers_.Size(); j++)
+				{
+					Human h = (Human)apdat_.customers_.ElementAt(j);
+					if (h.state_ == Human.STATE_COUNTER_MAIN_CUSTOMER) Assert.Same(h.dstChip_, clerk.dstChip_);
+				}
+				served |= clerk.state_ == Human.STATE_COUNTER_MAIN_CLERK;
+			}
+			Assert.True(served);
+			Assert.True(apdat_.GetMoney() > money);
+		}
+
+		[Fact]
+		public void EveryEventTheCodeRunsByNumberShowsItsTalk()
+		{
+			NewGame();
+			ToOpening();
+			int[] ids = { 22, 23, 24, 26, 27, 28, 29, 30, 39, 41, 42, 45, 46, 47, 50, 51, 52, 53, 54, 55, 56, 57, 59, 61, 62, 63, 69,
+				76, 77, 78, 79, 81, 83, 84, 85, 86, 93, 94, 95, 96, 97, 98, 99, 101, 102, 103, 104, 108, 109, 110, 111, 112, 156, 157,
+				158, 160, 161, 163, 164 };
+			foreach (int id in ids)
+			{
+				Assert.NotNull(apdat_.ExecEvent(id, "a\tb\tc\td", new int[] { 3, 0, 0, 0 }));
+				while (Top() is SubForm) FormManager.GetInstance().Pop(Top());
+			}
+		}
+
+		[Fact]
+		public void AnEnlargeRequestOpensTheFloorAboveAndACoordinateRequestIsOffered()
+		{
+			NewGame();
+			ToOpening();
+			// A customer who comes in offers its coordinate request; the enlarge request comes at 13:00.
+			RunUntil(() => apdat_.requestData_[2].state_ == 1 && apdat_.GetTime() >= 14 * 3600, 20000);
+			apdat_.save_.lngs[0] = 3000000;
+			// The menu's requests, the third (enlarge), its detail, the kinds of floor, yes and their talk.
+			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT, DOWN, DOWN, SELECT, SELECT, SELECT, SELECT, SELECT);
+			Assert.Equal(2, apdat_.enlargeFloor_);
+			RunUntil(() => apdat_.map_[2].enable_, 40000);
+			Keys(UP);
+			Assert.Equal(2, apdat_.floor_);
+			Assert.True(Shows("2F"));
+		}
+
 		[Fact]
 		public void ASavedShopGoesOnAfterQuittingAndStartingAgain()
 		{
@@ -321,6 +420,41 @@ namespace Game.Tests
 			Assert.Equal(money, apdat_.GetMoney());
 			Assert.Equal(time, apdat_.GetTime());
 			Assert.Equal(stock, Racks()[0].itemCount_);
+		}
+
+		[Fact]
+		public void AContinuedGameKeepsWhatPlayChangedInTheTables()
+		{
+			NewGame();
+			ToOpening();
+			// Set directly, as a long game would: a request under way, a contract and a friend,
+			// a cloth shown, an item used up, a talent learned, a trophy, a job found, a rack ordering.
+			apdat_.requestData_[4].state_ = 2;
+			apdat_.makers_[1].contract_ = true;
+			apdat_.makers_[1].friendship_ = 2;
+			apdat_.clothes_[3].visible_ = true;
+			apdat_.items_[0].count_ = 0;
+			apdat_.characters_[1].AddTalent(apdat_.talents_[2]);
+			apdat_.trophies_[1].visible_ = true;
+			apdat_.jobs_[1].visible_ = true;
+			Racks()[0].SetOrderAuto(10, 5);
+			// The save, then quit from the system menu, and つづきから in a new start.
+			host_.Key(SOFT2);
+			Frames(5);
+			host_.Key(SELECT);
+			Keys(SOFT1, DOWN, DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, DOWN, DOWN, DOWN, DOWN, SELECT, LEFT, SELECT);
+			Start();
+			Keys(SELECT);
+			host_.Key(SELECT);
+			Assert.Equal(2, apdat_.requestData_[4].state_);
+			Assert.True(apdat_.makers_[1].contract_);
+			Assert.Equal(2, apdat_.makers_[1].friendship_);
+			Assert.True(apdat_.clothes_[3].visible_);
+			Assert.Equal(0, apdat_.items_[0].count_);
+			Assert.Equal(0, apdat_.characters_[1].ExistTalent(apdat_.talents_[2]));
+			Assert.True(apdat_.trophies_[1].visible_ && apdat_.jobs_[1].visible_);
+			Assert.True(Racks()[0].orderAuto_);
+			Assert.Equal(10, Racks()[0].orderAutoCount_);
 		}
 
 		[Fact]
