@@ -34,6 +34,7 @@ namespace fukuya.main
 			sysLoaded_ = true;
 			byte[] data = RecordStore.ReadRecord(SAVE_STORE, RECORD_SYSTEM);
 			if (data != null) sysSave_ = ReadProperty(new ByteArrayInputStream(data));
+			else sysSave_.ints[SYSSAVEI_BGM] = sysSave_.ints[SYSSAVEI_SE] = 1;
 		}
 
 		// auto: the auto save, else the player's.

@@ -10,20 +10,26 @@ namespace fukuya.main
 		public int se_ = -1;
 		public int jingle_ = -1;
 
-		// Starts track no; the track already playing goes on.
+		// The settings of the settings screen's rows (SubForm.CONFIG_*) from sysSave_.ints[14]
+		// on: BGM (15) and sound effects (16), 1 on; the money unit (17), 0 yen.
+		public const int SYSSAVEI_CONFIG = 14;
+		public const int SYSSAVEI_BGM = 15;
+		public const int SYSSAVEI_SE = 16;
+
+		// Starts track no, or stops the music while BGM is off; the track already playing goes on.
 		public void PlayBgm(int no)
 		{
-			bgm_ = no;
+			bgm_ = sysSave_.ints[SYSSAVEI_BGM] != 0 ? no : -1;
 		}
 
 		public void PlaySe(int no)
 		{
-			se_ = no;
+			if (sysSave_.ints[SYSSAVEI_SE] != 0) se_ = no;
 		}
 
 		public void PlayJingle(int no)
 		{
-			jingle_ = no;
+			if (sysSave_.ints[SYSSAVEI_BGM] != 0) jingle_ = no;
 		}
 	}
 }

@@ -213,7 +213,22 @@ namespace form
 		    case 0x00050000:
 		        return GameForm.FormX;
 		    }
+		    int row = ArrayUtil.IndexOf(CONFIG_VALUES, type);
+		    if (row != -1) return GetConfig(row);
 		    return base.GetTouchValue(type, index);
+		}
+
+		// A settings row's value: the speed row's first value (快適) is double speed
+		// (save_.ints[2]); the others are kept in the settings, sysSave_.ints[14 + row] (the
+		// money unit, row 3, at 17 where the game reads it).
+		private int GetConfig(int row) {
+		    if (row == CONFIG_SPEED) return apdat_.save_.ints[2] == 1 ? 0 : 1;
+		    return apdat_.sysSave_.ints[AppData.SYSSAVEI_CONFIG + row];
+		}
+
+		private void SetConfig(int row, int value) {
+		    if (row == CONFIG_SPEED) apdat_.save_.ints[2] = value == 0 ? 1 : 0;
+		    else apdat_.sysSave_.ints[AppData.SYSSAVEI_CONFIG + row] = value;
 		}
 
 		public override void SetTouchValue(int type, int value) {
@@ -271,7 +286,9 @@ namespace form
 		        GameForm.FormX = value;
 		        break;
 		    default:
-		        base.SetTouchValue(type, value);
+		        int row = ArrayUtil.IndexOf(CONFIG_VALUES, type);
+		        if (row != -1) SetConfig(row, value);
+		        else base.SetTouchValue(type, value);
 		        break;
 		    }
 		}

@@ -56,31 +56,33 @@ namespace form
 		
 		private int ZenkaiForm = -1;
 		
-		internal static readonly int CONFIG_QUALITY;
+		// No row of CONFIG_NAMES is the quality (GameView.VALUE_QUALITY).
+		internal static readonly int CONFIG_QUALITY = -1;
 		
-		internal static readonly int CONFIG_SPEED;
+		internal static readonly int CONFIG_SPEED = 0;
 		
-		internal static readonly int CONFIG_BGM;
+		internal static readonly int CONFIG_BGM = 1;
 		
-		internal static readonly int CONFIG_SE;
+		internal static readonly int CONFIG_SE = 2;
 		
-		internal static readonly int CONFIG_CURRENCY;
+		internal static readonly int CONFIG_CURRENCY = 3;
 		
-		internal static readonly int CONFIG_ORIENTATION;
+		internal static readonly int CONFIG_ORIENTATION = 4;
 		
 		internal static readonly System.String[] CONFIG_NAMES = new System.String[]{"通信速度", "BGM", "効果音", "計算単位設定", "本体の向き"};
 		
 		internal static readonly System.String[][] CONFIG_VALUE_NAMES = new System.String[][]{new System.String[]{"快適", "技巧"}, new System.String[]{"OFF", "ON"}, new System.String[]{"OFF", "ON"}, new System.String[]{"日本", "アメリカ"}, new System.String[]{"縦画面", "横画面"}};
 		
 		/// <summary>
-		/// Holds five entries, one per name in CONFIG_NAMES, and each lies in 0..CONFIG_VALUE_MAX.
+		/// The touch value of each row of CONFIG_NAMES; GetTouchValue and SetTouchValue read and
+		/// write the setting it stands for, a value under CONFIG_VALUE_MAX.
 		/// </summary>
 		internal static readonly int[] CONFIG_VALUES = new int[]{
-			0, 
-			0, 
-			0, 
-			0, 
-			((kairo.unity.util.Math.GetRandom() % 2 == 1)?1:0)
+			surface.GameView.VALUE_GAMESPEED, 
+			surface.GameView.VALUE_BGM_VOLUME, 
+			surface.GameView.VALUE_SE_VOLUME, 
+			surface.GameView.VALUE_CURRENCY, 
+			surface.GameView.VALUE_ORIENTATION
 		};
 		
 		/// <summary>
@@ -88,7 +90,7 @@ namespace form
 		/// </summary>
 		internal static readonly bool[] CONFIG_VALUE_REVERSE = new bool[]{false, false, false, false, true};
 		
-		internal static readonly int[] CONFIG_VALUE_MAX = new int[]{1, 1, 1, 1, 1};
+		internal static readonly int[] CONFIG_VALUE_MAX = new int[]{2, 2, 2, 2, 2};
 		
 		
 		/// <summary>
