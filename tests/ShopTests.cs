@@ -283,14 +283,42 @@ namespace Game.Tests
 			Assert.Null(wagon.map_.chips_[yi][xi].model_);
 		}
 
+		// The menu, the system menu and its settings.
+		private void Settings(params int[] keys)
+		{
+			Keys(SOFT1, DOWN, DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, SELECT);
+			Keys(keys);
+		}
+
 		[Fact]
-		public void DoubleSpeedRunsTheClockTwiceAsFast()
+		public void TheSettingsChangeActAndAreKeptAfterARestart()
 		{
 			NewGame();
+			// BGM off, the money unit American, then back.
+			Settings(DOWN, RIGHT, DOWN, DOWN, RIGHT, SOFT2);
+			Assert.Same(apdat_.frmGame_, Top());
+			Assert.Equal(-1, apdat_.bgm_);
+			Assert.True(Shows("今月の売上 $0"));
+			NewGame();
+			Assert.Equal(-1, apdat_.bgm_);
+			Assert.True(Shows("今月の売上 $0"));
+		}
+
+		[Fact]
+		public void DoubleSpeedIsTurnedOnInTheSettingsOnceTheGameIsCleared()
+		{
+			NewGame();
+			ToOpening();
+			// The speed row's first value (double speed) waits for the clear of the game.
+			Settings(LEFT, SOFT2);
+			Assert.Equal(0, apdat_.save_.ints[2]);
+			// As the clear (year 16, April) sets it.
+			apdat_.sysSave_.ints[12] = 1;
 			int t0 = apdat_.GetTime();
 			Frames(30);
 			int normal = apdat_.GetTime() - t0;
-			apdat_.save_.ints[2] = 1;
+			// The menu keeps its place on the system menu.
+			Keys(SOFT1, SELECT, DOWN, SELECT, LEFT, SOFT2);
 			t0 = apdat_.GetTime();
 			Frames(30);
 			Assert.Equal(2 * normal, apdat_.GetTime() - t0);

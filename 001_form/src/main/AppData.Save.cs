@@ -29,12 +29,17 @@ namespace fukuya.main
 			RecordStore.WriteRecord(SAVE_STORE, RECORD_SYSTEM, os.ToByteArray());
 		}
 
-		private void LoadSystem()
+		// Read when the app starts; new settings have the music and sound effects on.
+		public void LoadSystem()
 		{
 			sysLoaded_ = true;
 			byte[] data = RecordStore.ReadRecord(SAVE_STORE, RECORD_SYSTEM);
 			if (data != null) sysSave_ = ReadProperty(new ByteArrayInputStream(data));
-			else sysSave_.ints[SYSSAVEI_BGM] = sysSave_.ints[SYSSAVEI_SE] = 1;
+			else
+			{
+				sysSave_ = new Property(new int[SYSSAVE_INTS], new long[4], new string[4], new byte[8][]);
+				sysSave_.ints[SYSSAVEI_BGM] = sysSave_.ints[SYSSAVEI_SE] = 1;
+			}
 		}
 
 		// auto: the auto save, else the player's.

@@ -27,6 +27,7 @@ namespace fukuya.main
 		public static PlayerLoop Start()
 		{
 			AppData apdat = AppData.GetInstance();
+			apdat.LoadSystem();
 			Canvas.GetInstance();
 			GameView.Load(new JarInflater(Path.Combine(AppContext.BaseDirectory, "res")));
 			GameView view = GameView.GetInstance();
