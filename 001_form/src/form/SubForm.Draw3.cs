@@ -328,9 +328,9 @@ namespace form
 				int m = month + scrollValue_ + i;
 				if (m > 12 + 2) break;
 				g.SetColor(AppData.COLOR_TEXT_BLUE);
-				g.DrawString(StringUtil.Replace(LT("<0>月"), "" + ((m - 1) % 12 + 1)), 30, 70 + 24 * i, 1);
+				g.DrawString(StringUtil.Replace(LT("<0>月"), "" + (m % 12 + 1)), 30, 70 + 24 * i, 1);
 				g.SetColor(AppData.COLOR_TEXT_BLACK);
-				g.DrawString(AppData.ECONOMY_TEXT[apdat_.GetEconomy(m)], 210, 70 + 24 * i, 4);
+				g.DrawString(AppData.ECONOMY_TEXT[apdat_.GetEconomy(m % 12)], 210, 70 + 24 * i, 4);
 			}
 		}
 
@@ -369,13 +369,27 @@ namespace form
 			}
 		}
 
+		// The kinds of AddMoney and SubMoney.
+		private static readonly string[] MONEY_KIND_TEXT = { "商品", "テナント", "家賃", "その他", "人件費", "開発費" };
+
+		// The year's income (page 0: the clothes sold first) and expenses (page 1) by kind, and
+		// their total.
 		private void DrawSalesInfo(Graphics g)
 		{
 			apdat_.DrawWindow(g, 220, 180, 25, "売上報告 " + (page_ + 1) + "/2");
 			apdat_.DrawBox(g, 18, 60, 220, 200);
 			g.SetColor(AppData.COLOR_TEXT_BLACK);
-			g.DrawString(StringUtil.Replace(LT("<0>年目"), "" + apdat_.GetYearCount()), 120, 70, 2);
-			g.DrawString(YEN("円", apdat_.save_.lngs[0]), 120, 100, 2);
+			g.DrawString(StringUtil.Replace(LT("<0>年目"), "" + apdat_.GetYearCount()) + " " + LT(page_ == 0 ? "収入" : "支出"), 120, 66, 2);
+			long total = 0;
+			for (int i = 0; i < MONEY_KIND_TEXT.Length; i++)
+			{
+				long money = apdat_.save_.lngs[6 + 6 * page_ + i];
+				total += money;
+				g.DrawString(LT(MONEY_KIND_TEXT[i]), 30, 86 + 16 * i, 1);
+				g.DrawString(YEN("円", money), 210, 86 + 16 * i, 4);
+			}
+			g.DrawString(LT("合計"), 30, 184, 1);
+			g.DrawString(YEN("円", total), 210, 184, 4);
 			GameView.AddTouch(2);
 		}
 
