@@ -490,10 +490,30 @@ namespace form
 			apdat_.DrawWindow(g, 220, 180, 25, cloth_.name_);
 			apdat_.DrawBox(g, 18, 60, 220, 200);
 			g.SetColor(AppData.COLOR_TEXT_BLACK);
-			g.DrawString(cloth_.maker_.name_, 120, 66, 2);
-			g.DrawString(StringUtil.Replace(LT("Lv<0>"), "" + cloth_.lv_), 120, 84, 2);
-			g.DrawString(YEN("円", cloth_.GetPriceMin()), 120, 102, 2);
-			TextLayout.Draw(g, cloth_.explain_, 120, 140, AppData.COLOR_TEXT_BLACK, 2);
+			if (page_ == 0)
+			{
+				g.DrawString(cloth_.maker_.name_, 120, 66, 2);
+				g.DrawString(StringUtil.Replace(LT("Lv<0>"), "" + cloth_.lv_), 120, 84, 2);
+				g.DrawString(YEN("円", cloth_.GetPriceMin()), 120, 102, 2);
+				TextLayout.Draw(g, cloth_.explain_, 120, 140, AppData.COLOR_TEXT_BLACK, 2);
+			}
+			else
+			{
+				// Its values: popularity, appeal, prime cost and the four styles.
+				string[] rows = { "人気", "アピール", "仕入" };
+				string[] values = { "" + cloth_.GetPopularityMin(), "" + cloth_.GetAppealMin(), YEN("円", cloth_.GetPrimeCost()) };
+				for (int i = 0; i < rows.Length; i++)
+				{
+					g.DrawString(LT(rows[i]), 30, 70 + 20 * i, 1);
+					g.DrawString(values[i], 210, 70 + 20 * i, 4);
+				}
+				DrawParametersBack(g, 26, 140);
+				g.SetColor(AppData.COLOR_TEXT_BLACK);
+				g.DrawString("" + cloth_.GetCasual(true), 118, 144, 4);
+				g.DrawString("" + cloth_.GetGrade(true), 215, 144, 4);
+				g.DrawString("" + cloth_.GetDandy(true), 118, 163, 4);
+				g.DrawString("" + cloth_.GetSexy(true), 215, 163, 4);
+			}
 			GameView.AddTouch(2);
 		}
 
