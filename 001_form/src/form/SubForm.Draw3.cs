@@ -200,6 +200,7 @@ namespace form
 			if (cloth_ != null) target = cloth_.name_;
 			else if (selHuman_ != null) target = selHuman_.chara_.GetFullName();
 			else if (chip_ != null && chip_.model_ != null) target = chip_.model_.name_;
+			else if (Item.ITEM_GROUP[item_.type_] == 0) target = LT("お店");
 			g.DrawString(StringUtil.Replace(LT("<0>に<1>を使いました"), target + "\t" + item_.name_), 120, 117, 2);
 			g.DrawString(item_.explain_, 120, 137, 2);
 			if (frame_ >= TYPE_CLERK_MENU) GameView.AddTouch(2);
