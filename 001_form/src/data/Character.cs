@@ -53,6 +53,7 @@ namespace fukuya.data
 		public void CountVisit()
 		{
 			visitCount_++;
+			AppData.GetInstance().save_.ints[AppData.SAVEI_VISITORS]++;
 		}
 
 		/// <summary>

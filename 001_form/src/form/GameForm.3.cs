@@ -75,6 +75,7 @@ namespace form
 					{
 						apdat_.save_.ints[ 6 ]++;
 						apdat_.save_.ints[ 7 ] -= 60 * 60 * 24;
+						apdat_.save_.ints[ AppData.SAVEI_VISITORS ] = 0;
 						if( apdat_.save_.ints[ 6 ] >= 4 )
 						{
 							apdat_.save_.ints[ 6 ] = 0;

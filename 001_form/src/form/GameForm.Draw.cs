@@ -60,8 +60,8 @@ namespace form
 			if (apdat_.save_.ints[2] == 1) {
 				g.DrawString("x2", w - 4, BOTTOM_PANEL_Y + oy + 4, 4);
 			}
-			g.DrawString(StringUtil.Replace(LT("来店 <0>人"), "" + apdat_.customerCount_), 4, BOTTOM_PANEL_Y + oy + 22, 1);
-			g.DrawString(StringUtil.Replace(LT("今月の売上 <0>"), YEN("円", apdat_.GetMonthSales())), w - 4, BOTTOM_PANEL_Y + oy + 22, 4);
+			g.DrawString(StringUtil.Replace(LT("来店 <0>人"), "" + apdat_.save_.ints[AppData.SAVEI_VISITORS]), 4, BOTTOM_PANEL_Y + oy + 22, 1);
+			g.DrawString(StringUtil.Replace(LT("今月の売上 <0>"), YEN("円", apdat_.GetMonthClothSales())), w - 4, BOTTOM_PANEL_Y + oy + 22, 4);
 			errLine_ = 30;
 			if (state_ == 0 && apdat_.GetMonthlySalesPage() != -1) {
 				DrawMonthlySales(g, apdat_.GetMonthlySalesPage());

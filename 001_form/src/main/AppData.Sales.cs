@@ -20,9 +20,11 @@ namespace fukuya.main
 		// How much more often (per cent) customers come in each economy.
 		private static readonly int[] ECONOMY_RATIO = { 30, 15, 0, -15, -30 };
 
-		// save_.lngs: money at the start of the month, the best monthly profit.
+		// save_.lngs: money at the start of the month, the best monthly profit, the clothes sold
+		// this month.
 		public const int SAVEL_MONTH_MONEY = 1;
 		public const int SAVEL_BEST_SALES = 2;
+		public const int SAVEL_MONTH_CLOTH_SALES = 3;
 		// save_.ints: the month whose report was made, the count of best months, topic, name
 		// value and the event interval.
 		public const int SAVEI_SALES_MONTH = 140;
@@ -30,6 +32,8 @@ namespace fukuya.main
 		public const int SAVEI_TOPIC = 142;
 		public const int SAVEI_NAME_VALUE = 143;
 		public const int SAVEI_EVENT_INTERVAL = 145;
+		// save_.ints: the customers who came in today.
+		public const int SAVEI_VISITORS = 146;
 		// sysSave_.lngs: the high score.
 		public const int SYSSAVEL_HIGH_SCORE = 0;
 		// Frames between two customers when nothing brings them sooner.
@@ -53,6 +57,7 @@ namespace fukuya.main
 			monthlySales_ = new long[12];
 			salesPage_ = -1;
 			save_.lngs[SAVEL_MONTH_MONEY] = save_.lngs[0];
+			save_.lngs[SAVEL_MONTH_CLOTH_SALES] = 0;
 			save_.ints[SAVEI_SALES_MONTH] = save_.ints[5];
 			System.Array.Copy(weathers_, weatherBase_, 12);
 			InitializeEconomy(true);
@@ -63,6 +68,12 @@ namespace fukuya.main
 		public long GetMonthSales()
 		{
 			return save_.lngs[0] - save_.lngs[SAVEL_MONTH_MONEY];
+		}
+
+		// The clothes sold this month (income of kind 1).
+		public long GetMonthClothSales()
+		{
+			return save_.lngs[SAVEL_MONTH_CLOTH_SALES];
 		}
 
 		public long GetBestMonthlySales()
@@ -118,6 +129,7 @@ namespace fukuya.main
 			else if (page == -1 && salesPage_ != -1)
 			{
 				save_.lngs[SAVEL_MONTH_MONEY] = save_.lngs[0];
+				save_.lngs[SAVEL_MONTH_CLOTH_SALES] = 0;
 			}
 			salesPage_ = page;
 		}

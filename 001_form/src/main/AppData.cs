@@ -114,6 +114,7 @@ namespace fukuya.main
 		{
 			save_.lngs[0] += money;
 			save_.lngs[5 + kind] += money;
+			if (kind == 1) save_.lngs[SAVEL_MONTH_CLOTH_SALES] += money;
 		}
 
 		public void SubMoney(int kind, long money)
