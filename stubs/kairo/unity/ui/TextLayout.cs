@@ -1,6 +1,7 @@
 // Stand-in for the maker's text layout (kairo.unity.ui.TextLayout): lays text out in lines
-// that fit a width (wrapping, "<br>" and "|" breaks, "<co=RRGGBB>" colour marks dropped), shows
-// it a few characters a frame at the set speed, and draws the lines shown so far.
+// that fit a width (wrapping, "<br>" and "|" breaks, "<co=RRGGBB>" colour marks dropped; a tab
+// ends the page, the text after it being the next page its form sets), shows it a few
+// characters a frame at the set speed, and draws the lines shown so far.
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 
@@ -27,7 +28,7 @@ namespace kairo.unity.ui
 		public void SetText(string text)
 		{
 			lines_.Clear();
-			foreach (string para in Plain(text).Split('\n'))
+			foreach (string para in Plain(text).Split('\t')[0].Split('\n'))
 			{
 				string line = "";
 				foreach (char c in para)
