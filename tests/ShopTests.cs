@@ -375,7 +375,7 @@ namespace Game.Tests
 				Assert.Equal(4, talks);
 				Assert.False(host_.IsAlive());
 				Assert.Single(opened);
-				Assert.StartsWith("market://details?id=", opened[0]);
+				Assert.StartsWith("market://details?id=fukuya&", opened[0]);
 			}
 			finally
 			{

@@ -14,7 +14,9 @@ namespace kairo.unity.ui
 
 		public static IApplication GetCurrentApp() { return current_ ??= new IApplication(); }
 
-		public string packageName_ = "fukuya";
+		// The Lite build's package: the full build's name (fukuya) and one more letter, which the
+		// Lite end drops to link the full build in the store.
+		public string packageName_ = "fukuyal";
 
 		public int GetScaleRatio(bool pad) { return scaleRatio_; }
 		public string GetPackageName() { return packageName_; }
