@@ -294,14 +294,18 @@ namespace Game.Tests
 		public void TheSettingsChangeActAndAreKeptAfterARestart()
 		{
 			NewGame();
-			// BGM off, the money unit American, then back.
+			// BGM off, and the money unit American: thousands separators, not 万.
 			Settings(DOWN, RIGHT, DOWN, DOWN, RIGHT, SOFT2);
 			Assert.Same(apdat_.frmGame_, Top());
 			Assert.Equal(-1, apdat_.bgm_);
-			Assert.True(Shows("今月の売上 $0"));
+			apdat_.save_.lngs[0] = 12300;
+			Frames(1);
+			Assert.True(Shows("12,300円"));
 			NewGame();
 			Assert.Equal(-1, apdat_.bgm_);
-			Assert.True(Shows("今月の売上 $0"));
+			apdat_.save_.lngs[0] = 12300;
+			Frames(1);
+			Assert.True(Shows("12,300円"));
 		}
 
 		[Fact]
