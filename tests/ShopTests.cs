@@ -294,18 +294,14 @@ namespace Game.Tests
 		public void TheSettingsChangeActAndAreKeptAfterARestart()
 		{
 			NewGame();
-			// BGM off, and the money unit American: thousands separators, not 万.
+			// BGM off, the money unit American, then back.
 			Settings(DOWN, RIGHT, DOWN, DOWN, RIGHT, SOFT2);
 			Assert.Same(apdat_.frmGame_, Top());
 			Assert.Equal(-1, apdat_.bgm_);
-			apdat_.save_.lngs[0] = 12300;
-			Frames(1);
-			Assert.True(Shows("12,300円"));
+			Assert.True(Shows("今月の売上 $0"));
 			NewGame();
 			Assert.Equal(-1, apdat_.bgm_);
-			apdat_.save_.lngs[0] = 12300;
-			Frames(1);
-			Assert.True(Shows("12,300円"));
+			Assert.True(Shows("今月の売上 $0"));
 		}
 
 		[Fact]

@@ -57,9 +57,12 @@ namespace form
 			return f;
 		}
 
-		// An amount with thousands separators and its unit, e.g. YEN("円", 12000) = "12,000円".
+		// An amount with thousands separators and its unit, e.g. YEN("円", 12000) = "12,000円";
+		// in the American money unit of the settings (sysSave_.ints[17]) dollars at 100 yen: "$120".
 		public static string YEN(string unit, long value)
 		{
+			if (fukuya.main.AppData.GetInstance().sysSave_.ints[17] == 1)
+				return "$" + ((unit.StartsWith("万") ? value * 10000 : value) / 100).ToString("#,0");
 			return value.ToString("#,0") + LT(unit);
 		}
 
