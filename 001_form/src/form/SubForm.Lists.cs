@@ -138,7 +138,22 @@ namespace form
 						if (!apdat_.clerks_[i][ii].dismissal_) clerks_[i].AddElement(apdat_.clerks_[i][ii]);
 					}
 				}
-				if (floor_ < 0) floor_ = 0;
+				// The lists open on the floor on view; the clerk change opens on the clerk's own.
+				if (type_ != TYPE_CLERK_CHANGE) floor_ = apdat_.floor_;
+			}
+			else if (type_ == TYPE_CUSTOMER_LIST)
+			{
+				// The customers, one page for each clientele (Character.CLIENTELE_TEXT).
+				customers_ = new Vector[Character.CLIENTELE_TEXT.Length];
+				for (int i = 0; i < customers_.Length; i++)
+				{
+					customers_[i] = new Vector();
+				}
+				for (int i = 0; i < apdat_.characters_.Length; i++)
+				{
+					Character c = apdat_.characters_[i];
+					if (c.type_ == 0) customers_[c.GetClientele()].AddElement(c);
+				}
 			}
 			else if (type_ == 14)
 			{

@@ -12,7 +12,7 @@ namespace game
 	/// </summary>
 	public partial class Map
 	{
-		public static readonly string[] FLOOR_NAME = new string[] { "B1F", "1F", "2F", "3F" };
+		public static readonly string[] FLOOR_NAME = new string[] { "B1F", "1F", "2F", "3F", "4F", "5F", "6F", "7F" };
 
 		public const int CELL_W = 24;
 		public const int CELL_H = 12;
