@@ -109,7 +109,10 @@ namespace form
 			}
 			else if (type_ == 6)
 			{
-				// The walkers of the last manual page.
+				// The walkers of the last manual page, in the room of event picture 2.
+				resEvents_ = new ResourceManager[4];
+				eventIds_ = new int[] { 2 };
+				SetEvent(0);
 				humans_ = new Vector();
 				for (int i = 0; i < 4; i++)
 				{
