@@ -2,6 +2,7 @@ using java.lang;
 using java.util;
 using kairo.unity.form;
 using kairo.unity.ui;
+using kairo.unity.util;
 using fukuya.data;
 using form;
 using game;
@@ -86,7 +87,7 @@ namespace fukuya.main
 
 		/// <summary>
 		/// The people of a new game: the passers-by, waiting off the street, and
-		/// no clerk yet; no chip picked, the shop closed.
+		/// the clerks the game data employs; no chip picked, the shop closed.
 		/// </summary>
 		private void InitializeShop()
 		{
@@ -115,6 +116,16 @@ namespace fukuya.main
 				passers_[i] = new Human();
 				AddHuman(passers_[i]);
 			}
+			foreach (string[] f in newGameRows_)
+			{
+				Human clerk = new Human(characters_[I(f[0])]);
+				AddHuman(clerk);
+				clerks_[I(f[1])] = ArrayUtil.Add(clerks_[I(f[1])], clerk);
+				clerk.EmployClerk(I(f[1]));
+			}
+			newGameRows_ = new Vector();
+			UpdateClerkParamAverage();
+			UpdateTalentBonus();
 			clerkSearch_ = new bool[map_.Length];
 			cleanliness_ = new int[0];
 			enlargeFloor_ = enlargeFloorType_ = enlargeType_ = int.MaxValue;

@@ -8,6 +8,8 @@ namespace fukuya.main
 	public partial class AppData
 	{
 		private Vector eventRows_ = new Vector(), popupRows_ = new Vector(), rivalRows_ = new Vector(), manualRows_ = new Vector();
+		// [newgame] character,floor: the clerks a new game starts with.
+		private Vector newGameRows_ = new Vector();
 
 		private void LoadShopRow(string table, string[] f)
 		{
@@ -15,6 +17,7 @@ namespace fukuya.main
 			else if (table == "popup") popupRows_.AddElement(f);
 			else if (table == "rival") rivalRows_.AddElement(f);
 			else if (table == "manual") manualRows_.AddElement(f);
+			else if (table == "newgame") newGameRows_.AddElement(f);
 			else if (table == "economy") for (int i = 0; i < economyBase_.Length; i++) economyBase_[i] = I(f[i]);
 		}
 
