@@ -83,12 +83,6 @@ namespace Game.Tests
 			while (Top() is SubForm) Keys(SELECT);
 		}
 
-		private void Employ()
-		{
-			// The menu, its clerk menu, hiring: the clerk the shop can hire, then her word.
-			Keys(SOFT1, DOWN, SELECT, DOWN, SELECT, SELECT, SELECT);
-		}
-
 		private MapChip EmptyChip()
 		{
 			Map map = apdat_.map_[apdat_.floor_];
@@ -203,8 +197,8 @@ namespace Game.Tests
 		{
 			NewGame();
 			ToOpening();
-			Employ();
-			Assert.Equal(1, apdat_.clerks_[1].Length);
+			// The new game's clerk builds.
+			Assert.Single(apdat_.clerks_[1]);
 			apdat_.save_.lngs[0] = 100000;
 			// Build mode and its first talk; the chip picked first is empty: the build list,
 			// its third rack (the wagon), its cloth and yes.
@@ -268,7 +262,6 @@ namespace Game.Tests
 		{
 			NewGame();
 			ToOpening();
-			Employ();
 			apdat_.save_.lngs[0] = 100000;
 			Keys(SELECT, SELECT, SELECT, DOWN, DOWN, SELECT, SELECT, SELECT);
 			MapChip wagon = apdat_.selChip_;
@@ -353,6 +346,72 @@ namespace Game.Tests
 			{
 				Canvas.browser_ = browser;
 			}
+		}
+
+		[Fact]
+		public void TheShopSettingChangesThePriceAndKeepsIt()
+		{
+			NewGame();
+			// The menu, the shop menu, its setting; down to the saved price, down to the next.
+			Keys(SOFT1, DOWN, DOWN, SELECT, DOWN, DOWN, SELECT);
+			Assert.True(Shows("商品の価格設定"));
+			Keys(DOWN, DOWN, SOFT2);
+			Assert.Same(apdat_.frmGame_, Top());
+			// The menu keeps its cursor on the shop; down goes to the kept price.
+			Keys(SOFT1, SELECT, DOWN, DOWN, SELECT, DOWN);
+			Assert.Equal(1, ((SubForm)Top()).select_);
+		}
+
+		[Fact]
+		public void TheCustomerListPagesByClienteleAndOpensACustomer()
+		{
+			NewGame();
+			// The menu, the information menu, its customers; the next page's customer.
+			Keys(SOFT1, DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, SELECT);
+			Assert.True(Shows("全お客情報 1/8"));
+			Keys(RIGHT, SELECT);
+			Assert.True(Shows("Nakamura Sho"));
+			Assert.True(Shows("Student"));
+			Keys(SOFT2, SOFT2);
+			Assert.Same(apdat_.frmGame_, Top());
+		}
+
+		[Fact]
+		public void TheManualPagesRoundToItsAboutPage()
+		{
+			NewGame();
+			// The menu, the system menu, how to play.
+			Keys(SOFT1, DOWN, DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, DOWN, SELECT);
+			Assert.True(Shows("遊び方 1/" + apdat_.manualTexts_.Length));
+			Keys(LEFT);
+			Assert.True(Shows("このゲームについて"));
+			Keys(RIGHT, RIGHT);
+			Assert.True(Shows("遊び方 2/"));
+		}
+
+		[Fact]
+		public void ANewGamesClerkIsThereToPlace()
+		{
+			NewGame();
+			// The menu, the clerk menu, placement: the clerk's level-ups.
+			Keys(SOFT1, DOWN, SELECT, SELECT);
+			Assert.True(Shows("レベルアップ"));
+			Assert.True(Shows("Itoさん"));
+		}
+
+		[Fact]
+		public void TheClerkListOpensOnTheFloorOnViewAndHiresThere()
+		{
+			NewGame();
+			apdat_.map_[2].enable_ = true;
+			Keys(UP);
+			// The menu, the clerk menu, the clerk list; round the open floors.
+			Keys(SOFT1, DOWN, SELECT, DOWN, DOWN, SELECT);
+			Assert.True(Shows("店員一覧 2F"));
+			Keys(RIGHT);
+			Assert.True(Shows("店員一覧 1F"));
+			Keys(RIGHT, SELECT, SELECT);
+			Assert.Single(apdat_.clerks_[2]);
 		}
 	}
 }
