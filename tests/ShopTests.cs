@@ -366,12 +366,11 @@ namespace Game.Tests
 		public void TheCustomerListPagesByClienteleAndOpensACustomer()
 		{
 			NewGame();
-			// The menu, the information menu, its customers; the next page's customer.
+			// The menu, the information menu, its customers; the last page's only customer.
 			Keys(SOFT1, DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, SELECT);
 			Assert.True(Shows("全お客情報 1/8"));
-			Keys(RIGHT, SELECT);
-			Assert.True(Shows("Nakamura Sho"));
-			Assert.True(Shows("Student"));
+			Keys(LEFT, SELECT);
+			Assert.True(Shows("Yamamoto Keiko"));
 			Keys(SOFT2, SOFT2);
 			Assert.Same(apdat_.frmGame_, Top());
 		}

@@ -661,6 +661,8 @@ namespace form
 					{
 						select_ = 1;
 						page_ = ((page_ - 1) + 8) % 8;
+						// A page of one customer has no right column.
+						if(select_ >= customers_[page_].Size()) select_ = 0;
 						select2_ = 0;
 						scrollValue_ = 0;
 					}
