@@ -136,7 +136,8 @@ namespace Game.Tests
 			int stockAfter = 0;
 			foreach (MapChip c in Racks()) stockAfter += c.itemCount_;
 			Assert.True(stockAfter < stock);
-			Assert.True(apdat_.GetMonthSales() > 0);
+			// The clothes' takings (the month's profit also pays the clerk).
+			Assert.True(apdat_.save_.lngs[6] > 0);
 			for (int i = 0; i < 8000 && apdat_.openShop_; i++) host_.Frame();
 			Assert.False(apdat_.openShop_);
 		}
