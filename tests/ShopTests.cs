@@ -210,7 +210,8 @@ namespace Game.Tests
 			Assert.Equal("Wagon", chip.model_.name_);
 			Assert.Equal(100000 - chip.model_.buildCost_, apdat_.GetMoney());
 			Assert.False(chip.IsBuildFinish());
-			Frames(300);
+			// The clerk first ends the work in hand.
+			for (int i = 0; i < 1000 && !chip.IsBuildFinish(); i++) host_.Frame();
 			Assert.True(chip.IsBuildFinish());
 		}
 
@@ -267,7 +268,7 @@ namespace Game.Tests
 			Keys(SELECT, SELECT, SELECT, DOWN, DOWN, SELECT, SELECT, SELECT);
 			MapChip wagon = apdat_.selChip_;
 			int xi = wagon.xi_, yi = wagon.yi_;
-			Frames(300);
+			for (int i = 0; i < 1000 && !wagon.IsBuildFinish(); i++) host_.Frame();
 			// Build mode on the wagon: its details, move, then the chip to its right.
 			Keys(SELECT, SELECT, SELECT);
 			Assert.Equal(3, apdat_.frmGame_.state_);
