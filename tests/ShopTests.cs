@@ -84,12 +84,6 @@ namespace Game.Tests
 			while (Top() is SubForm) Keys(SELECT);
 		}
 
-		private void Employ()
-		{
-			// The menu, its clerk menu, hiring: the clerk the shop can hire, then her word and her talk (event 77).
-			Keys(SOFT1, DOWN, SELECT, DOWN, SELECT, SELECT, SELECT, SELECT);
-		}
-
 		private MapChip EmptyChip()
 		{
 			Map map = apdat_.map_[apdat_.floor_];
@@ -143,7 +137,8 @@ namespace Game.Tests
 			int stockAfter = 0;
 			foreach (MapChip c in Racks()) stockAfter += c.itemCount_;
 			Assert.True(stockAfter < stock);
-			Assert.True(apdat_.GetMonthSales() > 0);
+			// The clothes' takings (the month's profit also pays the clerk).
+			Assert.True(apdat_.save_.lngs[6] > 0);
 			for (int i = 0; i < 8000 && apdat_.openShop_; i++) host_.Frame();
 			Assert.False(apdat_.openShop_);
 		}
@@ -204,8 +199,8 @@ namespace Game.Tests
 		{
 			NewGame();
 			ToOpening();
-			Employ();
-			Assert.Equal(1, apdat_.clerks_[1].Length);
+			// The new game's clerk builds.
+			Assert.Single(apdat_.clerks_[1]);
 			apdat_.save_.lngs[0] = 100000;
 			// Build mode and its first talk; the chip picked first is empty: the build list,
 			// its third rack (the wagon), its cloth, yes and the talks of the first rack (50, 79).
@@ -216,7 +211,8 @@ namespace Game.Tests
 			Assert.Equal("Wagon", chip.model_.name_);
 			Assert.Equal(100000 - chip.model_.buildCost_, apdat_.GetMoney());
 			Assert.False(chip.IsBuildFinish());
-			Frames(300);
+			// The clerk first ends the work in hand.
+			for (int i = 0; i < 1000 && !chip.IsBuildFinish(); i++) host_.Frame();
 			Assert.True(chip.IsBuildFinish());
 		}
 
@@ -269,12 +265,11 @@ namespace Game.Tests
 		{
 			NewGame();
 			ToOpening();
-			Employ();
 			apdat_.save_.lngs[0] = 100000;
 			Keys(SELECT, SELECT, SELECT, DOWN, DOWN, SELECT, SELECT, SELECT, SELECT, SELECT);
 			MapChip wagon = apdat_.selChip_;
 			int xi = wagon.xi_, yi = wagon.yi_;
-			Frames(300);
+			for (int i = 0; i < 1000 && !wagon.IsBuildFinish(); i++) host_.Frame();
 			// Build mode on the wagon: its details, move, then the chip to its right.
 			Keys(SELECT, SELECT, SELECT);
 			Assert.Equal(3, apdat_.frmGame_.state_);
@@ -374,7 +369,6 @@ namespace Game.Tests
 				Assert.Equal(0, apdat_.customerCount_);
 			}
 			ToOpening();
-			Employ();
 			long money = apdat_.GetMoney();
 			bool served = false;
 			for (int i = 0; i < 6000 && apdat_.GetMoney() == money; i++)
@@ -515,6 +509,71 @@ namespace Game.Tests
 			{
 				Canvas.browser_ = browser;
 			}
+		}
+
+		[Fact]
+		public void TheShopSettingChangesThePriceAndKeepsIt()
+		{
+			NewGame();
+			// The menu, the shop menu, its setting and its first talk; down to the saved price, down to the next.
+			Keys(SOFT1, DOWN, DOWN, SELECT, DOWN, DOWN, SELECT, SELECT);
+			Assert.True(Shows("商品の価格設定"));
+			Keys(DOWN, DOWN, SOFT2);
+			Assert.Same(apdat_.frmGame_, Top());
+			// The menu keeps its cursor on the shop; down goes to the kept price.
+			Keys(SOFT1, SELECT, DOWN, DOWN, SELECT, DOWN);
+			Assert.Equal(1, ((SubForm)Top()).select_);
+		}
+
+		[Fact]
+		public void TheCustomerListPagesByClienteleAndOpensACustomer()
+		{
+			NewGame();
+			// The menu, the information menu, its customers; the last page's only customer.
+			Keys(SOFT1, DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, SELECT);
+			Assert.True(Shows("全お客情報 1/8"));
+			Keys(LEFT, SELECT, SELECT);
+			Assert.True(Shows("Yamamoto Keiko"));
+			Keys(SOFT2, SOFT2);
+			Assert.Same(apdat_.frmGame_, Top());
+		}
+
+		[Fact]
+		public void TheManualPagesRoundToItsAboutPage()
+		{
+			NewGame();
+			// The menu, the system menu, how to play.
+			Keys(SOFT1, DOWN, DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, DOWN, SELECT);
+			Assert.True(Shows("遊び方 1/" + apdat_.manualTexts_.Length));
+			Keys(LEFT);
+			Assert.True(Shows("このゲームについて"));
+			Keys(RIGHT, RIGHT);
+			Assert.True(Shows("遊び方 2/"));
+		}
+
+		[Fact]
+		public void ANewGamesClerkIsThereToPlace()
+		{
+			NewGame();
+			// The menu, the clerk menu, placement: the clerk's level-ups.
+			Keys(SOFT1, DOWN, SELECT, SELECT);
+			Assert.True(Shows("レベルアップ"));
+			Assert.True(Shows("Itoさん"));
+		}
+
+		[Fact]
+		public void TheClerkListOpensOnTheFloorOnViewAndHiresThere()
+		{
+			NewGame();
+			apdat_.map_[2].enable_ = true;
+			Keys(UP);
+			// The menu, the clerk menu, the clerk list; round the open floors.
+			Keys(SOFT1, DOWN, SELECT, DOWN, DOWN, SELECT);
+			Assert.True(Shows("店員一覧 2F"));
+			Keys(RIGHT);
+			Assert.True(Shows("店員一覧 1F"));
+			Keys(RIGHT, SELECT, SELECT);
+			Assert.Single(apdat_.clerks_[2]);
 		}
 	}
 }
