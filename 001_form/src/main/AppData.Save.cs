@@ -129,6 +129,7 @@ namespace fukuya.main
 				int cloth = StreamUtil.ReadInt(s);
 				chip.cloth_ = cloth == -1 ? null : clothes_[cloth];
 				chip.itemCount_ = StreamUtil.ReadInt(s);
+				chip.UpdateParameters();
 				if (model.id_ == 10) map.entrance_ = chip;
 				else if (model.id_ == 11) map.counterBack_ = chip;
 				else if (model.id_ == 21) map.stair_ = chip;

@@ -95,6 +95,7 @@ namespace fukuya.main
 			{
 				map_[i].MakeRoute();
 			}
+			for (int i = 0; i < allEquipments_.Size(); i++) ((MapChip)allEquipments_.ElementAt(i)).UpdateParameters();
 			InitializeShop();
 		}
 
