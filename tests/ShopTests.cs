@@ -217,6 +217,30 @@ namespace Game.Tests
 			Assert.False(chip.IsBuildFinish());
 			Frames(300);
 			Assert.True(chip.IsBuildFinish());
+			// The rack finished shows itself, then its figures.
+			Assert.True(Shows("棚完成"));
+			Keys(SELECT);
+			Assert.True(Shows("集客"));
+			Frames(45);
+			Keys(SELECT);
+			Assert.Same(apdat_.frmGame_, Top());
+		}
+
+		[Fact]
+		public void ACustomerTryingOnAUniformChangesJobAndItIsTold()
+		{
+			NewGame();
+			ToOpening();
+			MapChip rack = Racks()[0];
+			rack.cloth_ = apdat_.clothes_[4];
+			rack.UpdateParameters();
+			for (int i = 0; i < 20000 && !(Top() is SubForm); i++) host_.Frame();
+			Frames(5);
+			Assert.True(Shows("転職"));
+			Assert.True(Shows("Cook"));
+			Frames(50);
+			Keys(SELECT);
+			Assert.Same(apdat_.frmGame_, Top());
 		}
 
 		[Fact]
@@ -242,6 +266,10 @@ namespace Game.Tests
 			MapChip wagon = apdat_.selChip_;
 			int xi = wagon.xi_, yi = wagon.yi_;
 			Frames(300);
+			// The rack finished, its figures, closed.
+			Keys(SELECT);
+			Frames(45);
+			Keys(SELECT);
 			// Build mode on the wagon: its details, move, then the chip to its right.
 			Keys(SELECT, SELECT, SELECT);
 			Assert.Equal(3, apdat_.frmGame_.state_);

@@ -316,6 +316,9 @@ namespace game
 					chara_.job_ = job;
 					bodyUpper_ = chara_.GetBodyUpper(true);
 					bodyLower_ = chara_.GetBodyLower(true);
+					form.SubForm told = new form.SubForm(form.SubForm.TYPE_CHANGE_JOB);
+					told.chara_ = chara_;
+					kairo.unity.form.FormManager.GetInstance().Push(told);
 				}
 				return true;
 			default:
@@ -568,8 +571,17 @@ namespace game
 				dstChip_.buildValue_++;
 				if (dstChip_.IsBuildFinish())
 				{
+					MapChip chip = dstChip_;
 					dstChip_.ChangeState(MapChip.STATE_NORMAL);
 					FinishWork();
+					// A rack built (or reinforced) shows what it has become.
+					if (chip.cloth_ != null)
+					{
+						form.SubForm done = new form.SubForm(form.SubForm.TYPE_BUILD_RACK);
+						done.chip_ = chip;
+						done.selHuman_ = this;
+						kairo.unity.form.FormManager.GetInstance().Push(done);
+					}
 				}
 			}
 			else if (state_ == STATE_REPAIR_RACK)
