@@ -243,6 +243,42 @@ namespace Game.Tests
 			Assert.Same(apdat_.frmGame_, Top());
 		}
 
+		private void To(int year, int month, int hour, int type)
+		{
+			apdat_.save_.ints[4] = year;
+			apdat_.save_.ints[5] = month;
+			apdat_.save_.ints[7] = hour * 3600;
+			// The talks around the pop-up are answered.
+			for (int i = 0; i < 2000 && !(Top() is SubForm s && s.type_ == type); i++)
+			{
+				if (Top() is SubForm) Keys(SELECT);
+				else host_.Frame();
+			}
+			Frames(5);
+		}
+
+		[Fact]
+		public void ANominatedRankingIsEnteredInDecemberAndItsResultShownInMarch()
+		{
+			NewGame();
+			ToOpening();
+			// The sales of the year, as a shop doing well has them.
+			apdat_.save_.lngs[6] = 2000000;
+			To(0, 11, 15, SubForm.TYPE_RANKING_LIST);
+			Assert.True(Shows("Sales ranking"));
+			Keys(SELECT);
+			Assert.True(Shows("Sales rankingに参加しますか？"));
+			Keys(SELECT);
+			Assert.True(apdat_.rankingData_[0].enter_);
+			while (Top() is SubForm) Keys(SELECT);
+			To(1, 2, 15, SubForm.TYPE_RANKING_RESULT);
+			Assert.True(Shows("ランキング結果"));
+			int medal = apdat_.GetMedal();
+			Frames(100);
+			Keys(SELECT);
+			Assert.Equal(medal + 20 / 3, apdat_.GetMedal());
+		}
+
 		[Fact]
 		public void BuildingWithTooLittleMoneyIsRefused()
 		{
