@@ -274,6 +274,9 @@ namespace Game.Tests
 			To(1, 2, 15, SubForm.TYPE_RANKING_RESULT);
 			Assert.True(Shows("ランキング結果"));
 			int medal = apdat_.GetMedal();
+			// Select waits for the result to be revealed.
+			Keys(SELECT);
+			Assert.True(Shows("ランキング結果"));
 			Frames(100);
 			Keys(SELECT);
 			Assert.Equal(medal + 20 / 3, apdat_.GetMedal());

@@ -495,6 +495,8 @@ namespace form {
                         {
                             page_++;
                             frame_ = 0;
+                            // The key that turned the page does not close it too.
+                            canvas_.ClearKeyBuffer();
                         }
                     }
                     else

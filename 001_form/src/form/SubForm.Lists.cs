@@ -12,10 +12,11 @@ namespace form
 	public partial class SubForm : MyFormBase
 	{
 		// The pop-ups that show no soft labels from their opening: the talk and the wait test none,
-		// and the result screens show theirs once their result is revealed.
+		// and the result screens show theirs once their result is revealed (the finished rack's
+		// first page takes 戻る or select, so it shows them from its opening).
 		private static readonly int[] TYPES_NO_LABEL = { TYPE_TALK, TYPE_WAIT, 28, TYPE_ITEM_USE,
-			TYPE_BUILD_RACK, TYPE_NEW_CLOTH, TYPE_NEW_MAPCHIP, TYPE_NEW_ITEM, TYPE_NEW_CONTRACT,
-			TYPE_CHANGE_JOB, TYPE_SALARY_UP };
+			TYPE_NEW_CLOTH, TYPE_NEW_MAPCHIP, TYPE_NEW_ITEM, TYPE_NEW_CONTRACT,
+			TYPE_CHANGE_JOB, TYPE_SALARY_UP, TYPE_RANKING_RESULT };
 
 		// {type, label}: the label other than 戻る that a pop-up's update tests.
 		private static readonly int[][] LEFT_LABELS = {
