@@ -87,6 +87,8 @@ namespace fukuya.main
 			save_ = new Property(new int[SAVE_INTS], new long[20], new string[4], new byte[8][]);
 			save_.ints[7] = 7 * 3600;
 			save_.ints[SAVEI_CLEANLINESS] = 100;
+			// The most a rack's stock (its warehouse) may hold: the order settings and deliveries keep to it.
+			save_.ints[37] = 50;
 			allHumans_ = new Vector();
 			allEquipments_ = new Vector();
 			LoadGameData(System.IO.Path.Combine(System.AppContext.BaseDirectory, GAME_DATA_FILE));
@@ -95,8 +97,14 @@ namespace fukuya.main
 			{
 				map_[i].MakeRoute();
 			}
-			for (int i = 0; i < allEquipments_.Size(); i++) ((MapChip)allEquipments_.ElementAt(i)).UpdateParameters();
+			UpdateEquipmentParameters();
 			InitializeShop();
+		}
+
+		// The figures of every fixture (a rack's capacity among them) from its model and cloth.
+		private void UpdateEquipmentParameters()
+		{
+			for (int i = 0; i < allEquipments_.Size(); i++) ((MapChip)allEquipments_.ElementAt(i)).UpdateParameters();
 		}
 
 		public int GetTime()
