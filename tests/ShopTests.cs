@@ -248,8 +248,13 @@ namespace Game.Tests
 			apdat_.save_.ints[4] = year;
 			apdat_.save_.ints[5] = month;
 			apdat_.save_.ints[7] = hour * 3600;
-			// The talks around the pop-up are answered.
-			for (int i = 0; i < 2000 && !(Top() is SubForm s && s.type_ == type); i++)
+			Until(type);
+		}
+
+		// Runs until the pop-up of type shows; the talks around it are answered.
+		private void Until(int type)
+		{
+			for (int i = 0; i < 20000 && !(Top() is SubForm s && s.type_ == type); i++)
 			{
 				if (Top() is SubForm) Keys(SELECT);
 				else host_.Frame();
@@ -312,6 +317,20 @@ namespace Game.Tests
 			Keys(SOFT2, SOFT1, DOWN, DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, DOWN, DOWN, DOWN, SELECT);
 			Assert.Same(apdat_.frmTitle_, Top());
 			Assert.Equal(1, FormManager.GetInstance().GetFormsNum());
+		}
+
+		[Fact]
+		public void AMakerFriendlierForItsSalesIsShownAndOffersItsClothes()
+		{
+			NewGame();
+			ToOpening();
+			apdat_.makers_[1].salesCount_ = apdat_.makers_[1].conditions_[0] - 1;
+			Until(SubForm.TYPE_MAKER_FRIENDSHIP);
+			Assert.True(Shows("メーカー好感度"));
+			Assert.Equal(1, apdat_.makers_[1].friendship_);
+			Frames(50);
+			Keys(SELECT);
+			Assert.True(Shows("Flower dress"));
 		}
 
 		[Fact]

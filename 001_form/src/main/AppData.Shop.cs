@@ -396,9 +396,17 @@ namespace fukuya.main
 		public void CountMakerSales(Maker maker, int count)
 		{
 			maker.salesCount_ += count;
+			int friendship = maker.friendship_;
 			while (maker.friendship_ < maker.conditions_.Length && maker.salesCount_ >= maker.conditions_[maker.friendship_])
 			{
 				maker.friendship_++;
+			}
+			// The friendship up is shown, and then what the maker now offers.
+			if (maker.friendship_ > friendship)
+			{
+				SubForm sub = new SubForm(SubForm.TYPE_MAKER_FRIENDSHIP);
+				sub.maker_ = maker;
+				FormManager.GetInstance().Push(sub);
 			}
 		}
 
