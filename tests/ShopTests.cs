@@ -224,7 +224,7 @@ namespace Game.Tests
 			Assert.True(Shows("集客"));
 			Frames(45);
 			Keys(SELECT);
-			Assert.Same(apdat_.frmGame_, Top());
+			Assert.True(Shows("棚ができました"));
 		}
 
 		[Fact]
@@ -357,10 +357,12 @@ namespace Game.Tests
 			MapChip wagon = apdat_.selChip_;
 			int xi = wagon.xi_, yi = wagon.yi_;
 			Frames(300);
-			// The rack finished, its figures, closed.
-			Keys(SELECT);
-			Frames(45);
-			Keys(SELECT);
+			// The rack finished, its figures, the clerk's word.
+			while (Top() is SubForm)
+			{
+				Frames(45);
+				Keys(SELECT);
+			}
 			// Build mode on the wagon: its details, move, then the chip to its right.
 			Keys(SELECT, SELECT, SELECT);
 			Assert.Equal(3, apdat_.frmGame_.state_);
