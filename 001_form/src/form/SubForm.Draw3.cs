@@ -200,6 +200,7 @@ namespace form
 			if (cloth_ != null) target = cloth_.name_;
 			else if (selHuman_ != null) target = selHuman_.chara_.GetFullName();
 			else if (chip_ != null && chip_.model_ != null) target = chip_.model_.name_;
+			else if (Item.ITEM_GROUP[item_.type_] == 0) target = LT("お店");
 			g.DrawString(StringUtil.Replace(LT("<0>に<1>を使いました"), target + "\t" + item_.name_), 120, 117, 2);
 			g.DrawString(item_.explain_, 120, 137, 2);
 			if (frame_ >= TYPE_CLERK_MENU) GameView.AddTouch(2);
@@ -328,9 +329,9 @@ namespace form
 				int m = month + scrollValue_ + i;
 				if (m > 12 + 2) break;
 				g.SetColor(AppData.COLOR_TEXT_BLUE);
-				g.DrawString(StringUtil.Replace(LT("<0>月"), "" + ((m - 1) % 12 + 1)), 30, 70 + 24 * i, 1);
+				g.DrawString(StringUtil.Replace(LT("<0>月"), "" + (m % 12 + 1)), 30, 70 + 24 * i, 1);
 				g.SetColor(AppData.COLOR_TEXT_BLACK);
-				g.DrawString(AppData.ECONOMY_TEXT[apdat_.GetEconomy(m)], 210, 70 + 24 * i, 4);
+				g.DrawString(AppData.ECONOMY_TEXT[apdat_.GetEconomy(m % 12)], 210, 70 + 24 * i, 4);
 			}
 		}
 
@@ -369,13 +370,27 @@ namespace form
 			}
 		}
 
+		// The kinds of AddMoney and SubMoney.
+		private static readonly string[] MONEY_KIND_TEXT = { "商品", "テナント", "家賃", "その他", "人件費", "開発費" };
+
+		// The year's income (page 0: the clothes sold first) and expenses (page 1) by kind, and
+		// their total.
 		private void DrawSalesInfo(Graphics g)
 		{
 			apdat_.DrawWindow(g, 220, 180, 25, "売上報告 " + (page_ + 1) + "/2");
 			apdat_.DrawBox(g, 18, 60, 220, 200);
 			g.SetColor(AppData.COLOR_TEXT_BLACK);
-			g.DrawString(StringUtil.Replace(LT("<0>年目"), "" + apdat_.GetYearCount()), 120, 70, 2);
-			g.DrawString(YEN("円", apdat_.save_.lngs[0]), 120, 100, 2);
+			g.DrawString(StringUtil.Replace(LT("<0>年目"), "" + apdat_.GetYearCount()) + " " + LT(page_ == 0 ? "収入" : "支出"), 120, 66, 2);
+			long total = 0;
+			for (int i = 0; i < MONEY_KIND_TEXT.Length; i++)
+			{
+				long money = apdat_.save_.lngs[6 + 6 * page_ + i];
+				total += money;
+				g.DrawString(LT(MONEY_KIND_TEXT[i]), 30, 86 + 16 * i, 1);
+				g.DrawString(YEN("円", money), 210, 86 + 16 * i, 4);
+			}
+			g.DrawString(LT("合計"), 30, 184, 1);
+			g.DrawString(YEN("円", total), 210, 184, 4);
 			GameView.AddTouch(2);
 		}
 
@@ -476,10 +491,30 @@ namespace form
 			apdat_.DrawWindow(g, 220, 180, 25, cloth_.name_);
 			apdat_.DrawBox(g, 18, 60, 220, 200);
 			g.SetColor(AppData.COLOR_TEXT_BLACK);
-			g.DrawString(cloth_.maker_.name_, 120, 66, 2);
-			g.DrawString(StringUtil.Replace(LT("Lv<0>"), "" + cloth_.lv_), 120, 84, 2);
-			g.DrawString(YEN("円", cloth_.GetPriceMin()), 120, 102, 2);
-			TextLayout.Draw(g, cloth_.explain_, 120, 140, AppData.COLOR_TEXT_BLACK, 2);
+			if (page_ == 0)
+			{
+				g.DrawString(cloth_.maker_.name_, 120, 66, 2);
+				g.DrawString(StringUtil.Replace(LT("Lv<0>"), "" + cloth_.lv_), 120, 84, 2);
+				g.DrawString(YEN("円", cloth_.GetPriceMin()), 120, 102, 2);
+				TextLayout.Draw(g, cloth_.explain_, 120, 140, AppData.COLOR_TEXT_BLACK, 2);
+			}
+			else
+			{
+				// Its values: popularity, appeal, prime cost and the four styles.
+				string[] rows = { "人気", "アピール", "仕入" };
+				string[] values = { "" + cloth_.GetPopularityMin(), "" + cloth_.GetAppealMin(), YEN("円", cloth_.GetPrimeCost()) };
+				for (int i = 0; i < rows.Length; i++)
+				{
+					g.DrawString(LT(rows[i]), 30, 70 + 20 * i, 1);
+					g.DrawString(values[i], 210, 70 + 20 * i, 4);
+				}
+				DrawParametersBack(g, 26, 140);
+				g.SetColor(AppData.COLOR_TEXT_BLACK);
+				g.DrawString("" + cloth_.GetCasual(true), 118, 144, 4);
+				g.DrawString("" + cloth_.GetGrade(true), 215, 144, 4);
+				g.DrawString("" + cloth_.GetDandy(true), 118, 163, 4);
+				g.DrawString("" + cloth_.GetSexy(true), 215, 163, 4);
+			}
 			GameView.AddTouch(2);
 		}
 
