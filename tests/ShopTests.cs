@@ -214,6 +214,75 @@ namespace Game.Tests
 			// The clerk first ends the work in hand.
 			for (int i = 0; i < 1000 && !chip.IsBuildFinish(); i++) host_.Frame();
 			Assert.True(chip.IsBuildFinish());
+			// The rack finished shows itself, then its figures.
+			Frames(45);
+			Assert.True(Shows("棚完成"));
+			Keys(SELECT);
+			Assert.True(Shows("集客"));
+			Frames(45);
+			Keys(SELECT);
+			Assert.True(Shows("棚ができました"));
+		}
+
+		[Fact]
+		public void ACustomerTryingOnAUniformChangesJobAndItIsTold()
+		{
+			NewGame();
+			ToOpening();
+			MapChip rack = Racks()[0];
+			rack.cloth_ = apdat_.clothes_[4];
+			rack.UpdateParameters();
+			for (int i = 0; i < 20000 && !(Top() is SubForm); i++) host_.Frame();
+			Frames(5);
+			Assert.True(Shows("転職"));
+			Assert.True(Shows("Cook"));
+			Frames(50);
+			Keys(SELECT);
+			Assert.False(Shows("転職"));
+		}
+
+		private void To(int year, int month, int hour, int type)
+		{
+			apdat_.save_.ints[4] = year;
+			apdat_.save_.ints[5] = month;
+			apdat_.save_.ints[7] = hour * 3600;
+			Until(type);
+		}
+
+		// Runs until the pop-up of type shows; the talks around it are answered.
+		private void Until(int type)
+		{
+			for (int i = 0; i < 20000 && !(Top() is SubForm s && s.type_ == type); i++)
+			{
+				if (Top() is SubForm) Keys(SELECT);
+				else host_.Frame();
+			}
+			Frames(5);
+		}
+
+		[Fact]
+		public void ANominatedRankingIsEnteredInDecemberAndItsResultShownInMarch()
+		{
+			NewGame();
+			ToOpening();
+			// The sales of the year, as a shop doing well has them.
+			apdat_.save_.lngs[6] = 2000000;
+			To(0, 11, 15, SubForm.TYPE_RANKING_LIST);
+			Assert.True(Shows("Sales ranking"));
+			Keys(SELECT);
+			Assert.True(Shows("Sales rankingに参加しますか？"));
+			Keys(SELECT);
+			Assert.True(apdat_.rankingData_[0].enter_);
+			while (Top() is SubForm) Keys(SELECT);
+			To(1, 2, 15, SubForm.TYPE_RANKING_RESULT);
+			Assert.True(Shows("ランキング結果"));
+			int medal = apdat_.GetMedal();
+			// Select waits for the result to be revealed.
+			Keys(SELECT);
+			Assert.True(Shows("ランキング結果"));
+			Frames(100);
+			Keys(SELECT);
+			Assert.Equal(medal + 20 / 3, apdat_.GetMedal());
 		}
 
 		[Fact]
@@ -249,6 +318,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AMakerFriendlierForItsSalesIsShownAndOffersItsClothes()
+		{
+			NewGame();
+			ToOpening();
+			apdat_.makers_[1].salesCount_ = apdat_.makers_[1].conditions_[0] - 1;
+			Until(SubForm.TYPE_MAKER_FRIENDSHIP);
+			Assert.True(Shows("メーカー好感度"));
+			Assert.Equal(1, apdat_.makers_[1].friendship_);
+			Frames(50);
+			Keys(SELECT);
+			Assert.True(Shows("Flower dress"));
+		}
+
+		[Fact]
 		public void BuildingWithTooLittleMoneyIsRefused()
 		{
 			NewGame();
@@ -270,6 +353,12 @@ namespace Game.Tests
 			MapChip wagon = apdat_.selChip_;
 			int xi = wagon.xi_, yi = wagon.yi_;
 			for (int i = 0; i < 1000 && !wagon.IsBuildFinish(); i++) host_.Frame();
+			// The rack finished, its figures, the clerk's word.
+			while (Top() is SubForm)
+			{
+				Frames(45);
+				Keys(SELECT);
+			}
 			// Build mode on the wagon: its details, move, then the chip to its right.
 			Keys(SELECT, SELECT, SELECT);
 			Assert.Equal(3, apdat_.frmGame_.state_);
