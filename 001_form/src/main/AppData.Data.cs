@@ -136,7 +136,6 @@ namespace fukuya.main
 			}
 		}
 
-		// The rows of each [section] of the game data file, split at ','; blank and '#' lines skipped.
 		/// <summary>
 		/// The rows of one table of the game data file, as the system modules take them (the
 		/// billing products).
@@ -149,6 +148,7 @@ namespace fukuya.main
 			return data;
 		}
 
+		// The rows of each [section] of the game data file, split at ','; blank and '#' lines skipped.
 		private static System.Collections.Generic.Dictionary<string, Vector> ReadSections(string path)
 		{
 			System.Collections.Generic.Dictionary<string, Vector> rows = new System.Collections.Generic.Dictionary<string, Vector>();
