@@ -105,6 +105,21 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void BackOnAQuestionAnswersNo()
+		{
+			NewGame();
+			Keys(SOFT2, SELECT);
+			// The quit question of the system menu, then back to the title: delete and a new game.
+			Keys(SOFT1, DOWN, DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, DOWN, DOWN, DOWN, DOWN, SELECT, SOFT2);
+			Assert.True(host_.IsAlive());
+			Keys(UP, SELECT);
+			Assert.Same(apdat_.frmTitle_, Top());
+			Keys(SELECT, DOWN, DOWN, SELECT, SOFT2, UP, SELECT, SOFT2, SOFT2);
+			Assert.Same(apdat_.frmTitle_, Top());
+			Assert.NotEmpty(Directory.GetFiles(dataDir_));
+		}
+
+		[Fact]
 		public void TheSaveMenuShowsItsEntriesAndATouchOnOneChoosesIt()
 		{
 			Start();
@@ -434,7 +449,7 @@ namespace Game.Tests
 			Assert.True(Shows("停止"));
 			Keys(DOWN, LEFT, DOWN, LEFT, LEFT, LEFT, LEFT, LEFT, DOWN);
 			for (int i = 0; i < 10; i++) Keys(LEFT);
-			Keys(DOWN, RIGHT, SELECT, LEFT, SELECT);
+			Keys(DOWN, RIGHT, SELECT, SELECT);
 			foreach (MapChip c in Racks())
 			{
 				Assert.True(c.orderAuto_);

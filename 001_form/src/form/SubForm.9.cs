@@ -91,7 +91,7 @@ namespace form
 
 		private int scrollValue_;
 
-		public int result_;
+		public int result_ = -1;
 
 		/// <summary>
 		/// Handles the sub-screen types covered here and passes every other type to _update3.
@@ -132,10 +132,10 @@ namespace form
 				if (dialog_ != null)
 				{
 					// The result is read once and dialog_ is cleared, so a returning dialog is
-					// handled only one time. -1 means the dialog was cancelled.
+					// handled only one time. Only yes (0) applies the settings to every rack.
 					int num5 = dialog_.result_;
 					dialog_ = null;
-					if (num5 != -1)
+					if (num5 == 0)
 					{
 						// Only racks whose model has build category 0 take the shared settings.
 						// select2_ 1 stops their ordering; otherwise they get automatic ordering
