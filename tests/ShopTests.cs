@@ -564,14 +564,7 @@ namespace Game.Tests
 			apdat_.trophies_[1].visible_ = true;
 			apdat_.jobs_[1].visible_ = true;
 			Racks()[0].SetOrderAuto(10, 5);
-			// The save, then quit from the system menu, and つづきから in a new start.
-			host_.Key(SOFT2);
-			Frames(5);
-			host_.Key(SELECT);
-			Keys(SOFT1, DOWN, DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, DOWN, DOWN, DOWN, DOWN, SELECT, LEFT, SELECT);
-			Start();
-			Keys(SELECT);
-			host_.Key(SELECT);
+			SaveAndContinue();
 			Assert.Equal(2, apdat_.requestData_[4].state_);
 			Assert.True(apdat_.makers_[1].contract_);
 			Assert.Equal(2, apdat_.makers_[1].friendship_);
@@ -581,6 +574,33 @@ namespace Game.Tests
 			Assert.True(apdat_.trophies_[1].visible_ && apdat_.jobs_[1].visible_);
 			Assert.True(Racks()[0].orderAuto_);
 			Assert.Equal(10, Racks()[0].orderAutoCount_);
+		}
+
+		// The save, then quit from the system menu, and つづきから in a new start.
+		private void SaveAndContinue()
+		{
+			host_.Key(SOFT2);
+			Frames(5);
+			host_.Key(SELECT);
+			Keys(SOFT1, DOWN, DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, DOWN, DOWN, DOWN, DOWN, SELECT, LEFT, SELECT);
+			Start();
+			Keys(SELECT);
+			host_.Key(SELECT);
+		}
+
+		[Fact]
+		public void AContinuedGamePaysAtTheCounterAndClosesAsANewOneDoes()
+		{
+			NewGame();
+			ToOpening();
+			// Saved with a customer in the counter's queue and passers on the street.
+			MapChip counter = null;
+			foreach (MapChip c in apdat_.allEquipments_) if (c.model_.id_ == 24) counter = c;
+			RunUntil(() => counter.GetQueueNum() > 0 && Array.Exists(apdat_.passers_, h => h.state_ != 0), 20000);
+			SaveAndContinue();
+			long takings = apdat_.save_.lngs[6];
+			RunUntil(() => !apdat_.openShop_, 20000);
+			Assert.True(apdat_.save_.lngs[6] > takings);
 		}
 
 		[Fact]

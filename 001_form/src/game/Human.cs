@@ -360,7 +360,7 @@ namespace game
                 StreamUtil.WriteInt(os, y);
 
                 // A null destination chip is written as three -1 bytes. The reader skips the
-                // lookup when the column or row is -1.
+                // lookup when the row is -1 and takes a column of -1 for a home.
                 floor = -1;
                 x = -1;
                 y = -1;
@@ -592,6 +592,11 @@ namespace game
                     if (x != -1 && y != -1)
                     {
                         dstChip_ = apdat_.map_[floor].chips_[y][x];
+                    }
+                    else if (y != -1)
+                    {
+                        // A home (column -1): the end of the street whose spot the walk goes to.
+                        dstChip_ = apdat_.map_[floor].homes_[apdat_.map_[floor].homes_[0].points_[0] == to_ ? 0 : 1];
                     }
                 }
                 処理途中 = 14;

@@ -146,7 +146,7 @@ namespace game
 			homes_ = new MapChip[2];
 			for (int i = 0; i < homes_.Length; i++)
 			{
-				// Off the grid: column -1 keeps a saved walker's goal from being looked up in chips_.
+				// Off the grid (column -1): a saved walker going home finds it again by its spot.
 				homes_[i] = new MapChip(this, null, -1, height_, 0);
 				homes_[i].home_ = true;
 				RouteNode end = nodes[height_][i == 0 ? 0 : width_ - 1];

@@ -76,6 +76,14 @@ namespace fukuya.main
 			WriteHumans(os, customers_);
 			for (int i = 0; i < clerks_.Length; i++) WriteHumans(os, ToVector(clerks_[i]));
 			WriteHumans(os, ToVector(passers_));
+			// Who waits in each queue of a chip and who works at it, by their place in the save.
+			Vector people = People();
+			for (int i = 0; i < allEquipments_.Size(); i++)
+			{
+				MapChip chip = (MapChip)allEquipments_.ElementAt(i);
+				for (int j = 0; j < chip.queue_.Length; j++) WriteInts(os, Indices(people, chip.queue_[j]));
+				WriteInts(os, Indices(people, chip.clerks_));
+			}
 			for (int i = 0; i < characters_.Length; i++)
 			{
 				StreamUtil.WriteInt(os, characters_[i] == null ? 0 : characters_[i].visitCount_);
@@ -166,6 +174,17 @@ namespace fukuya.main
 			Vector passers = ReadHumans(s);
 			for (int i = 0; i < passers.Size() && i < passers_.Length; i++) passers_[i] = (Human)passers.ElementAt(i);
 			for (int i = 0; i < passers_.Length; i++) AddHuman(passers_[i]);
+			Vector people = People();
+			for (int i = 0; i < allEquipments_.Size(); i++)
+			{
+				MapChip chip = (MapChip)allEquipments_.ElementAt(i);
+				for (int j = 0; j <= chip.queue_.Length; j++)
+				{
+					// -1: one the save leaves out (the event staff).
+					int[] indices = ReadInts(s);
+					for (int k = 0; k < indices.Length; k++) if (indices[k] != -1) (j < chip.queue_.Length ? chip.queue_[j] : chip.clerks_).AddElement(people.ElementAt(indices[k]));
+				}
+			}
 			for (int i = 0; i < characters_.Length; i++)
 			{
 				int visits = StreamUtil.ReadInt(s);
@@ -211,6 +230,23 @@ namespace fukuya.main
 				StreamUtil.WriteBoolean(os, h.chara_ != null);
 				if (h.chara_ != null) h.Serialize(os);
 			}
+		}
+
+		// The people of the save in the order it writes them: the customers, the clerks of each floor, the passers.
+		private Vector People()
+		{
+			Vector people = new Vector();
+			for (int i = 0; i < customers_.Size(); i++) people.AddElement(customers_.ElementAt(i));
+			for (int i = 0; i < clerks_.Length; i++) for (int j = 0; j < clerks_[i].Length; j++) people.AddElement(clerks_[i][j]);
+			for (int i = 0; i < passers_.Length; i++) people.AddElement(passers_[i]);
+			return people;
+		}
+
+		private static int[] Indices(Vector people, Vector humans)
+		{
+			int[] indices = new int[humans.Size()];
+			for (int i = 0; i < indices.Length; i++) indices[i] = people.IndexOf(humans.ElementAt(i));
+			return indices;
 		}
 
 		private static Vector ToVector(Human[] humans)
