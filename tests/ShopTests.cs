@@ -604,6 +604,21 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ARankingEnteredBeforeASaveShowsItsResultAfterTheContinue()
+		{
+			NewGame();
+			ToOpening();
+			apdat_.save_.lngs[6] = 2000000;
+			// The ranking list in December, its entry and yes, its talks.
+			To(0, 11, 15, SubForm.TYPE_RANKING_LIST);
+			Keys(SELECT, SELECT);
+			while (Top() is SubForm) Keys(SELECT);
+			SaveAndContinue();
+			To(1, 2, 15, SubForm.TYPE_RANKING_RESULT);
+			Assert.True(Shows("ランキング結果"));
+		}
+
+		[Fact]
 		public void TheLiteLimitShowsItsTalksAndOpensTheStore()
 		{
 			NewGame();

@@ -10,8 +10,8 @@ namespace fukuya.main
 	/// The play state of the game data tables in a save: what the game changes of them after
 	/// they are read (requests taken, contracts and friendship, clothes and fixtures made
 	/// visible and their bonuses, items, the characters' jobs, pay and talents, trophies, jobs,
-	/// combinations, the kinds of the floors). One row of ints an entry, empty for an id the
-	/// file leaves out.
+	/// combinations, the kinds of the floors, the rankings entered). One row of ints an entry,
+	/// empty for an id the file leaves out.
 	/// </summary>
 	public partial class AppData
 	{
@@ -64,6 +64,11 @@ namespace fukuya.main
 			WriteRows(os, jobs_.Length, i => jobs_[i] == null ? null : new int[] { B(jobs_[i].visible_), B(jobs_[i].new_) });
 			WriteRows(os, combinations_.Length, i => combinations_[i] == null ? null : new int[] { B(combinations_[i].visible_), B(combinations_[i].new_) });
 			WriteRows(os, map_.Length, i => new int[] { map_[i].floorType_ });
+			WriteRows(os, rankingData_.Length, i =>
+			{
+				RankingData r = rankingData_[i];
+				return r == null ? null : new int[] { B(r.visible_), B(r.enter_), r.ranking_, r.preRanking_, (int)(r.best_ >> 32), (int)r.best_ };
+			});
 		}
 
 		private void ReadTables(InputStream s)
@@ -180,6 +185,17 @@ namespace fukuya.main
 			}
 			r = ReadRows(s);
 			for (int i = 0; i < r.Length; i++) map_[i].ChangeFloorType(r[i][0]);
+			r = ReadRows(s);
+			for (int i = 0; i < r.Length; i++)
+			{
+				if (r[i].Length == 0) continue;
+				RankingData d = rankingData_[i];
+				d.visible_ = r[i][0] == 1;
+				d.enter_ = r[i][1] == 1;
+				d.ranking_ = r[i][2];
+				d.preRanking_ = r[i][3];
+				d.best_ = ((long)r[i][4] << 32) | (uint)r[i][5];
+			}
 		}
 
 		private static void WriteRows(OutputStream os, int count, System.Func<int, int[]> row)
