@@ -619,6 +619,25 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ACustomersBestPurchaseAndHistoryShowAfterAContinue()
+		{
+			NewGame();
+			ToOpening();
+			RunUntil(() => Array.Exists(apdat_.characters_, c => c.payMax_ > 0), 20000);
+			int id = Array.Find(apdat_.characters_, c => c.payMax_ > 0).id_;
+			string best = MyFormBase.YEN("円", apdat_.characters_[id].payMax_) + "購入";
+			string cloth = ((Cloth)((object[])apdat_.characters_[id].history_.ElementAt(0))[0]).name_;
+			SaveAndContinue();
+			// The menu, the information menu, its customers, the last page's and the talk; round to the one who paid.
+			Keys(SOFT1, DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, SELECT, LEFT, SELECT, SELECT);
+			for (int i = 0; i < 10 && !Shows(apdat_.characters_[id].GetFullName()); i++) Keys(RIGHT);
+			Assert.True(Shows(best));
+			// Its history page.
+			Keys(DOWN);
+			Assert.True(Shows(cloth));
+		}
+
+		[Fact]
 		public void TheLiteLimitShowsItsTalksAndOpensTheStore()
 		{
 			NewGame();

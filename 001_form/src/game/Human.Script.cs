@@ -566,6 +566,7 @@ namespace game
 					apdat_.CountMakerSales(item.cloth_.maker_, item.count_);
 				}
 				apdat_.AddMoney(1, total);
+				if (total > chara_.payMax_) chara_.payMax_ = total;
 				SetEffect(EFFECT_USE_MONEY, total, EFFECT_PAY_MONEY_FRAME);
 				basket_.RemoveAllElements();
 				hand_ = -1;

@@ -10,8 +10,8 @@ namespace fukuya.main
 	/// The play state of the game data tables in a save: what the game changes of them after
 	/// they are read (requests taken, contracts and friendship, clothes and fixtures made
 	/// visible and their bonuses, items, the characters' jobs, pay and talents, trophies, jobs,
-	/// combinations, the kinds of the floors, the rankings entered). One row of ints an entry,
-	/// empty for an id the file leaves out.
+	/// combinations, the kinds of the floors, the rankings entered, the customers' purchases).
+	/// One row of ints an entry, empty for an id the file leaves out.
 	/// </summary>
 	public partial class AppData
 	{
@@ -68,6 +68,17 @@ namespace fukuya.main
 			{
 				RankingData r = rankingData_[i];
 				return r == null ? null : new int[] { B(r.visible_), B(r.enter_), r.ranking_, r.preRanking_, (int)(r.best_ >> 32), (int)r.best_ };
+			});
+			// A customer's best purchase, then its history: cloth, count and price an entry.
+			WriteRows(os, characters_.Length, i =>
+			{
+				int[] row = { (int)characters_[i].payMax_ };
+				for (int j = 0; j < characters_[i].history_.Size(); j++)
+				{
+					object[] h = (object[])characters_[i].history_.ElementAt(j);
+					row = Join(row, new int[] { ((Cloth)h[0]).id_, ((java.lang.JInteger)h[1]).IntValue(), ((java.lang.JInteger)h[2]).IntValue() });
+				}
+				return row;
 			});
 		}
 
@@ -195,6 +206,16 @@ namespace fukuya.main
 				d.ranking_ = r[i][2];
 				d.preRanking_ = r[i][3];
 				d.best_ = ((long)r[i][4] << 32) | (uint)r[i][5];
+			}
+			r = ReadRows(s);
+			for (int i = 0; i < r.Length; i++)
+			{
+				characters_[i].payMax_ = r[i][0];
+				characters_[i].history_ = new Vector();
+				for (int j = 1; j + 2 < r[i].Length; j += 3)
+				{
+					characters_[i].history_.AddElement(new object[] { clothes_[r[i][j]], new java.lang.JInteger(r[i][j + 1]), new java.lang.JInteger(r[i][j + 2]) });
+				}
 			}
 		}
 
