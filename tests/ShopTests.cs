@@ -289,6 +289,8 @@ namespace Game.Tests
 			Keys(SELECT);
 			Assert.True(apdat_.rankingData_[0].enter_);
 			while (Top() is SubForm) Keys(SELECT);
+			// The entry is kept by the save.
+			SaveAndContinue();
 			To(1, 2, 15, SubForm.TYPE_RANKING_RESULT);
 			Assert.True(Shows("ランキング結果"));
 			int medal = apdat_.GetMedal();
@@ -601,21 +603,6 @@ namespace Game.Tests
 			long takings = apdat_.save_.lngs[6];
 			RunUntil(() => !apdat_.openShop_, 20000);
 			Assert.True(apdat_.save_.lngs[6] > takings);
-		}
-
-		[Fact]
-		public void ARankingEnteredBeforeASaveShowsItsResultAfterTheContinue()
-		{
-			NewGame();
-			ToOpening();
-			apdat_.save_.lngs[6] = 2000000;
-			// The ranking list in December, its entry and yes, its talks.
-			To(0, 11, 15, SubForm.TYPE_RANKING_LIST);
-			Keys(SELECT, SELECT);
-			while (Top() is SubForm) Keys(SELECT);
-			SaveAndContinue();
-			To(1, 2, 15, SubForm.TYPE_RANKING_RESULT);
-			Assert.True(Shows("ランキング結果"));
 		}
 
 		[Fact]
