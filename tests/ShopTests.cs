@@ -664,5 +664,28 @@ namespace Game.Tests
 			Keys(RIGHT, SELECT, SELECT);
 			Assert.Single(apdat_.clerks_[2]);
 		}
+
+		[Fact]
+		public void ACoordinateRequestFinishesWhenItsClientComesInAgainAndPaysItsMedals()
+		{
+			NewGame();
+			ToOpening();
+			// The racks and rooms pay no medals here, so the medals counted are the request's.
+			foreach (ChipModel m in apdat_.models_) m.rewardMedal_ = 0;
+			RequestData rd = apdat_.requestData_[2];
+			RunUntil(() => rd.state_ == 1 && apdat_.GetTime() >= 14 * 3600, 20000);
+			int row = 0;
+			for (int i = 0; i < 2; i++) if (apdat_.requestData_[i].state_ == 1) row++;
+			// The menu's requests and the coordinate's row.
+			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT);
+			for (int i = 0; i < row; i++) Keys(DOWN);
+			// Its detail and the coordinate: the first cloth in the first slot, decide and yes.
+			Keys(SELECT, SELECT, SELECT, SELECT, DOWN, DOWN, DOWN, SELECT, SELECT);
+			// Under way once its talk closes; it waits for the client to come in again.
+			RunUntil(() => rd.state_ == 2, 100);
+			int medal = apdat_.GetMedal();
+			RunUntil(() => rd.state_ == 3, 100000);
+			Assert.Equal(medal + rd.reward_, apdat_.GetMedal());
+		}
 	}
 }

@@ -91,8 +91,9 @@ namespace fukuya.data
 
 		/// <summary>
 		/// Finishes the request under way once it is done and its terms hold: a show when the
-		/// stage of its floor is cleared, a rebuilding when the floor is of the new kind. true when
-		/// it finished now.
+		/// stage of its floor is cleared, a rebuilding when the floor is of the new kind, a
+		/// coordinate when its client is the one the coordinate dressed (save_.ints[51], checked as
+		/// the client comes in). true when it finished now.
 		/// </summary>
 		public bool CheckFinishCondition()
 		{
@@ -106,6 +107,10 @@ namespace fukuya.data
 				return false;
 			}
 			if (type_ == 6 && apdat.map_[floor_].floorType_ != target_)
+			{
+				return false;
+			}
+			if (type_ == 2 && apdat.save_.ints[form.SubForm.TYPE_SHOP_SETTING] != chara_)
 			{
 				return false;
 			}

@@ -296,12 +296,13 @@ namespace game
 				ScriptFreeWalk();
 				return true;
 			case SCR_CHECK_REQUEST:
-				// A customer come in with a coordinate request (type 2) of its own offers it.
+				// A customer come in with a coordinate request (type 2) of its own offers it, or
+				// finishes it when the coordinate has dressed it.
 				RemoveScript(0);
 				for (int i = 0; i < apdat_.requestData_.Length; i++)
 				{
 					RequestData rd = apdat_.requestData_[i];
-					if (rd != null && rd.type_ == 2 && rd.chara_ == chara_.id_) rd.CheckAppearCondition();
+					if (rd != null && rd.type_ == 2 && rd.chara_ == chara_.id_ && !rd.CheckFinishCondition()) rd.CheckAppearCondition();
 				}
 				return true;
 			case SCR_CHANGE_CLOTH:
