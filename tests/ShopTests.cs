@@ -687,5 +687,26 @@ namespace Game.Tests
 			RunUntil(() => rd.state_ == 3, 100000);
 			Assert.Equal(medal + rd.reward_, apdat_.GetMedal());
 		}
+
+		[Fact]
+		public void AFashionShowFromTheRequestsSeatsItsViewersEndsAndPaysItsMedals()
+		{
+			NewGame();
+			ToOpening();
+			apdat_.save_.lngs[0] = 100000;
+			foreach (MapChip c in Racks()) c.itemCount_ = 500;
+			foreach (ChipModel m in apdat_.models_) m.rewardMedal_ = 0;
+			RunUntil(() => apdat_.requestData_[1].state_ == 1, 20000);
+			// The menu's requests, the show (second), its detail and yes: held the next day.
+			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT, DOWN, SELECT, SELECT, SELECT);
+			Assert.Equal(2, apdat_.requestData_[1].state_);
+			int medal = apdat_.GetMedal();
+			Map map = apdat_.map_[1];
+			RunUntil(() => map.stageState_ == 3, 100000);
+			Assert.True(map.stageReach_ > 2);
+			// Its viewers get up and the shop closes; the stage cleared at midnight finishes the request.
+			RunUntil(() => apdat_.requestData_[1].state_ == 3, 100000);
+			Assert.Equal(medal + 5, apdat_.GetMedal());
+		}
 	}
 }

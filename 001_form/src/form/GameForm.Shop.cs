@@ -264,12 +264,18 @@ namespace form
 		}
 
 		/// <summary>
-		/// The stage of map is over: its event staff go home and the stage is done (state 3,
-		/// cleared at midnight).
+		/// The stage of map is over: its viewers get up, its event staff go home and the stage is
+		/// done (state 3, cleared at midnight).
 		/// </summary>
 		void BackEventor(Map map)
 		{
 			map.ChangeStageState(3);
+			for (int i = 0; i < apdat_.customers_.Size(); i++) {
+				Human h = (Human)apdat_.customers_.ElementAt(i);
+				if (h.floor_ == map.floor_ && h.state_ == Human.STATE_STAGE_SEAT) {
+					h.RemoveScript(0);
+				}
+			}
 			for (int i = 0; i < apdat_.eventer_[map.floor_].Length; i++) {
 				Human h = apdat_.eventer_[map.floor_][i];
 				if (h.state_ != 0) {

@@ -377,7 +377,8 @@ namespace game
 		/// A customer picks the next place on the floor: a finished rack with its kind of
 		/// clothes in stock, or an equipment (the fitting room only with something in the
 		/// basket), one not been to yet. After SEARCH_MAX places, after 20:00, or with nothing
-		/// left it goes to the counter if it carries something, else home. Staff walk about.
+		/// left it goes to the counter if it carries something, else home. A show on the floor
+		/// draws it to the stage first, once. Staff walk about.
 		/// </summary>
 		private void ScriptSearchRoute()
 		{
@@ -387,8 +388,8 @@ namespace game
 				return;
 			}
 			Map map = apdat_.map_[floor_];
-			MapChip chip = null;
-			if (searchCount_ < SEARCH_MAX && apdat_.GetTime() / 3600 < 20)
+			MapChip chip = map.stageChip_ != null && (map.stageState_ == 1 || map.stageState_ == 2) && !historyChip_.Contains(map.stageChip_) ? map.stageChip_ : null;
+			if (chip == null && searchCount_ < SEARCH_MAX && apdat_.GetTime() / 3600 < 20)
 			{
 				Vector targets = new Vector();
 				for (int i = 0; i < apdat_.allEquipments_.Size(); i++)
