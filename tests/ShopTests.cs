@@ -611,7 +611,7 @@ namespace Game.Tests
 			Assert.Same(apdat_.frmGame_, Top());
 			// The menu keeps its cursor on the shop; down goes to the kept price.
 			Keys(SOFT1, SELECT, DOWN, DOWN, SELECT, DOWN);
-			Assert.Equal(1, ((SubForm)Top()).select_);
+			Assert.Equal(3, ((SubForm)Top()).select_);
 		}
 
 		[Fact]
@@ -663,6 +663,30 @@ namespace Game.Tests
 			Assert.True(Shows("店員一覧 1F"));
 			Keys(RIGHT, SELECT, SELECT);
 			Assert.Single(apdat_.clerks_[2]);
+		}
+
+		[Fact]
+		public void ACustomerPaysTheTaggedPriceAtTheShopsPriceLevel()
+		{
+			NewGame();
+			ToOpening();
+			// A price tag on the hanger racks (+100), then the menu, the shop menu, its setting and
+			// its first talk: the price from 定価 down to かなり高く.
+			apdat_.items_[3].ExecItem(0);
+			Keys(SOFT1, DOWN, DOWN, SELECT, DOWN, DOWN, SELECT, SELECT, DOWN, DOWN, DOWN, SOFT2);
+			Assert.Equal(4, apdat_.save_.ints[SubForm.TYPE_BUILD_CONFIRM]);
+			int paid = 0;
+			RunUntil(() =>
+			{
+				for (int i = 0; i < apdat_.customers_.Size(); i++)
+				{
+					java.util.Vector basket = ((Human)apdat_.customers_.ElementAt(i)).basket_;
+					for (int j = 0; j < basket.Size(); j++)
+						if (((Human.BasketItem)basket.ElementAt(j)).cloth_ == apdat_.clothes_[0]) paid = ((Human.BasketItem)basket.ElementAt(j)).price_;
+				}
+				return paid > 0;
+			}, 20000);
+			Assert.Equal((1500 + 100) * 120 / 100, paid);
 		}
 	}
 }

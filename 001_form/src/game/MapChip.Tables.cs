@@ -99,7 +99,12 @@ namespace game
 			}
 			apdat.SubMoney(1, cost);
 			orderCount_ += count;
-			orderPeriod_ = ORDER_PERIOD;
+			// The clothes of a style the shop setting puts after (save_.ints[42 + style]: 0 first,
+			// 1 normal, 2 after) come half a period later for each step.
+			int[] style = { cloth_.GetCasual(true), cloth_.GetGrade(true), cloth_.GetDandy(true), cloth_.GetSexy(true) };
+			int top = 0;
+			for (int i = 1; i < style.Length; i++) if (style[i] > style[top]) top = i;
+			orderPeriod_ = ORDER_PERIOD + ORDER_PERIOD / 2 * apdat.save_.ints[42 + top];
 			if (!apdat.order_.Contains(this)) apdat.order_.AddElement(this);
 			return count;
 		}

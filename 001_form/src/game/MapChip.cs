@@ -1,5 +1,6 @@
 using java.util;
 using fukuya.data;
+using fukuya.main;
 
 namespace game
 {
@@ -116,10 +117,12 @@ namespace game
 			return model_.rewardMedal_;
 		}
 
-		// A rack sells at its cloth's price; a tenant charges its model's price.
+		// A rack sells at its cloth's price, a tenant charges its model's price, each with what
+		// items have added; sale: at the shop's price level (店舗の設定, save_.ints[40]).
 		public int GetPrice(bool sale)
 		{
-			return cloth_ != null ? cloth_.price_ : model_.price_;
+			int price = (cloth_ != null ? cloth_.GetPriceMin() : model_.price_) + model_.itemBonusPrice_;
+			return sale ? price * AppData.SHOP_SETTING_PRICE[AppData.GetInstance().save_.ints[40]] / 100 : price;
 		}
 
 		public void ChangeState(int state)

@@ -133,6 +133,8 @@ namespace fukuya.main
 			makerYearStart_ = new int[makers_.Length];
 			makerSeasonStart_ = new int[makers_.Length];
 			save_.ints[53] = -1;
+			// The shop's price level (店舗の設定): 定価.
+			save_.ints[40] = 2;
 			save_.ints[SAVEI_BGM] = 2;
 			InitializeSales();
 		}
