@@ -688,5 +688,22 @@ namespace Game.Tests
 			}, 20000);
 			Assert.Equal((1500 + 100) * 120 / 100, paid);
 		}
+
+		[Fact]
+		public void ARackBuiltBesideItsPartnerMakesTheirCombination()
+		{
+			NewGame();
+			ToOpening();
+			apdat_.save_.lngs[0] = 100000;
+			// Build mode, its talk, the place below the T-shirts' hanger: a hanger rack of denim pants, yes.
+			Keys(SELECT, SELECT, DOWN, DOWN, RIGHT, UP, SELECT, SELECT, SELECT, RIGHT, SELECT, SELECT);
+			MapChip rack = apdat_.selChip_;
+			Assert.Equal("Denim pants", rack.cloth_.name_);
+			RunUntil(() => rack.IsBuildFinish() && !(Top() is SubForm), 3000);
+			// The menu, its information, the combinations and their first talk.
+			Keys(SOFT1, DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, DOWN, DOWN, DOWN, SELECT, SELECT);
+			Assert.True(Shows("配置相性図鑑 全1件"));
+			Assert.Single(rack.combinations_);
+		}
 	}
 }

@@ -669,6 +669,7 @@ namespace game
 					MapChip chip = dstChip_;
 					dstChip_.ChangeState(MapChip.STATE_NORMAL);
 					FinishWork();
+					chip.map_.UpdateClothCombination(true);
 					// A rack built (or reinforced) shows what it has become.
 					if (chip.cloth_ != null)
 					{
