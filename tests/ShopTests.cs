@@ -705,5 +705,17 @@ namespace Game.Tests
 			Assert.True(Shows("配置相性図鑑 全1件"));
 			Assert.Single(rack.combinations_);
 		}
+
+		[Fact]
+		public void TheChangeListTakesOnlyClothesTheShopDealsIn()
+		{
+			NewGame();
+			ToOpening();
+			// Build mode, its talk, the T-shirts' hanger, its details, down to the change of cloth;
+			// there the fourth slot, the tweed jacket the shop does not deal in yet.
+			Keys(SELECT, SELECT, DOWN, RIGHT, SELECT, DOWN, DOWN, SELECT, RIGHT, RIGHT, RIGHT, SELECT);
+			Assert.False(Shows("に変更しますか"));
+			Assert.Equal("White T-shirt", apdat_.selChip_.cloth_.name_);
+		}
 	}
 }

@@ -447,11 +447,13 @@ namespace form
 				if (canvas_.CheckKeyPulse(1048576)) 
 				{
 					Cloth info = clothes_[page_][selectYi_][selectXi_];
-					dialog_ = new SubForm(19);
-					dialog_.cloth_ = info;
-					dialog_.chip_=chip_;
-					return Push(dialog_);
-
+					if (info.visible_) 
+					{
+						dialog_ = new SubForm(19);
+						dialog_.cloth_ = info;
+						dialog_.chip_=chip_;
+						return Push(dialog_);
+					}
 				}
 			}
 			if (apdat_.IsPushSoftLabel(15)) 
