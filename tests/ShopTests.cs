@@ -717,5 +717,24 @@ namespace Game.Tests
 			Assert.False(Shows("に変更しますか"));
 			Assert.Equal("White T-shirt", apdat_.selChip_.cloth_.name_);
 		}
+
+		[Fact]
+		public void TheCheapestFloorTheEnlargeScreenOffersIsListedAndWithinReach()
+		{
+			NewGame();
+			ToOpening();
+			RunUntil(() => apdat_.requestData_[2].state_ == 1 && apdat_.GetTime() >= 14 * 3600, 20000);
+			apdat_.save_.lngs[0] = 400000;
+			// The menu's requests: the enlarge request shows the cheapest kind the screen offers.
+			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT);
+			Assert.True(Shows("40万円〜"));
+			// Its detail, the kinds of floor, the next kind, yes.
+			Keys(DOWN, DOWN, SELECT, SELECT, RIGHT);
+			Assert.True(Shows("Compact floor"));
+			Keys(SELECT, SELECT);
+			Assert.Equal(2, apdat_.enlargeFloor_);
+			Assert.Equal(2, apdat_.enlargeFloorType_);
+			Assert.Equal(0, apdat_.GetMoney());
+		}
 	}
 }

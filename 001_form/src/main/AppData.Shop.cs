@@ -269,13 +269,16 @@ namespace fukuya.main
 			return count;
 		}
 
-		// The cheapest kind of floor the shop can choose.
+		// The cheapest kind of floor the shop can choose: as the enlarge screen offers them, one no
+		// open floor uses.
 		public int GetMinimumFloorPrice()
 		{
 			int min = int.MaxValue;
 			for (int i = 0; i < floorData_.Length; i++)
 			{
-				if (floorData_[i].visible_) min = JMath.Min(min, floorData_[i].price_);
+				bool used = false;
+				for (int j = 0; j < map_.Length; j++) used |= map_[j].enable_ && map_[j].floorType_ == floorData_[i].id_;
+				if (floorData_[i].visible_ && !used) min = JMath.Min(min, floorData_[i].price_);
 			}
 			return min;
 		}
