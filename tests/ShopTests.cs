@@ -736,5 +736,22 @@ namespace Game.Tests
 			Assert.Equal(2, apdat_.enlargeFloorType_);
 			Assert.Equal(0, apdat_.GetMoney());
 		}
+
+		[Fact]
+		public void TheFirstCustomerWinsATrophyTheListShowsAndTheMenuMarks()
+		{
+			NewGame();
+			ToOpening();
+			RunUntil(() => apdat_.trophies_[0].visible_, 20000);
+			Keys(SOFT1);
+			Assert.True(((SubForm)Top()).menuNewInfoTrophy_);
+			// The information menu, its trophies and their first talk.
+			Keys(DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, DOWN, SELECT, SELECT);
+			Assert.True(Shows("トロフィー 全1件"));
+			Assert.True(Shows("First customer"));
+			// Seen, the trophy leaves the menu unmarked.
+			Keys(SOFT2, SOFT1);
+			Assert.False(((SubForm)Top()).menuNewInfoTrophy_);
+		}
 	}
 }

@@ -1283,6 +1283,10 @@ namespace form
 						}
 						bool appear = rd.CheckFinishCondition();
 					}
+					foreach( Trophy trophy in apdat_.trophies_ )
+					{
+						if( !trophy.visible_ && apdat_.CheckTermScript( trophy.term_, null ) ) trophy.visible_ = trophy.new_ = true;
+					}
 				}
 				//22時はここで納品依頼人が動くイベントを引くため問題処理の前に開始条件判定する
 				if( hour == 22 )

@@ -53,6 +53,9 @@ namespace form
 			if (type_ == 3)
 			{
 				menus_ = null;
+				// A trophy won and not yet seen marks the information menu and its trophies as new.
+				menuNewInfoTrophy_ = false;
+				foreach (Trophy trophy in apdat_.trophies_) menuNewInfoTrophy_ |= trophy.new_;
 				AddMenu(3, 1);
 				AddMenu(4, 1);
 				AddMenu(6, 1);

@@ -179,6 +179,7 @@ namespace fukuya.main
 				t.id_ = I(f[0]);
 				t.name_ = f[1];
 				t.explain_ = f[2];
+				t.term_ = f[3];
 				trophies_[t.id_] = t;
 			}
 			coordinates_ = new Coordinate[MaxId(Rows(rows, "coordinate")) + 1];

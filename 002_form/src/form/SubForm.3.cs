@@ -45,6 +45,7 @@ namespace form
 				g.FillRect(x_ + 4, y, 96, 24);
 				g.SetColor(AppData.COLOR_TEXT_BLACK);
 				g.DrawString(LT(MENU_NAMES[menus_[i][0]]), x_ + 10, y + 6, 1);
+				if (menuNewInfoTrophy_ && (menus_[i][0] == 7 || menus_[i][0] == 17)) apdat_.resCom_.seb[TYPE_CHANGE_CLOTH].DrawFrame(g, x_ + 80, y + 1, apdat_.resCom_.img, 0, -1);
 				GameView.AddTouch(g, type == 0 ? GameView.ID_MAINMENU : GameView.ID_SUBMENU, x_ + 4, y, 96, 24, GameView.VALUE_SELECT | i);
 			}
 		}
