@@ -294,7 +294,7 @@ namespace Game.Tests
 			Keys(SELECT);
 			Assert.Null(Top().softLabels_[0]);
 			Keys(SELECT, SELECT);
-			Assert.True(Shows("soft: 建築 | 戻る"));
+			Assert.True(Shows("soft: 詳細 | 戻る"));
 			Keys(SOFT1);
 			Assert.True(Shows("soft: 決定 | 戻る"));
 			Keys(SOFT2, SOFT2);
@@ -666,30 +666,6 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ACustomerPaysTheTaggedPriceAtTheShopsPriceLevel()
-		{
-			NewGame();
-			ToOpening();
-			// A price tag on the hanger racks (+100), then the menu, the shop menu, its setting and
-			// its first talk: the price from 定価 down to かなり高く.
-			apdat_.items_[3].ExecItem(0);
-			Keys(SOFT1, DOWN, DOWN, SELECT, DOWN, DOWN, SELECT, SELECT, DOWN, DOWN, DOWN, SOFT2);
-			Assert.Equal(4, apdat_.save_.ints[SubForm.TYPE_BUILD_CONFIRM]);
-			int paid = 0;
-			RunUntil(() =>
-			{
-				for (int i = 0; i < apdat_.customers_.Size(); i++)
-				{
-					java.util.Vector basket = ((Human)apdat_.customers_.ElementAt(i)).basket_;
-					for (int j = 0; j < basket.Size(); j++)
-						if (((Human.BasketItem)basket.ElementAt(j)).cloth_ == apdat_.clothes_[0]) paid = ((Human.BasketItem)basket.ElementAt(j)).price_;
-				}
-				return paid > 0;
-			}, 20000);
-			Assert.Equal((1500 + 100) * 120 / 100, paid);
-		}
-
-		[Fact]
 		public void ARackBuiltBesideItsPartnerMakesTheirCombination()
 		{
 			NewGame();
@@ -716,6 +692,30 @@ namespace Game.Tests
 			Keys(SELECT, SELECT, DOWN, RIGHT, SELECT, DOWN, DOWN, SELECT, RIGHT, RIGHT, RIGHT, SELECT);
 			Assert.False(Shows("に変更しますか"));
 			Assert.Equal("White T-shirt", apdat_.selChip_.cloth_.name_);
+		}
+
+		[Fact]
+		public void ACustomerPaysTheTaggedPriceAtTheShopsPriceLevel()
+		{
+			NewGame();
+			ToOpening();
+			// A price tag on the hanger racks (+100), then the menu, the shop menu, its setting and
+			// its first talk: the price from 定価 down to かなり高く.
+			apdat_.items_[3].ExecItem(0);
+			Keys(SOFT1, DOWN, DOWN, SELECT, DOWN, DOWN, SELECT, SELECT, DOWN, DOWN, DOWN, SOFT2);
+			Assert.Equal(4, apdat_.save_.ints[SubForm.TYPE_BUILD_CONFIRM]);
+			int paid = 0;
+			RunUntil(() =>
+			{
+				for (int i = 0; i < apdat_.customers_.Size(); i++)
+				{
+					java.util.Vector basket = ((Human)apdat_.customers_.ElementAt(i)).basket_;
+					for (int j = 0; j < basket.Size(); j++)
+						if (((Human.BasketItem)basket.ElementAt(j)).cloth_ == apdat_.clothes_[0]) paid = ((Human.BasketItem)basket.ElementAt(j)).price_;
+				}
+				return paid > 0;
+			}, 20000);
+			Assert.Equal((1500 + 100) * 120 / 100, paid);
 		}
 
 		[Fact]

@@ -37,7 +37,7 @@ namespace form
 			apdat_ = AppData.GetInstance();
 			canvas_ = Canvas.GetInstance();
 			saveMenu_ = null;
-			SetSoftLabel(AppData.softLabels_[10], AppData.softLabels_[12]);
+			SetSoftLabel(AppData.softLabels_[10], AppData.softLabels_[19]);
 			return true;
 		}
 
@@ -63,7 +63,7 @@ namespace form
 				saveMenu_ = new SubForm(9);
 				return Push(saveMenu_);
 			}
-			if (apdat_.IsPushSoftLabel(12)) {
+			if (apdat_.IsPushSoftLabel(19)) {
 				return FormManager.GetInstance().RemoveAllForms();
 			}
 			return true;

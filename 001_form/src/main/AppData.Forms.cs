@@ -10,7 +10,7 @@ namespace fukuya.main
 		// Soft-label texts; forms show two of them (left, right) and test them with IsPushSoftLabel.
 		public static readonly string[] softLabels_ = {
 			"決定", "選択", "はい", "戻る", "いいえ", "閉じる", "前へ", "セーブ", "メニュー", "はじめから",
-			"スタート", "公式サイト", "終了", "切替", "フロア", "建築", "クリア", "詳細", "メーカー",
+			"スタート", "公式サイト", "撤去", "切替", "フロア", "詳細", "クリア", "詳細", "メーカー", "終了",
 		};
 
 		public GameForm frmGame_;
