@@ -294,7 +294,7 @@ namespace Game.Tests
 			Keys(SELECT);
 			Assert.Null(Top().softLabels_[0]);
 			Keys(SELECT, SELECT);
-			Assert.True(Shows("soft: 建築 | 戻る"));
+			Assert.True(Shows("soft: 詳細 | 戻る"));
 			Keys(SOFT1);
 			Assert.True(Shows("soft: 決定 | 戻る"));
 			Keys(SOFT2, SOFT2);
@@ -611,7 +611,7 @@ namespace Game.Tests
 			Assert.Same(apdat_.frmGame_, Top());
 			// The menu keeps its cursor on the shop; down goes to the kept price.
 			Keys(SOFT1, SELECT, DOWN, DOWN, SELECT, DOWN);
-			Assert.Equal(1, ((SubForm)Top()).select_);
+			Assert.Equal(3, ((SubForm)Top()).select_);
 		}
 
 		[Fact]
@@ -663,6 +663,95 @@ namespace Game.Tests
 			Assert.True(Shows("店員一覧 1F"));
 			Keys(RIGHT, SELECT, SELECT);
 			Assert.Single(apdat_.clerks_[2]);
+		}
+
+		[Fact]
+		public void ARackBuiltBesideItsPartnerMakesTheirCombination()
+		{
+			NewGame();
+			ToOpening();
+			apdat_.save_.lngs[0] = 100000;
+			// Build mode, its talk, the place below the T-shirts' hanger: a hanger rack of denim pants, yes.
+			Keys(SELECT, SELECT, DOWN, DOWN, RIGHT, UP, SELECT, SELECT, SELECT, RIGHT, SELECT, SELECT);
+			MapChip rack = apdat_.selChip_;
+			Assert.Equal("Denim pants", rack.cloth_.name_);
+			RunUntil(() => rack.IsBuildFinish() && !(Top() is SubForm), 3000);
+			// The menu, its information, the combinations and their first talk.
+			Keys(SOFT1, DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, DOWN, DOWN, DOWN, SELECT, SELECT);
+			Assert.True(Shows("配置相性図鑑 全1件"));
+			Assert.Single(rack.combinations_);
+		}
+
+		[Fact]
+		public void TheChangeListTakesOnlyClothesTheShopDealsIn()
+		{
+			NewGame();
+			ToOpening();
+			// Build mode, its talk, the T-shirts' hanger, its details, down to the change of cloth;
+			// there the fourth slot, the tweed jacket the shop does not deal in yet.
+			Keys(SELECT, SELECT, DOWN, RIGHT, SELECT, DOWN, DOWN, SELECT, RIGHT, RIGHT, RIGHT, SELECT);
+			Assert.False(Shows("に変更しますか"));
+			Assert.Equal("White T-shirt", apdat_.selChip_.cloth_.name_);
+		}
+
+		[Fact]
+		public void ACustomerPaysTheTaggedPriceAtTheShopsPriceLevel()
+		{
+			NewGame();
+			ToOpening();
+			// A price tag on the hanger racks (+100), then the menu, the shop menu, its setting and
+			// its first talk: the price from 定価 down to かなり高く.
+			apdat_.items_[3].ExecItem(0);
+			Keys(SOFT1, DOWN, DOWN, SELECT, DOWN, DOWN, SELECT, SELECT, DOWN, DOWN, DOWN, SOFT2);
+			Assert.Equal(4, apdat_.save_.ints[SubForm.TYPE_BUILD_CONFIRM]);
+			int paid = 0;
+			RunUntil(() =>
+			{
+				for (int i = 0; i < apdat_.customers_.Size(); i++)
+				{
+					java.util.Vector basket = ((Human)apdat_.customers_.ElementAt(i)).basket_;
+					for (int j = 0; j < basket.Size(); j++)
+						if (((Human.BasketItem)basket.ElementAt(j)).cloth_ == apdat_.clothes_[0]) paid = ((Human.BasketItem)basket.ElementAt(j)).price_;
+				}
+				return paid > 0;
+			}, 20000);
+			Assert.Equal((1500 + 100) * 120 / 100, paid);
+		}
+
+		[Fact]
+		public void TheCheapestFloorTheEnlargeScreenOffersIsListedAndWithinReach()
+		{
+			NewGame();
+			ToOpening();
+			RunUntil(() => apdat_.requestData_[2].state_ == 1 && apdat_.GetTime() >= 14 * 3600, 20000);
+			apdat_.save_.lngs[0] = 400000;
+			// The menu's requests: the enlarge request shows the cheapest kind the screen offers.
+			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT);
+			Assert.True(Shows("40万円〜"));
+			// Its detail, the kinds of floor, the next kind, yes.
+			Keys(DOWN, DOWN, SELECT, SELECT, RIGHT);
+			Assert.True(Shows("Compact floor"));
+			Keys(SELECT, SELECT);
+			Assert.Equal(2, apdat_.enlargeFloor_);
+			Assert.Equal(2, apdat_.enlargeFloorType_);
+			Assert.Equal(0, apdat_.GetMoney());
+		}
+
+		[Fact]
+		public void TheFirstCustomerWinsATrophyTheListShowsAndTheMenuMarks()
+		{
+			NewGame();
+			ToOpening();
+			RunUntil(() => apdat_.trophies_[0].visible_, 20000);
+			Keys(SOFT1);
+			Assert.True(((SubForm)Top()).menuNewInfoTrophy_);
+			// The information menu, its trophies and their first talk.
+			Keys(DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, DOWN, SELECT, SELECT);
+			Assert.True(Shows("トロフィー 全1件"));
+			Assert.True(Shows("First customer"));
+			// Seen, the trophy leaves the menu unmarked.
+			Keys(SOFT2, SOFT1);
+			Assert.False(((SubForm)Top()).menuNewInfoTrophy_);
 		}
 
 		[Fact]
