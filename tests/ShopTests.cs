@@ -792,6 +792,8 @@ namespace Game.Tests
 			int medal = apdat_.GetMedal();
 			Map map = apdat_.map_[1];
 			RunUntil(() => map.stageState_ == 3, 100000);
+			// Its visitors came in and filled the seats by 9:00, which its talk tells.
+			Assert.True(apdat_.CheckAlreadyEvent(63));
 			Assert.True(map.stageReach_ > 2);
 			// Its viewers get up and the shop closes; the stage cleared at midnight finishes the request.
 			RunUntil(() => apdat_.requestData_[1].state_ == 3, 100000);

@@ -253,6 +253,7 @@ namespace form
 				c.UpRefCount();
 				h.type_ = 0;
 				h.dstChip_ = chip;
+				h.ChangeState(Human.STATE_WAIT);
 				h.AddScript(Human.SCR_SEARCH_OUTSIDE_ENTRANCE);
 				h.AddScript(Human.SCR_CHECK_REQUEST);
 				h.AddScript(Human.SCR_SEARCH_ROUTE);

@@ -60,8 +60,9 @@ namespace game
 			current_ = map.homes_[side].points_[0];
 			x_ = current_.x_;
 			y_ = current_.y_;
-			// The shop closed or its entrance shut (state 3): the customer walks on by.
-			if (!apdat_.openShop_ || map.entrance_.state_ == 3)
+			// The shop closed or its entrance shut (state 3): the customer walks on by, unless
+			// come for a show (dstChip_, its stage).
+			if (dstChip_ == null && (!apdat_.openShop_ || map.entrance_.state_ == 3))
 			{
 				ClearScript();
 				if (StartRoute(map.homes_[1 - side], map.homes_[1 - side].points_[0])) AddScript(SCR_MOVE_ROUTE, chara_.GetWalkSpeed());
