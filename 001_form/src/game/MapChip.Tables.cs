@@ -333,7 +333,7 @@ namespace game
 			if (model != null && model.id_ == 21) map_.stair_ = this;
 			map_.MakeRoute();
 			// The people of the floor stand on the new spots, the nearest where theirs is gone,
-			// and those under way look for their way again.
+			// and those under way look for their way again (passers walk on along the street).
 			for (int i = 0; i < apdat.allHumans_.Size(); i++)
 			{
 				Human h = (Human)apdat.allHumans_.ElementAt(i);
@@ -343,7 +343,7 @@ namespace game
 				{
 					h.CancelMoveRoute();
 					h.ClearScript();
-					h.AddScript(h.type_ == 0 ? Human.SCR_SEARCH_ROUTE : Human.SCR_FREE_WALK);
+					h.AddScript(h.type_ == 0 ? Human.SCR_SEARCH_ROUTE : h.type_ == 2 ? Human.SCR_PASS_SHOP : Human.SCR_FREE_WALK);
 				}
 			}
 		}
