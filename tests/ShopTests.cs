@@ -781,6 +781,7 @@ namespace Game.Tests
 			ToOpening();
 			RunUntil(() => apdat_.requestData_[2].state_ == 1 && apdat_.GetTime() >= 14 * 3600, 20000);
 			apdat_.save_.lngs[0] = 400000;
+			long takings = apdat_.save_.lngs[6];
 			// The menu's requests: the enlarge request shows the cheapest kind the screen offers.
 			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT);
 			Assert.True(Shows("40万円〜"));
@@ -790,7 +791,8 @@ namespace Game.Tests
 			Keys(SELECT, SELECT);
 			Assert.Equal(2, apdat_.enlargeFloor_);
 			Assert.Equal(2, apdat_.enlargeFloorType_);
-			Assert.Equal(0, apdat_.GetMoney());
+			// All of it is paid; the customers still pay at the counter meanwhile.
+			Assert.Equal(apdat_.save_.lngs[6] - takings, apdat_.GetMoney());
 		}
 
 		[Fact]
@@ -815,8 +817,10 @@ namespace Game.Tests
 		{
 			NewGame();
 			ToOpening();
-			// The racks and rooms pay no medals here, so the medals counted are the request's.
+			// The racks and rooms pay no medals here, so the medals counted are the request's;
+			// stocked, they keep the customers, the client among them, coming.
 			foreach (ChipModel m in apdat_.models_) m.rewardMedal_ = 0;
+			foreach (MapChip c in Racks()) c.itemCount_ = 500;
 			RequestData rd = apdat_.requestData_[2];
 			RunUntil(() => rd.state_ == 1 && apdat_.GetTime() >= 14 * 3600, 20000);
 			int row = 0;
