@@ -46,10 +46,10 @@ namespace Game.Tests
 		{
 			foreach (int key in keys)
 			{
-				Frames(5);
+				Frames(10);
 				host_.Key(key);
 			}
-			Frames(5);
+			Frames(10);
 		}
 
 		private bool Shows(string text)

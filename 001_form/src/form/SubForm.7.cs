@@ -340,7 +340,6 @@ public bool _update0() {
 			Canvas.OpenBrowser (AppData.SITE_URL);
 		}
 	} else if (type_ == 0) {
-		textLay_.Frame ();
 		apdat_.resCom_.seb[10].Frame ();
 
 		if (canvas_.CheckKeyPulse (1048576) ||
@@ -358,6 +357,7 @@ public bool _update0() {
 				textLay_.Flush();
 			}
 		}
+		textLay_.Frame ();
 	} else if (type_ == 5) {
 		frame_ = (frame_ + 1) % 20;
 

@@ -56,8 +56,6 @@ namespace kairo.unity.ui
 				left -= l.Length;
 				y += font_.GetHeight() + lineSpace_;
 			}
-			// The text appears a little more each frame it is drawn.
-			if (shown_ < total_) shown_ += System.Math.Max(1, speed_ / 1000);
 		}
 
 		public static void Draw(Graphics g, string text, float x, float y, int color, int anchor)
