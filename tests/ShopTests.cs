@@ -498,8 +498,8 @@ namespace Game.Tests
 			// A customer who comes in offers its coordinate request; the enlarge request comes at 13:00.
 			RunUntil(() => apdat_.requestData_[2].state_ == 1 && apdat_.GetTime() >= 14 * 3600, 20000);
 			apdat_.save_.lngs[0] = 3000000;
-			// The menu's requests, the third (enlarge), its detail, the kinds of floor, yes and their talk.
-			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT, DOWN, DOWN, SELECT, SELECT, SELECT, SELECT, SELECT);
+			// The menu's requests and their talk, the third (enlarge), its detail, the kinds of floor and their talk, yes.
+			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT, SELECT, DOWN, DOWN, SELECT, SELECT, SELECT, SELECT, SELECT);
 			Assert.Equal(2, apdat_.enlargeFloor_);
 			RunUntil(() => apdat_.map_[2].enable_, 40000);
 			Keys(UP);
@@ -644,10 +644,31 @@ namespace Game.Tests
 		public void ANewGamesClerkIsThereToPlace()
 		{
 			NewGame();
-			// The menu, the clerk menu, placement: the clerk's level-ups.
-			Keys(SOFT1, DOWN, SELECT, SELECT);
+			// The menu, the clerk menu, placement and its talk: the clerk's level-ups.
+			Keys(SOFT1, DOWN, SELECT, SELECT, SELECT);
 			Assert.True(Shows("レベルアップ"));
 			Assert.True(Shows("Itoさん"));
+		}
+
+		[Fact]
+		public void AFirstTimeTalkIsOverItsScreenAndATalksPageTurnsOnlyOnceShownWhole()
+		{
+			NewGame();
+			// The menu, the clerk menu, placement: its first-time talk (event 95) over it, then the placement.
+			Keys(SOFT1, DOWN, SELECT, SELECT);
+			Assert.True(Shows("店員さんの詳しい情報が見られ"));
+			Keys(SELECT);
+			Assert.True(Shows("レベルアップ"));
+			// Select at any frame of a talk's first page (event 86): it turns the page only once the page was shown whole.
+			for (int d = 0; d < 10; d++)
+			{
+				SubForm talk = apdat_.ExecEvent(86, "a\tb\tc\td", new int[] { 3, 0, 0, 0 });
+				Frames(d);
+				bool whole = Shows("りがとう!");
+				host_.Key(SELECT);
+				Assert.True(whole || Shows("りがとう!"));
+				FormManager.GetInstance().Pop(talk);
+			}
 		}
 
 		[Fact]

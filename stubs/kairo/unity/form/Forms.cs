@@ -49,17 +49,19 @@ namespace kairo.unity.form
 		public static FormManager GetInstance() { return instance_ ??= new FormManager(); }
 
 		// A form already on the stack stays where it is. Forms pushed one after another while a
-		// form updates show in the order they were pushed: each goes under the one before it. The
-		// keys of the frame are used up when the forms change.
+		// form updates show in the order they were pushed: each goes under the one before it. A
+		// form pushed by another form's Init shows above it. The keys of the frame are used up
+		// when the forms change.
 		public bool Push(FormBase form)
 		{
 			if (forms_.Contains(form)) return true;
 			int last = forms_.IndexOf(pushedLast_);
 			if (last >= 0) forms_.Insert(last, form);
 			else forms_.Add(form);
-			if (current_ != null) pushedLast_ = form;
 			Canvas.GetInstance().ClearKeyBuffer();
+			pushedLast_ = null;
 			form.Init();
+			if (current_ != null) pushedLast_ = form;
 			return true;
 		}
 
