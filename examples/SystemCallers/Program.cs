@@ -8,7 +8,6 @@ using form;
 using fukuya.main;
 using java.io;
 using kairo.unity.form;
-using kairo.unity.io;
 using kairo.unity.system;
 using kairo.unity.system.notification.ui;
 using kairo.unity.ui;
@@ -36,12 +35,13 @@ public static class Program
 		Town();
 	}
 
-	// Opens a form, presses select and closes it if it is still open, printing its screens.
-	private static void Select(FormBase form)
+	// Opens a form, presses the keys and select and closes it if it is still open, printing its screens.
+	private static void Select(FormBase form, params int[] keys)
 	{
 		FormManager.GetInstance().Push(form);
 		host_.Frame();
 		Console.WriteLine("  screen: " + Screen());
+		foreach (int key in keys) host_.Key(key);
 		host_.Key(CustomKeyCode.KEY_OK);
 		Console.WriteLine("  after select: " + Screen());
 		if (FormManager.GetInstance().GetTopForm() == form) host_.Key(SoftKey.KEY_RIGHT);
@@ -62,6 +62,14 @@ public static class Program
 		Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
 		KairoService.GetInstance().userId_ = id;
 		MyFriend.GetInstance().Load(friendData);
+	}
+
+	// A player on a device of its own registers the name.
+	private static void NewPlayer(string dir, string name)
+	{
+		AsPlayer(dir, null, new byte[0]);
+		MyFriend.GetInstance().CgiRegistFriend(name, 0);
+		MyFriend.GetInstance().SetFriendName(name);
 	}
 
 	// False when the server cannot be reached.
@@ -87,9 +95,7 @@ public static class Program
 		Console.WriteLine("friends: registered " + friend.GetFriendName() + " (ID " + me + ")");
 
 		string second = Path.Combine(dir, "second");
-		AsPlayer(second, null, new byte[0]);
-		friend.CgiRegistFriend("Bob", 0);
-		friend.SetFriendName("Bob");
+		NewPlayer(second, "Bob");
 		string bob = friend.GetFriendID();
 		byte[] bobs = friend.Write();
 		Console.WriteLine("friends: a second player registered Bob (ID " + bob + ")");
@@ -107,8 +113,12 @@ public static class Program
 		AsPlayer(dir, me, mine);
 		friend.RefreshFriendList();
 		Console.WriteLine("friends: " + friend.GetFriendName() + "'s friends:" + Names(friend.friendList_));
-		try { friend.CgiApplyFriend("00000000"); }
-		catch (System.IO.IOException) { Console.WriteLine("friends: apply to ID 00000000: the server answers " + Http.GetErrorCode() + " " + Http.GetErrorText()); }
+		NewPlayer(Path.Combine(dir, "third"), "Carol");
+		friend.CgiApplyFriend(me);
+		AsPlayer(dir, me, mine);
+		Console.WriteLine("friends: a third player, Carol, applies; " + friend.GetFriendName() + " refuses on the friend list (left, then select)");
+		Select(friend.GetCurrentForm(), CustomKeyCode.KEY_LEFT);
+		Console.WriteLine("friends: " + friend.GetFriendName() + "'s friends:" + Names(friend.friendList_) + ", applications:" + Names(friend.applyList_));
 		KairoBase.GetInstance().Save();
 		return true;
 	}
