@@ -327,7 +327,8 @@ namespace Game.Tests
 			Assert.True(Shows("メーカー好感度"));
 			Assert.Equal(1, apdat_.makers_[1].friendship_);
 			Frames(50);
-			Keys(SELECT);
+			// The maker's clothes, under the maker's talk of two pages.
+			Keys(SELECT, SELECT, SELECT);
 			Assert.True(Shows("Flower dress"));
 		}
 

@@ -42,26 +42,28 @@ namespace kairo.unity.form
 
 		private static FormManager instance_;
 		private readonly List<FormBase> forms_ = new List<FormBase>();
-		private FormBase current_, pushedLast_;
+		private FormBase current_, pusher_;
 		private bool redraw_;
 		private int frames_;
 
 		public static FormManager GetInstance() { return instance_ ??= new FormManager(); }
 
-		// A form already on the stack stays where it is. Forms pushed one after another while a
+		// A form already on the stack stays where it is. A form pushed by a form as it updates or
+		// opens (its Init) goes right above that form, so forms pushed one after another while a
 		// form updates show in the order they were pushed: each goes under the one before it. A
-		// form pushed by another form's Init shows above it. The keys of the frame are used up
-		// when the forms change.
+		// form pushed by none, or by one that has closed itself, goes on top. The keys of the
+		// frame are used up when the forms change.
 		public bool Push(FormBase form)
 		{
 			if (forms_.Contains(form)) return true;
-			int last = forms_.IndexOf(pushedLast_);
-			if (last >= 0) forms_.Insert(last, form);
+			int at = forms_.IndexOf(pusher_);
+			if (at >= 0) forms_.Insert(at + 1, form);
 			else forms_.Add(form);
 			Canvas.GetInstance().ClearKeyBuffer();
-			pushedLast_ = null;
+			FormBase pusher = pusher_;
+			pusher_ = form;
 			form.Init();
-			if (current_ != null) pushedLast_ = form;
+			pusher_ = pusher;
 			return true;
 		}
 
@@ -126,10 +128,9 @@ namespace kairo.unity.form
 			while (true)
 			{
 				List<FormBase> before = new List<FormBase>(forms_);
-				current_ = top;
-				pushedLast_ = null;
+				current_ = pusher_ = top;
 				try { ret = top.Update(); }
-				finally { current_ = null; pushedLast_ = null; }
+				finally { current_ = pusher_ = null; }
 				FormBase next = GetTopForm();
 				if (forms_.Contains(top) || next == null || !before.Contains(next)) return ret;
 				top = next;
