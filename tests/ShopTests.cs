@@ -105,6 +105,21 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void BackOnAQuestionAnswersNo()
+		{
+			NewGame();
+			Keys(SOFT2, SELECT);
+			// The quit question of the system menu, then back to the title: delete and a new game.
+			Keys(SOFT1, DOWN, DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, DOWN, DOWN, DOWN, DOWN, SELECT, SOFT2);
+			Assert.True(host_.IsAlive());
+			Keys(UP, SELECT);
+			Assert.Same(apdat_.frmTitle_, Top());
+			Keys(SELECT, DOWN, DOWN, SELECT, SOFT2, UP, SELECT, SOFT2, SOFT2);
+			Assert.Same(apdat_.frmTitle_, Top());
+			Assert.NotEmpty(Directory.GetFiles(dataDir_));
+		}
+
+		[Fact]
 		public void TheSaveMenuShowsItsEntriesAndATouchOnOneChoosesIt()
 		{
 			Start();
@@ -274,6 +289,8 @@ namespace Game.Tests
 			Keys(SELECT);
 			Assert.True(apdat_.rankingData_[0].enter_);
 			while (Top() is SubForm) Keys(SELECT);
+			// The entry is kept by the save.
+			SaveAndContinue();
 			To(1, 2, 15, SubForm.TYPE_RANKING_RESULT);
 			Assert.True(Shows("ランキング結果"));
 			int medal = apdat_.GetMedal();
@@ -294,7 +311,7 @@ namespace Game.Tests
 			Keys(SELECT);
 			Assert.Null(Top().softLabels_[0]);
 			Keys(SELECT, SELECT);
-			Assert.True(Shows("soft: 建築 | 戻る"));
+			Assert.True(Shows("soft: 詳細 | 戻る"));
 			Keys(SOFT1);
 			Assert.True(Shows("soft: 決定 | 戻る"));
 			Keys(SOFT2, SOFT2);
@@ -435,7 +452,7 @@ namespace Game.Tests
 			Assert.True(Shows("停止"));
 			Keys(DOWN, LEFT, DOWN, LEFT, LEFT, LEFT, LEFT, LEFT, DOWN);
 			for (int i = 0; i < 10; i++) Keys(LEFT);
-			Keys(DOWN, RIGHT, SELECT, LEFT, SELECT);
+			Keys(DOWN, RIGHT, SELECT, SELECT);
 			foreach (MapChip c in Racks())
 			{
 				Assert.True(c.orderAuto_);
@@ -550,14 +567,7 @@ namespace Game.Tests
 			apdat_.trophies_[1].visible_ = true;
 			apdat_.jobs_[1].visible_ = true;
 			Racks()[0].SetOrderAuto(10, 5);
-			// The save, then quit from the system menu, and つづきから in a new start.
-			host_.Key(SOFT2);
-			Frames(5);
-			host_.Key(SELECT);
-			Keys(SOFT1, DOWN, DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, DOWN, DOWN, DOWN, DOWN, SELECT, LEFT, SELECT);
-			Start();
-			Keys(SELECT);
-			host_.Key(SELECT);
+			SaveAndContinue();
 			Assert.Equal(2, apdat_.requestData_[4].state_);
 			Assert.True(apdat_.makers_[1].contract_);
 			Assert.Equal(2, apdat_.makers_[1].friendship_);
@@ -567,6 +577,52 @@ namespace Game.Tests
 			Assert.True(apdat_.trophies_[1].visible_ && apdat_.jobs_[1].visible_);
 			Assert.True(Racks()[0].orderAuto_);
 			Assert.Equal(10, Racks()[0].orderAutoCount_);
+		}
+
+		// The save, then quit from the system menu, and つづきから in a new start.
+		private void SaveAndContinue()
+		{
+			host_.Key(SOFT2);
+			Frames(5);
+			host_.Key(SELECT);
+			Keys(SOFT1, DOWN, DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, DOWN, DOWN, DOWN, DOWN, SELECT, LEFT, SELECT);
+			Start();
+			Keys(SELECT);
+			host_.Key(SELECT);
+		}
+
+		[Fact]
+		public void AContinuedGamePaysAtTheCounterAndClosesAsANewOneDoes()
+		{
+			NewGame();
+			ToOpening();
+			// Saved with a customer in the counter's queue and passers on the street.
+			MapChip counter = null;
+			foreach (MapChip c in apdat_.allEquipments_) if (c.model_.id_ == 24) counter = c;
+			RunUntil(() => counter.GetQueueNum() > 0 && Array.Exists(apdat_.passers_, h => h.state_ != 0), 20000);
+			SaveAndContinue();
+			long takings = apdat_.save_.lngs[6];
+			RunUntil(() => !apdat_.openShop_, 20000);
+			Assert.True(apdat_.save_.lngs[6] > takings);
+		}
+
+		[Fact]
+		public void ACustomersBestPurchaseAndHistoryShowAfterAContinue()
+		{
+			NewGame();
+			ToOpening();
+			RunUntil(() => Array.Exists(apdat_.characters_, c => c.payMax_ > 0), 20000);
+			int id = Array.Find(apdat_.characters_, c => c.payMax_ > 0).id_;
+			string best = MyFormBase.YEN("円", apdat_.characters_[id].payMax_) + "購入";
+			string cloth = ((Cloth)((object[])apdat_.characters_[id].history_.ElementAt(0))[0]).name_;
+			SaveAndContinue();
+			// The menu, the information menu, its customers, the last page's and the talk; round to the one who paid.
+			Keys(SOFT1, DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, SELECT, LEFT, SELECT, SELECT);
+			for (int i = 0; i < 10 && !Shows(apdat_.characters_[id].GetFullName()); i++) Keys(RIGHT);
+			Assert.True(Shows(best));
+			// Its history page.
+			Keys(DOWN);
+			Assert.True(Shows(cloth));
 		}
 
 		[Fact]
@@ -612,7 +668,7 @@ namespace Game.Tests
 			Assert.Same(apdat_.frmGame_, Top());
 			// The menu keeps its cursor on the shop; down goes to the kept price.
 			Keys(SOFT1, SELECT, DOWN, DOWN, SELECT, DOWN);
-			Assert.Equal(1, ((SubForm)Top()).select_);
+			Assert.Equal(3, ((SubForm)Top()).select_);
 		}
 
 		[Fact]
@@ -685,6 +741,141 @@ namespace Game.Tests
 			Assert.True(Shows("店員一覧 1F"));
 			Keys(RIGHT, SELECT, SELECT);
 			Assert.Single(apdat_.clerks_[2]);
+		}
+
+		[Fact]
+		public void ARackBuiltBesideItsPartnerMakesTheirCombination()
+		{
+			NewGame();
+			ToOpening();
+			apdat_.save_.lngs[0] = 100000;
+			// Build mode, its talk, the place below the T-shirts' hanger: a hanger rack of denim pants, yes.
+			Keys(SELECT, SELECT, DOWN, DOWN, RIGHT, UP, SELECT, SELECT, SELECT, RIGHT, SELECT, SELECT);
+			MapChip rack = apdat_.selChip_;
+			Assert.Equal("Denim pants", rack.cloth_.name_);
+			RunUntil(() => rack.IsBuildFinish() && !(Top() is SubForm), 3000);
+			// The menu, its information, the combinations and their first talk.
+			Keys(SOFT1, DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, DOWN, DOWN, DOWN, SELECT, SELECT);
+			Assert.True(Shows("配置相性図鑑 全1件"));
+			Assert.Single(rack.combinations_);
+		}
+
+		[Fact]
+		public void TheChangeListTakesOnlyClothesTheShopDealsIn()
+		{
+			NewGame();
+			ToOpening();
+			// Build mode, its talk, the T-shirts' hanger, its details, down to the change of cloth;
+			// there the fourth slot, the tweed jacket the shop does not deal in yet.
+			Keys(SELECT, SELECT, DOWN, RIGHT, SELECT, DOWN, DOWN, SELECT, RIGHT, RIGHT, RIGHT, SELECT);
+			Assert.False(Shows("に変更しますか"));
+			Assert.Equal("White T-shirt", apdat_.selChip_.cloth_.name_);
+		}
+
+		[Fact]
+		public void ACustomerPaysTheTaggedPriceAtTheShopsPriceLevel()
+		{
+			NewGame();
+			ToOpening();
+			// A price tag on the hanger racks (+100), then the menu, the shop menu, its setting and
+			// its first talk: the price from 定価 down to かなり高く.
+			apdat_.items_[3].ExecItem(0);
+			Keys(SOFT1, DOWN, DOWN, SELECT, DOWN, DOWN, SELECT, SELECT, DOWN, DOWN, DOWN, SOFT2);
+			Assert.Equal(4, apdat_.save_.ints[SubForm.TYPE_BUILD_CONFIRM]);
+			int paid = 0;
+			RunUntil(() =>
+			{
+				for (int i = 0; i < apdat_.customers_.Size(); i++)
+				{
+					java.util.Vector basket = ((Human)apdat_.customers_.ElementAt(i)).basket_;
+					for (int j = 0; j < basket.Size(); j++)
+						if (((Human.BasketItem)basket.ElementAt(j)).cloth_ == apdat_.clothes_[0]) paid = ((Human.BasketItem)basket.ElementAt(j)).price_;
+				}
+				return paid > 0;
+			}, 20000);
+			Assert.Equal((1500 + 100) * 120 / 100, paid);
+		}
+
+		[Fact]
+		public void TheCheapestFloorTheEnlargeScreenOffersIsListedAndWithinReach()
+		{
+			NewGame();
+			ToOpening();
+			RunUntil(() => apdat_.requestData_[2].state_ == 1 && apdat_.GetTime() >= 14 * 3600, 20000);
+			apdat_.save_.lngs[0] = 400000;
+			// The menu's requests: the enlarge request shows the cheapest kind the screen offers.
+			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT);
+			Assert.True(Shows("40万円〜"));
+			// Its detail, the kinds of floor, the next kind, yes.
+			Keys(DOWN, DOWN, SELECT, SELECT, RIGHT);
+			Assert.True(Shows("Compact floor"));
+			Keys(SELECT, SELECT);
+			Assert.Equal(2, apdat_.enlargeFloor_);
+			Assert.Equal(2, apdat_.enlargeFloorType_);
+			Assert.Equal(0, apdat_.GetMoney());
+		}
+
+		[Fact]
+		public void TheFirstCustomerWinsATrophyTheListShowsAndTheMenuMarks()
+		{
+			NewGame();
+			ToOpening();
+			RunUntil(() => apdat_.trophies_[0].visible_, 20000);
+			Keys(SOFT1);
+			Assert.True(((SubForm)Top()).menuNewInfoTrophy_);
+			// The information menu, its trophies and their first talk.
+			Keys(DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, DOWN, SELECT, SELECT);
+			Assert.True(Shows("トロフィー 全1件"));
+			Assert.True(Shows("First customer"));
+			// Seen, the trophy leaves the menu unmarked.
+			Keys(SOFT2, SOFT1);
+			Assert.False(((SubForm)Top()).menuNewInfoTrophy_);
+		}
+
+		[Fact]
+		public void ACoordinateRequestFinishesWhenItsClientComesInAgainAndPaysItsMedals()
+		{
+			NewGame();
+			ToOpening();
+			// The racks and rooms pay no medals here, so the medals counted are the request's.
+			foreach (ChipModel m in apdat_.models_) m.rewardMedal_ = 0;
+			RequestData rd = apdat_.requestData_[2];
+			RunUntil(() => rd.state_ == 1 && apdat_.GetTime() >= 14 * 3600, 20000);
+			int row = 0;
+			for (int i = 0; i < 2; i++) if (apdat_.requestData_[i].state_ == 1) row++;
+			// The menu's requests and the coordinate's row.
+			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT);
+			for (int i = 0; i < row; i++) Keys(DOWN);
+			// Its detail and the coordinate: the first cloth in the first slot, decide and yes.
+			Keys(SELECT, SELECT, SELECT, SELECT, DOWN, DOWN, DOWN, SELECT, SELECT);
+			// Under way once its talk closes; it waits for the client to come in again.
+			RunUntil(() => rd.state_ == 2, 100);
+			int medal = apdat_.GetMedal();
+			RunUntil(() => rd.state_ == 3, 100000);
+			Assert.Equal(medal + rd.reward_, apdat_.GetMedal());
+		}
+
+		[Fact]
+		public void AFashionShowFromTheRequestsSeatsItsViewersEndsAndPaysItsMedals()
+		{
+			NewGame();
+			ToOpening();
+			apdat_.save_.lngs[0] = 100000;
+			foreach (MapChip c in Racks()) c.itemCount_ = 500;
+			foreach (ChipModel m in apdat_.models_) m.rewardMedal_ = 0;
+			RunUntil(() => apdat_.requestData_[1].state_ == 1, 20000);
+			// The menu's requests, the show (second), its detail and yes: held the next day.
+			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT, DOWN, SELECT, SELECT, SELECT);
+			Assert.Equal(2, apdat_.requestData_[1].state_);
+			int medal = apdat_.GetMedal();
+			Map map = apdat_.map_[1];
+			RunUntil(() => map.stageState_ == 3, 100000);
+			// Its visitors came in and filled the seats by 9:00, which its talk tells.
+			Assert.True(apdat_.CheckAlreadyEvent(63));
+			Assert.True(map.stageReach_ > 2);
+			// Its viewers get up and the shop closes; the stage cleared at midnight finishes the request.
+			RunUntil(() => apdat_.requestData_[1].state_ == 3, 100000);
+			Assert.Equal(medal + 5, apdat_.GetMedal());
 		}
 	}
 }

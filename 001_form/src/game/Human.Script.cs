@@ -296,12 +296,13 @@ namespace game
 				ScriptFreeWalk();
 				return true;
 			case SCR_CHECK_REQUEST:
-				// A customer come in with a coordinate request (type 2) of its own offers it.
+				// A customer come in with a coordinate request (type 2) of its own offers it, or
+				// finishes it when the coordinate has dressed it.
 				RemoveScript(0);
 				for (int i = 0; i < apdat_.requestData_.Length; i++)
 				{
 					RequestData rd = apdat_.requestData_[i];
-					if (rd != null && rd.type_ == 2 && rd.chara_ == chara_.id_) rd.CheckAppearCondition();
+					if (rd != null && rd.type_ == 2 && rd.chara_ == chara_.id_ && !rd.CheckFinishCondition()) rd.CheckAppearCondition();
 				}
 				return true;
 			case SCR_CHANGE_CLOTH:
@@ -376,7 +377,8 @@ namespace game
 		/// A customer picks the next place on the floor: a finished rack with its kind of
 		/// clothes in stock, or an equipment (the fitting room only with something in the
 		/// basket), one not been to yet. After SEARCH_MAX places, after 20:00, or with nothing
-		/// left it goes to the counter if it carries something, else home. Staff walk about.
+		/// left it goes to the counter if it carries something, else home. A show on the floor
+		/// draws it to the stage first, once. Staff walk about.
 		/// </summary>
 		private void ScriptSearchRoute()
 		{
@@ -386,8 +388,8 @@ namespace game
 				return;
 			}
 			Map map = apdat_.map_[floor_];
-			MapChip chip = null;
-			if (searchCount_ < SEARCH_MAX && apdat_.GetTime() / 3600 < 20)
+			MapChip chip = map.stageChip_ != null && (map.stageState_ == 1 || map.stageState_ == 2) && !historyChip_.Contains(map.stageChip_) ? map.stageChip_ : null;
+			if (chip == null && searchCount_ < SEARCH_MAX && apdat_.GetTime() / 3600 < 20)
 			{
 				Vector targets = new Vector();
 				for (int i = 0; i < apdat_.allEquipments_.Size(); i++)
@@ -566,6 +568,7 @@ namespace game
 					apdat_.CountMakerSales(item.cloth_.maker_, item.count_);
 				}
 				apdat_.AddMoney(1, total);
+				if (total > chara_.payMax_) chara_.payMax_ = total;
 				SetEffect(EFFECT_USE_MONEY, total, EFFECT_PAY_MONEY_FRAME);
 				basket_.RemoveAllElements();
 				hand_ = -1;
@@ -669,6 +672,7 @@ namespace game
 					MapChip chip = dstChip_;
 					dstChip_.ChangeState(MapChip.STATE_NORMAL);
 					FinishWork();
+					chip.map_.UpdateClothCombination(true);
 					// A rack built (or reinforced) shows what it has become.
 					if (chip.cloth_ != null)
 					{
