@@ -803,11 +803,11 @@ namespace Game.Tests
 			ToOpening();
 			RunUntil(() => apdat_.requestData_[2].state_ == 1 && apdat_.GetTime() >= 14 * 3600, 20000);
 			apdat_.save_.lngs[0] = 400000;
-			// The menu's requests: the enlarge request shows the cheapest kind the screen offers.
-			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT);
+			// The menu's requests and their talk: the enlarge request shows the cheapest kind the screen offers.
+			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT, SELECT);
 			Assert.True(Shows("40万円〜"));
-			// Its detail, the kinds of floor, the next kind, yes.
-			Keys(DOWN, DOWN, SELECT, SELECT, RIGHT);
+			// Its detail, the kinds of floor and their talk, the next kind, yes.
+			Keys(DOWN, DOWN, SELECT, SELECT, SELECT, RIGHT);
 			Assert.True(Shows("Compact floor"));
 			Keys(SELECT, SELECT);
 			Assert.Equal(2, apdat_.enlargeFloor_);
@@ -843,8 +843,8 @@ namespace Game.Tests
 			RunUntil(() => rd.state_ == 1 && apdat_.GetTime() >= 14 * 3600, 20000);
 			int row = 0;
 			for (int i = 0; i < 2; i++) if (apdat_.requestData_[i].state_ == 1) row++;
-			// The menu's requests and the coordinate's row.
-			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT);
+			// The menu's requests and their talk, and the coordinate's row.
+			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT, SELECT);
 			for (int i = 0; i < row; i++) Keys(DOWN);
 			// Its detail and the coordinate: the first cloth in the first slot, decide and yes.
 			Keys(SELECT, SELECT, SELECT, SELECT, DOWN, DOWN, DOWN, SELECT, SELECT);
@@ -864,8 +864,8 @@ namespace Game.Tests
 			foreach (MapChip c in Racks()) c.itemCount_ = 500;
 			foreach (ChipModel m in apdat_.models_) m.rewardMedal_ = 0;
 			RunUntil(() => apdat_.requestData_[1].state_ == 1, 20000);
-			// The menu's requests, the show (second), its detail and yes: held the next day.
-			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT, DOWN, SELECT, SELECT, SELECT);
+			// The menu's requests and their talk, the show (second), its detail and yes: held the next day.
+			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT, SELECT, DOWN, SELECT, SELECT, SELECT);
 			Assert.Equal(2, apdat_.requestData_[1].state_);
 			int medal = apdat_.GetMedal();
 			Map map = apdat_.map_[1];
