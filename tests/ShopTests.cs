@@ -46,10 +46,10 @@ namespace Game.Tests
 		{
 			foreach (int key in keys)
 			{
-				Frames(5);
+				Frames(10);
 				host_.Key(key);
 			}
-			Frames(5);
+			Frames(10);
 		}
 
 		private bool Shows(string text)
@@ -344,7 +344,8 @@ namespace Game.Tests
 			Assert.True(Shows("メーカー好感度"));
 			Assert.Equal(1, apdat_.makers_[1].friendship_);
 			Frames(50);
-			Keys(SELECT);
+			// The maker's clothes, under the maker's talk of two pages.
+			Keys(SELECT, SELECT, SELECT);
 			Assert.True(Shows("Flower dress"));
 		}
 
@@ -515,8 +516,8 @@ namespace Game.Tests
 			// A customer who comes in offers its coordinate request; the enlarge request comes at 13:00.
 			RunUntil(() => apdat_.requestData_[2].state_ == 1 && apdat_.GetTime() >= 14 * 3600, 20000);
 			apdat_.save_.lngs[0] = 3000000;
-			// The menu's requests, the third (enlarge), its detail, the kinds of floor, yes and their talk.
-			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT, DOWN, DOWN, SELECT, SELECT, SELECT, SELECT, SELECT);
+			// The menu's requests and their talk, the third (enlarge), its detail, the kinds of floor and their talk, yes.
+			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT, SELECT, DOWN, DOWN, SELECT, SELECT, SELECT, SELECT, SELECT);
 			Assert.Equal(2, apdat_.enlargeFloor_);
 			RunUntil(() => apdat_.map_[2].enable_, 40000);
 			Keys(UP);
@@ -700,10 +701,31 @@ namespace Game.Tests
 		public void ANewGamesClerkIsThereToPlace()
 		{
 			NewGame();
-			// The menu, the clerk menu, placement: the clerk's level-ups.
-			Keys(SOFT1, DOWN, SELECT, SELECT);
+			// The menu, the clerk menu, placement and its talk: the clerk's level-ups.
+			Keys(SOFT1, DOWN, SELECT, SELECT, SELECT);
 			Assert.True(Shows("レベルアップ"));
 			Assert.True(Shows("Itoさん"));
+		}
+
+		[Fact]
+		public void AFirstTimeTalkIsOverItsScreenAndATalksPageTurnsOnlyOnceShownWhole()
+		{
+			NewGame();
+			// The menu, the clerk menu, placement: its first-time talk (event 95) over it, then the placement.
+			Keys(SOFT1, DOWN, SELECT, SELECT);
+			Assert.True(Shows("店員さんの詳しい情報が見られ"));
+			Keys(SELECT);
+			Assert.True(Shows("レベルアップ"));
+			// Select at any frame of a talk's first page (event 86): it turns the page only once the page was shown whole.
+			for (int d = 0; d < 10; d++)
+			{
+				SubForm talk = apdat_.ExecEvent(86, "a\tb\tc\td", new int[] { 3, 0, 0, 0 });
+				Frames(d);
+				bool whole = Shows("りがとう!");
+				host_.Key(SELECT);
+				Assert.True(whole || Shows("りがとう!"));
+				FormManager.GetInstance().Pop(talk);
+			}
 		}
 
 		[Fact]
@@ -782,11 +804,11 @@ namespace Game.Tests
 			RunUntil(() => apdat_.requestData_[2].state_ == 1 && apdat_.GetTime() >= 14 * 3600, 20000);
 			apdat_.save_.lngs[0] = 400000;
 			long takings = apdat_.save_.lngs[6];
-			// The menu's requests: the enlarge request shows the cheapest kind the screen offers.
-			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT);
+			// The menu's requests and their talk: the enlarge request shows the cheapest kind the screen offers.
+			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT, SELECT);
 			Assert.True(Shows("40万円〜"));
-			// Its detail, the kinds of floor, the next kind, yes.
-			Keys(DOWN, DOWN, SELECT, SELECT, RIGHT);
+			// Its detail, the kinds of floor and their talk, the next kind, yes.
+			Keys(DOWN, DOWN, SELECT, SELECT, SELECT, RIGHT);
 			Assert.True(Shows("Compact floor"));
 			Keys(SELECT, SELECT);
 			Assert.Equal(2, apdat_.enlargeFloor_);
@@ -825,8 +847,8 @@ namespace Game.Tests
 			RunUntil(() => rd.state_ == 1 && apdat_.GetTime() >= 14 * 3600, 20000);
 			int row = 0;
 			for (int i = 0; i < 2; i++) if (apdat_.requestData_[i].state_ == 1) row++;
-			// The menu's requests and the coordinate's row.
-			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT);
+			// The menu's requests and their talk, and the coordinate's row.
+			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT, SELECT);
 			for (int i = 0; i < row; i++) Keys(DOWN);
 			// Its detail and the coordinate: the first cloth in the first slot, decide and yes.
 			Keys(SELECT, SELECT, SELECT, SELECT, DOWN, DOWN, DOWN, SELECT, SELECT);
@@ -846,8 +868,8 @@ namespace Game.Tests
 			foreach (MapChip c in Racks()) c.itemCount_ = 500;
 			foreach (ChipModel m in apdat_.models_) m.rewardMedal_ = 0;
 			RunUntil(() => apdat_.requestData_[1].state_ == 1, 20000);
-			// The menu's requests, the show (second), its detail and yes: held the next day.
-			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT, DOWN, SELECT, SELECT, SELECT);
+			// The menu's requests and their talk, the show (second), its detail and yes: held the next day.
+			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT, SELECT, DOWN, SELECT, SELECT, SELECT);
 			Assert.Equal(2, apdat_.requestData_[1].state_);
 			int medal = apdat_.GetMedal();
 			Map map = apdat_.map_[1];
