@@ -508,6 +508,14 @@ namespace Game.Tests
 			}
 		}
 
+		// The row of the request in the menu's list of those offered (a show is offered too once the money reaches it).
+		private int RequestRow(int id)
+		{
+			int row = 0;
+			for (int i = 0; i < id; i++) if (apdat_.requestData_[i].state_ == 1) row++;
+			return row;
+		}
+
 		[Fact]
 		public void AnEnlargeRequestOpensTheFloorAboveAndACoordinateRequestIsOffered()
 		{
@@ -516,8 +524,10 @@ namespace Game.Tests
 			// A customer who comes in offers its coordinate request; the enlarge request comes at 13:00.
 			RunUntil(() => apdat_.requestData_[2].state_ == 1 && apdat_.GetTime() >= 14 * 3600, 20000);
 			apdat_.save_.lngs[0] = 3000000;
-			// The menu's requests and their talk, the third (enlarge), its detail, the kinds of floor and their talk, yes.
-			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT, SELECT, DOWN, DOWN, SELECT, SELECT, SELECT, SELECT, SELECT);
+			// The menu's requests and their talk, the enlarge request's row, its detail, the kinds of floor and their talk, yes.
+			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT, SELECT);
+			for (int i = 0; i < RequestRow(4); i++) Keys(DOWN);
+			Keys(SELECT, SELECT, SELECT, SELECT, SELECT);
 			Assert.Equal(2, apdat_.enlargeFloor_);
 			RunUntil(() => apdat_.map_[2].enable_, 40000);
 			Keys(UP);
@@ -804,11 +814,12 @@ namespace Game.Tests
 			RunUntil(() => apdat_.requestData_[2].state_ == 1 && apdat_.GetTime() >= 14 * 3600, 20000);
 			apdat_.save_.lngs[0] = 400000;
 			long takings = apdat_.save_.lngs[6];
-			// The menu's requests and their talk: the enlarge request shows the cheapest kind the screen offers.
+			// The menu's requests and their talk: the enlarge request's row shows the cheapest kind the screen offers.
 			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT, SELECT);
+			for (int i = 0; i < RequestRow(4); i++) Keys(DOWN);
 			Assert.True(Shows("40万円〜"));
 			// Its detail, the kinds of floor and their talk, the next kind, yes.
-			Keys(DOWN, DOWN, SELECT, SELECT, SELECT, RIGHT);
+			Keys(SELECT, SELECT, SELECT, RIGHT);
 			Assert.True(Shows("Compact floor"));
 			Keys(SELECT, SELECT);
 			Assert.Equal(2, apdat_.enlargeFloor_);
@@ -845,11 +856,9 @@ namespace Game.Tests
 			foreach (MapChip c in Racks()) c.itemCount_ = 500;
 			RequestData rd = apdat_.requestData_[2];
 			RunUntil(() => rd.state_ == 1 && apdat_.GetTime() >= 14 * 3600, 20000);
-			int row = 0;
-			for (int i = 0; i < 2; i++) if (apdat_.requestData_[i].state_ == 1) row++;
 			// The menu's requests and their talk, and the coordinate's row.
 			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT, SELECT);
-			for (int i = 0; i < row; i++) Keys(DOWN);
+			for (int i = 0; i < RequestRow(2); i++) Keys(DOWN);
 			// Its detail and the coordinate: the first cloth in the first slot, decide and yes.
 			Keys(SELECT, SELECT, SELECT, SELECT, DOWN, DOWN, DOWN, SELECT, SELECT);
 			// Under way once its talk closes; it waits for the client to come in again.
