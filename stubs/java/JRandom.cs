@@ -5,8 +5,10 @@ namespace java.util
 	public partial class JRandom
 	{
 		private long seed_;
+		private static long unique_;
 
-		public JRandom() : this(System.DateTime.Now.Ticks) { }
+		// Each generator made without a seed starts from its own one, as Java's does.
+		public JRandom() : this(System.DateTime.Now.Ticks ^ System.Threading.Interlocked.Increment(ref unique_) * 0x2545F4914F6CDD1DL) { }
 		public JRandom(long seed) { seed_ = (seed ^ 0x5DEECE66DL) & ((1L << 48) - 1); }
 
 		public int NextInt()
