@@ -523,12 +523,20 @@ namespace Game.Tests
 			ToOpening();
 			// A customer who comes in offers its coordinate request; the enlarge request comes at 13:00.
 			RunUntil(() => apdat_.requestData_[2].state_ == 1 && apdat_.GetTime() >= 14 * 3600, 20000);
-			apdat_.save_.lngs[0] = 3000000;
-			// The menu's requests and their talk, the enlarge request's row, its detail, the kinds of floor and their talk, yes.
+			apdat_.save_.lngs[0] = 400000;
+			long takings = apdat_.save_.lngs[6];
+			// The menu's requests and their talk: the enlarge request's row shows the cheapest kind the screen offers.
 			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT, SELECT);
 			for (int i = 0; i < RequestRow(4); i++) Keys(DOWN);
-			Keys(SELECT, SELECT, SELECT, SELECT, SELECT);
+			Assert.True(Shows("40万円〜"));
+			// Its detail, the kinds of floor and their talk, the next kind, yes.
+			Keys(SELECT, SELECT, SELECT, RIGHT);
+			Assert.True(Shows("Compact floor"));
+			Keys(SELECT, SELECT);
 			Assert.Equal(2, apdat_.enlargeFloor_);
+			Assert.Equal(2, apdat_.enlargeFloorType_);
+			// All of it is paid; the customers still pay at the counter meanwhile.
+			Assert.Equal(apdat_.save_.lngs[6] - takings, apdat_.GetMoney());
 			RunUntil(() => apdat_.map_[2].enable_, 40000);
 			Keys(UP);
 			Assert.Equal(2, apdat_.floor_);
@@ -804,28 +812,6 @@ namespace Game.Tests
 				return paid > 0;
 			}, 20000);
 			Assert.Equal((1500 + 100) * 120 / 100, paid);
-		}
-
-		[Fact]
-		public void TheCheapestFloorTheEnlargeScreenOffersIsListedAndWithinReach()
-		{
-			NewGame();
-			ToOpening();
-			RunUntil(() => apdat_.requestData_[2].state_ == 1 && apdat_.GetTime() >= 14 * 3600, 20000);
-			apdat_.save_.lngs[0] = 400000;
-			long takings = apdat_.save_.lngs[6];
-			// The menu's requests and their talk: the enlarge request's row shows the cheapest kind the screen offers.
-			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT, SELECT);
-			for (int i = 0; i < RequestRow(4); i++) Keys(DOWN);
-			Assert.True(Shows("40万円〜"));
-			// Its detail, the kinds of floor and their talk, the next kind, yes.
-			Keys(SELECT, SELECT, SELECT, RIGHT);
-			Assert.True(Shows("Compact floor"));
-			Keys(SELECT, SELECT);
-			Assert.Equal(2, apdat_.enlargeFloor_);
-			Assert.Equal(2, apdat_.enlargeFloorType_);
-			// All of it is paid; the customers still pay at the counter meanwhile.
-			Assert.Equal(apdat_.save_.lngs[6] - takings, apdat_.GetMoney());
 		}
 
 		[Fact]
