@@ -439,6 +439,14 @@ namespace Game.Tests
 			Assert.True(done());
 		}
 
+		// In a rack's order settings: automatic, order at 5, 10 at a time, for every rack.
+		private void OrderAutomaticallyForEveryRack()
+		{
+			Keys(DOWN, LEFT, DOWN, LEFT, LEFT, LEFT, LEFT, LEFT, DOWN);
+			for (int i = 0; i < 10; i++) Keys(LEFT);
+			Keys(DOWN, RIGHT, SELECT, SELECT);
+		}
+
 		[Fact]
 		public void RacksOrderingByThemselvesRestockAndTheirMakersCountTheSales()
 		{
@@ -450,9 +458,7 @@ namespace Game.Tests
 			// stopped as the rack is: automatic, order at 5, 10 at a time, for every rack.
 			Keys(RIGHT, RIGHT, SELECT, SELECT);
 			Assert.True(Shows("停止"));
-			Keys(DOWN, LEFT, DOWN, LEFT, LEFT, LEFT, LEFT, LEFT, DOWN);
-			for (int i = 0; i < 10; i++) Keys(LEFT);
-			Keys(DOWN, RIGHT, SELECT, SELECT);
+			OrderAutomaticallyForEveryRack();
 			foreach (MapChip c in Racks())
 			{
 				Assert.True(c.orderAuto_);
@@ -508,12 +514,12 @@ namespace Game.Tests
 			}
 		}
 
-		// The row of the request in the menu's list of those offered (a show is offered too once the money reaches it).
-		private int RequestRow(int id)
+		// The menu's requests and their talk, down to the request's row among those offered (a show is offered too once
+		// the money reaches it).
+		private void ToRequest(int id)
 		{
-			int row = 0;
-			for (int i = 0; i < id; i++) if (apdat_.requestData_[i].state_ == 1) row++;
-			return row;
+			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT, SELECT);
+			for (int i = 0; i < id; i++) if (apdat_.requestData_[i].state_ == 1) Keys(DOWN);
 		}
 
 		[Fact]
@@ -525,9 +531,8 @@ namespace Game.Tests
 			RunUntil(() => apdat_.requestData_[2].state_ == 1 && apdat_.GetTime() >= 14 * 3600, 20000);
 			apdat_.save_.lngs[0] = 400000;
 			long takings = apdat_.save_.lngs[6];
-			// The menu's requests and their talk: the enlarge request's row shows the cheapest kind the screen offers.
-			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT, SELECT);
-			for (int i = 0; i < RequestRow(4); i++) Keys(DOWN);
+			// The enlarge request's row shows the cheapest kind the screen offers.
+			ToRequest(4);
 			Assert.True(Shows("40万円〜"));
 			// Its detail, the kinds of floor and their talk, the next kind, yes.
 			Keys(SELECT, SELECT, SELECT, RIGHT);
@@ -842,9 +847,8 @@ namespace Game.Tests
 			foreach (MapChip c in Racks()) c.itemCount_ = 500;
 			RequestData rd = apdat_.requestData_[2];
 			RunUntil(() => rd.state_ == 1 && apdat_.GetTime() >= 14 * 3600, 20000);
-			// The menu's requests and their talk, and the coordinate's row.
-			Keys(SOFT1, DOWN, DOWN, DOWN, SELECT, SELECT);
-			for (int i = 0; i < RequestRow(2); i++) Keys(DOWN);
+			// The coordinate's row.
+			ToRequest(2);
 			// Its detail and the coordinate: the first cloth in the first slot, decide and yes.
 			Keys(SELECT, SELECT, SELECT, SELECT, DOWN, DOWN, DOWN, SELECT, SELECT);
 			// Under way once its talk closes; it waits for the client to come in again.
@@ -875,6 +879,42 @@ namespace Game.Tests
 			// Its viewers get up and the shop closes; the stage cleared at midnight finishes the request.
 			RunUntil(() => apdat_.requestData_[1].state_ == 3, 100000);
 			Assert.Equal(medal + 5, apdat_.GetMedal());
+		}
+
+		[Fact]
+		public void AnOpenedFloorTakesARackItsClerkBuildsAndCustomersComeUpTheStairsToBuyThere()
+		{
+			NewGame();
+			ToOpening();
+			// As the shop closes no customer comes in to offer a request in between the keys.
+			RunUntil(() => apdat_.requestData_[4].state_ == 1 && apdat_.GetTime() >= 20 * 3600, 20000);
+			apdat_.save_.lngs[0] = 2000000;
+			// The enlarge request, its detail, the kinds of floor and their talk, the compact floor, yes.
+			ToRequest(4);
+			Keys(SELECT, SELECT, SELECT, RIGHT, SELECT, SELECT);
+			RunUntil(() => apdat_.map_[2].enable_, 40000);
+			// At night, build mode and its talk, the chip picked first, the build list's equipment: the stairs.
+			Keys(SELECT, SELECT, SELECT, RIGHT, SELECT);
+			Assert.Same(apdat_.selChip_, apdat_.map_[1].stair_);
+			// Equipment bought waits in state 11 until MapChip.Update sets it to be built (issue 21).
+			apdat_.selChip_.ChangeState(MapChip.STATE_BUILD);
+			// 2F, build mode and its talk, a place below the chip picked first: a hanger rack, its talk, its cloth, yes.
+			Keys(UP, SELECT, SELECT, DOWN, RIGHT, SELECT, SELECT, SELECT, SELECT);
+			MapChip rack = apdat_.selChip_;
+			Assert.Equal("Hanger rack", rack.model_.name_);
+			while (Top() is SubForm) Keys(SELECT);
+			// The menu (on its requests still), the clerk menu, the clerk list on 2F: the first to hire, yes, the talks.
+			Keys(SOFT1, UP, UP, SELECT, DOWN, DOWN, SELECT, SELECT, SELECT, SELECT, SELECT, SOFT2);
+			Assert.Single(apdat_.clerks_[2]);
+			// The rack list, its first rack's order settings after their talk: automatic for every rack.
+			Keys(RIGHT, RIGHT, SELECT, SELECT);
+			OrderAutomaticallyForEveryRack();
+			// The clerk of 2F builds the rack; in the days after, customers go up the stairs and buy from it.
+			int stock = 0;
+			bool sold = false;
+			RunUntil(() => sold |= rack.IsBuildFinish() && stock > (stock = rack.itemCount_), 100000);
+			Assert.Equal(2, rack.map_.floor_);
+			Assert.True(Shows("2F Hanger rack"));
 		}
 	}
 }

@@ -395,8 +395,8 @@ namespace game
 				for (int i = 0; i < apdat_.allEquipments_.Size(); i++)
 				{
 					MapChip c = (MapChip)apdat_.allEquipments_.ElementAt(i);
-					// The walk keeps to its floor: the stairs are not a place to go.
-					if (c.map_ != map || !c.model_.build_ || !c.IsBuildFinish() || c.points_.Length == 0 || c == map.stair_ || IsAlreadyWentChip(c))
+					// The stairs are a place to go while the floor above is open.
+					if (c.map_ != map || !c.model_.build_ || !c.IsBuildFinish() || c.points_.Length == 0 || c == map.stair_ && !apdat_.map_[floor_ + 1].enable_ || IsAlreadyWentChip(c))
 					{
 						continue;
 					}
@@ -450,7 +450,8 @@ namespace game
 			InsertScript(SCR_MOVE_ROUTE, chara_.GetWalkSpeed(), 0);
 		}
 
-		// Sets the way out: staff to the back door, a customer in the shop to the entrance, one
+		// Sets the way out: staff to the back door, a customer in the shop to the entrance (on a
+		// floor without one, by the stairs toward 1F: their last spot goes down, the first up), one
 		// outside to an end of the street. The walk is the SCR_MOVE_ROUTE that follows.
 		private void ScriptSearchHome()
 		{
@@ -459,6 +460,10 @@ namespace game
 			if (type_ == 1)
 			{
 				found = StartRoute(map.counterBack_, map.counterBack_.points_[0]);
+			}
+			else if (inShop_ && map.entrance_ == null)
+			{
+				found = StartRoute(map.stair_, floor_ > 1 ? map.stair_.points_[map.stair_.points_.Length - 1] : map.stairUpPoint_);
 			}
 			else if (inShop_)
 			{
