@@ -120,6 +120,17 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void DeletingTheDataOnAFirstStartReturnsToTheTitle()
+		{
+			Start();
+			Assert.False(Directory.Exists(dataDir_));
+			// データ消去, はい.
+			Keys(SELECT, DOWN, DOWN, SELECT, LEFT, SELECT);
+			Assert.True(host_.IsAlive());
+			Assert.Same(apdat_.frmTitle_, Top());
+		}
+
+		[Fact]
 		public void TheSaveMenuShowsItsEntriesAndATouchOnOneChoosesIt()
 		{
 			Start();
@@ -464,6 +475,36 @@ namespace Game.Tests
 			Maker basic = apdat_.makers_[0];
 			Assert.True(basic.salesCount_ + apdat_.makers_[1].salesCount_ > 2 * stock);
 			Assert.True(basic.friendship_ >= 1);
+		}
+
+		[Fact]
+		public void AnOrderIsToldOnceAndAStylePutAfterComesLater()
+		{
+			NewGame();
+			ToOpening();
+			apdat_.save_.lngs[0] = 100000;
+			// Racks kept stocked (an empty shop's notice stays before other news); ordered at 13:00,
+			// as the orders told at 14:00 are those of the two hours before. The two racks' clothes
+			// are casual: the first ordered with casual put after, the second first.
+			foreach (MapChip c in Racks()) c.warehouse_ = 1000;
+			RunUntil(() => apdat_.GetTime() >= 13 * 3600, 5000);
+			MapChip after = Racks()[0], first = Racks()[1];
+			apdat_.save_.ints[42] = 2;
+			after.SetOrderManual(5);
+			apdat_.save_.ints[42] = 0;
+			first.SetOrderManual(5);
+			int told = 0;
+			bool shown = false;
+			for (int i = 0; i < 30000 && first.orderPeriod_ > 0; i++)
+			{
+				host_.Frame();
+				if (Top() is SubForm) Keys(SELECT);
+				if (Shows("分注文しました") && !shown) told++;
+				shown = Shows("分注文しました");
+			}
+			Assert.Equal(-1, first.orderPeriod_);
+			Assert.True(after.orderPeriod_ > 0);
+			Assert.Equal(1, told);
 		}
 
 		[Fact]

@@ -1247,9 +1247,9 @@ namespace form
 						{
 							continue;
 						}
-						// An orderPeriod_ of 18 or more, after this hour's decrement, marks an
-						// order as newly placed.
-						if( mc.orderPeriod_ >= 18 )
+						// An orderPeriod_ of 18 or more, after this hour's decrement and less the
+						// priority's delay, marks an order as newly placed.
+						if( mc.orderPeriod_ - mc.orderDelay_ >= 18 )
 						{
 							orderedCount += mc.orderCount_;
 							orderedMoney += mc.orderCount_ * mc.cloth_.GetPrimeCost();

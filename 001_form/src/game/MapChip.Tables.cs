@@ -36,6 +36,7 @@ namespace game
 		public int warehouse_;
 		public int orderCount_;
 		public int orderPeriod_ = -1;
+		public int orderDelay_;
 		public bool orderAuto_;
 		public int orderAutoCount_;
 		public int orderPoint_;
@@ -104,7 +105,8 @@ namespace game
 			int[] style = { cloth_.GetCasual(true), cloth_.GetGrade(true), cloth_.GetDandy(true), cloth_.GetSexy(true) };
 			int top = 0;
 			for (int i = 1; i < style.Length; i++) if (style[i] > style[top]) top = i;
-			orderPeriod_ = ORDER_PERIOD + ORDER_PERIOD / 2 * apdat.save_.ints[42 + top];
+			orderDelay_ = ORDER_PERIOD / 2 * apdat.save_.ints[42 + top];
+			orderPeriod_ = ORDER_PERIOD + orderDelay_;
 			if (!apdat.order_.Contains(this)) apdat.order_.AddElement(this);
 			return count;
 		}

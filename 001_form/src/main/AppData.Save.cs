@@ -71,7 +71,7 @@ namespace fukuya.main
 				StreamUtil.WriteInt(os, chip.buildValue_);
 				StreamUtil.WriteInt(os, chip.cloth_ == null ? -1 : chip.cloth_.id_);
 				StreamUtil.WriteInt(os, chip.itemCount_);
-				WriteInts(os, new int[] { chip.warehouse_, chip.orderCount_, chip.orderPeriod_, B(chip.orderAuto_), chip.orderAutoCount_, chip.orderPoint_, chip.reinforcementCount_ });
+				WriteInts(os, new int[] { chip.warehouse_, chip.orderCount_, chip.orderPeriod_, B(chip.orderAuto_), chip.orderAutoCount_, chip.orderPoint_, chip.reinforcementCount_, chip.orderDelay_ });
 			}
 			WriteHumans(os, customers_);
 			for (int i = 0; i < clerks_.Length; i++) WriteHumans(os, ToVector(clerks_[i]));
@@ -155,6 +155,7 @@ namespace fukuya.main
 				chip.orderAutoCount_ = stock[4];
 				chip.orderPoint_ = stock[5];
 				chip.reinforcementCount_ = stock[6];
+				chip.orderDelay_ = stock[7];
 				if (chip.orderPeriod_ >= 0) order_.AddElement(chip);
 				if (model.id_ == 10) map.entrance_ = chip;
 				else if (model.id_ == 11) map.counterBack_ = chip;

@@ -14,7 +14,7 @@ namespace kairo.unity.util
 
 		public static void DeleteRecord(int store, int record)
 		{
-			System.IO.File.Delete(PathOf(store, record));
+			if (System.IO.File.Exists(PathOf(store, record))) System.IO.File.Delete(PathOf(store, record));
 		}
 	}
 }
