@@ -335,6 +335,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ARackTakenDownLeavesTheFloorAndTheRackListWhileTheShopRuns()
+		{
+			NewGame();
+			ToOpening();
+			// Build mode, its talk, the T-shirts' hanger, its details and 撤去, back to the shop.
+			Keys(SELECT, SELECT, DOWN, RIGHT, SELECT);
+			MapChip rack = apdat_.selChip_;
+			Keys(SOFT1, RIGHT, RIGHT);
+			Assert.Null(rack.model_);
+			Assert.True(Shows("売場一覧"));
+			Assert.False(Shows("Hanger rack"));
+		}
+
+		[Fact]
 		public void AMakerFriendlierForItsSalesIsShownAndOffersItsClothes()
 		{
 			NewGame();

@@ -47,11 +47,15 @@ namespace game
 		public int destroyFrame_;
 
 		/// <summary>
-		/// A frame of the chip: a rack puts out stock from the warehouse as far as it holds,
-		/// and orders more by itself when ordering is automatic and the stock is low.
+		/// A frame of the chip in the shop: its effects, bubble and taking down go on as build
+		/// mode runs them, and a rack puts out stock from the warehouse as far as it holds, and
+		/// orders more by itself when ordering is automatic and the stock is low.
 		/// </summary>
 		public void Update()
 		{
+			UpdateEffect(false);
+			UpdateFukidashi();
+			UpdateDestroy();
 			if (model_ == null || model_.buildCategory_ != 0 || cloth_ == null || !IsBuildFinish())
 			{
 				return;
