@@ -324,14 +324,34 @@ namespace Game.Tests
 		{
 			NewGame();
 			ToOpening();
-			// The build list's empty tenant page: select falls through to the cancel.
-			Keys(SELECT, SELECT, SELECT, RIGHT, RIGHT, SELECT);
-			Assert.Same(apdat_.frmGame_, Top());
-			Assert.Equal(1, apdat_.frmGame_.state_);
+			// Build mode, its talk, the build list on the empty chip and its first entry's
+			// details: select closes the details and not the list under them.
+			Keys(SELECT, SELECT, SELECT, SOFT1, SELECT);
+			Assert.Equal(11, ((SubForm)Top()).type_);
 			// The system menu's "to the title" leaves the title alone on the stack.
-			Keys(SOFT2, SOFT1, DOWN, DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, DOWN, DOWN, DOWN, SELECT);
+			Keys(SOFT2, SOFT2, SOFT1, DOWN, DOWN, DOWN, DOWN, DOWN, SELECT, DOWN, DOWN, DOWN, DOWN, SELECT);
 			Assert.Same(apdat_.frmTitle_, Top());
 			Assert.Equal(1, FormManager.GetInstance().GetFormsNum());
+		}
+
+		[Fact]
+		public void ATenantFromItsPageIsBuiltUsedAndPaidForAndItsKeepCharged()
+		{
+			NewGame();
+			ToOpening();
+			apdat_.save_.lngs[0] = 100000;
+			// Build mode and its talk; on the empty chip the build list's tenant page and its details.
+			Keys(SELECT, SELECT);
+			MapChip chip = apdat_.selChip_;
+			Keys(SELECT, RIGHT, RIGHT);
+			Assert.True(Shows("Juice stand"));
+			Keys(SOFT1);
+			Assert.True(Shows("A stand selling juice"));
+			// Back to the list and built: paid.
+			Keys(SOFT2, SELECT);
+			Assert.Equal(100000 - chip.model_.buildCost_, apdat_.GetMoney());
+			// The customers pay for it (tenant income) and the next morning's costs count it.
+			RunUntil(() => chip.IsBuildFinish() && apdat_.save_.lngs[7] > 0 && apdat_.save_.lngs[14] > 0, 40000);
 		}
 
 		[Fact]

@@ -48,14 +48,16 @@ namespace game
 
 		/// <summary>
 		/// A frame of the chip in the shop: its effects, bubble and taking down go on as build
-		/// mode runs them, and a rack puts out stock from the warehouse as far as it holds, and
-		/// orders more by itself when ordering is automatic and the stock is low.
+		/// mode runs them, an equipment or tenant bought in the build list (state 11) is to be
+		/// built, and a rack puts out stock from the warehouse as far as it holds, and orders
+		/// more by itself when ordering is automatic and the stock is low.
 		/// </summary>
 		public void Update()
 		{
 			UpdateEffect(false);
 			UpdateFukidashi();
 			UpdateDestroy();
+			if (state_ == 11) ChangeState(STATE_BUILD);
 			if (model_ == null || model_.buildCategory_ != 0 || cloth_ == null || !IsBuildFinish())
 			{
 				return;
