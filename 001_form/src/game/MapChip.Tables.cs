@@ -48,11 +48,17 @@ namespace game
 		public int destroyFrame_;
 
 		/// <summary>
-		/// A frame of the chip: a rack puts out stock from the warehouse as far as it holds,
-		/// and orders more by itself when ordering is automatic and the stock is low.
+		/// A frame of the chip in the shop: its effects, bubble and taking down go on as build
+		/// mode runs them, an equipment or tenant bought in the build list (state 11) is to be
+		/// built, and a rack puts out stock from the warehouse as far as it holds, and orders
+		/// more by itself when ordering is automatic and the stock is low.
 		/// </summary>
 		public void Update()
 		{
+			UpdateEffect(false);
+			UpdateFukidashi();
+			UpdateDestroy();
+			if (state_ == 11) ChangeState(STATE_BUILD);
 			if (model_ == null || model_.buildCategory_ != 0 || cloth_ == null || !IsBuildFinish())
 			{
 				return;
