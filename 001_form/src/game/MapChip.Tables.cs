@@ -36,6 +36,7 @@ namespace game
 		public int warehouse_;
 		public int orderCount_;
 		public int orderPeriod_ = -1;
+		public int orderDelay_;
 		public bool orderAuto_;
 		public int orderAutoCount_;
 		public int orderPoint_;
@@ -47,11 +48,17 @@ namespace game
 		public int destroyFrame_;
 
 		/// <summary>
-		/// A frame of the chip: a rack puts out stock from the warehouse as far as it holds,
-		/// and orders more by itself when ordering is automatic and the stock is low.
+		/// A frame of the chip in the shop: its effects, bubble and taking down go on as build
+		/// mode runs them, an equipment or tenant bought in the build list (state 11) is to be
+		/// built, and a rack puts out stock from the warehouse as far as it holds, and orders
+		/// more by itself when ordering is automatic and the stock is low.
 		/// </summary>
 		public void Update()
 		{
+			UpdateEffect(false);
+			UpdateFukidashi();
+			UpdateDestroy();
+			if (state_ == 11) ChangeState(STATE_BUILD);
 			if (model_ == null || model_.buildCategory_ != 0 || cloth_ == null || !IsBuildFinish())
 			{
 				return;
@@ -104,7 +111,8 @@ namespace game
 			int[] style = { cloth_.GetCasual(true), cloth_.GetGrade(true), cloth_.GetDandy(true), cloth_.GetSexy(true) };
 			int top = 0;
 			for (int i = 1; i < style.Length; i++) if (style[i] > style[top]) top = i;
-			orderPeriod_ = ORDER_PERIOD + ORDER_PERIOD / 2 * apdat.save_.ints[42 + top];
+			orderDelay_ = ORDER_PERIOD / 2 * apdat.save_.ints[42 + top];
+			orderPeriod_ = ORDER_PERIOD + orderDelay_;
 			if (!apdat.order_.Contains(this)) apdat.order_.AddElement(this);
 			return count;
 		}
