@@ -971,8 +971,6 @@ namespace Game.Tests
 			// At night, build mode and its talk, the chip picked first, the build list's equipment: the stairs.
 			Keys(SELECT, SELECT, SELECT, RIGHT, SELECT);
 			Assert.Same(apdat_.selChip_, apdat_.map_[1].stair_);
-			// Equipment bought waits in state 11 until MapChip.Update sets it to be built (issue 21).
-			apdat_.selChip_.ChangeState(MapChip.STATE_BUILD);
 			// 2F, build mode and its talk, a place below the chip picked first: a hanger rack, its talk, its cloth, yes.
 			Keys(UP, SELECT, SELECT, DOWN, RIGHT, SELECT, SELECT, SELECT, SELECT);
 			MapChip rack = apdat_.selChip_;
