@@ -647,6 +647,8 @@ namespace Game.Tests
 			Assert.Equal(money, apdat_.GetMoney());
 			Assert.Equal(time, apdat_.GetTime());
 			Assert.Equal(stock, Racks()[0].itemCount_);
+			// An empty place of the floor still takes a rack two cells wide.
+			Assert.Equal(2, apdat_.map_[1].chips_[4][1].cellWidth_);
 		}
 
 		[Fact]

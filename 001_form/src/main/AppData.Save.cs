@@ -120,6 +120,7 @@ namespace fukuya.main
 			InputStream s = new ByteArrayInputStream(data);
 			save_ = ReadProperty(s);
 			int floors = StreamUtil.ReadInt(s);
+			Map[] laid = (Map[])map_.Clone();
 			for (int i = 0; i < floors; i++)
 			{
 				Map old = map_[i];
@@ -161,6 +162,18 @@ namespace fukuya.main
 				else if (model.id_ == 11) map.counterBack_ = chip;
 				else if (model.id_ == 21) map.stair_ = chip;
 				allEquipments_.AddElement(chip);
+			}
+			// The places the game data lays out (and the cells of its fixtures) keep their size where nothing stands.
+			for (int i = 0; i < floors; i++)
+			{
+				for (int y = 0; y < map_[i].height_; y++)
+				{
+					for (int x = 0; x < map_[i].width_; x++)
+					{
+						MapChip place = laid[i].chips_[y][x], chip = map_[i].chips_[y][x];
+						if (place.parent_ == null && place.cellWidth_ * place.cellHeight_ > 1 && chip.model_ == null && chip.parent_ == null) map_[i].PutPlace(x, y, place.cellWidth_, place.cellHeight_);
+					}
+				}
 			}
 			for (int i = 0; i < map_.Length; i++) map_[i].MakeRoute();
 			customers_ = ReadHumans(s);
