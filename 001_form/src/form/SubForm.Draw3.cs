@@ -370,8 +370,9 @@ namespace form
 			}
 		}
 
-		// The kinds of AddMoney and SubMoney.
+		// The kinds of AddMoney, and of SubMoney (the fixtures' and the tenants' upkeep its second and third).
 		private static readonly string[] MONEY_KIND_TEXT = { "商品", "テナント", "家賃", "その他", "人件費", "開発費" };
+		private static readonly string[] COST_KIND_TEXT = { "商品", "設備", "テナント", "その他", "人件費", "開発費" };
 
 		// The year's income (page 0: the clothes sold first) and expenses (page 1) by kind, and
 		// their total.
@@ -386,7 +387,7 @@ namespace form
 			{
 				long money = apdat_.save_.lngs[6 + 6 * page_ + i];
 				total += money;
-				g.DrawString(LT(MONEY_KIND_TEXT[i]), 30, 86 + 16 * i, 1);
+				g.DrawString(LT((page_ == 0 ? MONEY_KIND_TEXT : COST_KIND_TEXT)[i]), 30, 86 + 16 * i, 1);
 				g.DrawString(YEN("円", money), 210, 86 + 16 * i, 4);
 			}
 			g.DrawString(LT("合計"), 30, 184, 1);
