@@ -105,5 +105,33 @@ namespace Game.Tests
 			Assert.Equal(0, h.basket_.Size());
 			Assert.Equal(10, rack_.itemCount_);
 		}
+
+		[Fact]
+		public void ACustomerQueuedAtTheCounterPaysAfterAFixtureIsBoughtMeanwhile()
+		{
+			Human h = Customer();
+			long money = apdat_.save_.lngs[0];
+			h.AddScript(Human.SCR_SEARCH_ROUTE);
+			Assert.True(Run(h, 1000, () => h.state_ == Human.STATE_COUNTER_MAIN_CUSTOMER) < 1000);
+
+			// Bought on the floor's first empty place: its ways are laid again.
+			map_.chips_[1][0].SetEquipment(apdat_.models_[50]);
+			Assert.True(Run(h, 1000, () => h.state_ == Human.STATE_HOME) < 1000);
+			Assert.Equal(money + rack_.cloth_.price_, apdat_.save_.lngs[0]);
+		}
+
+		[Fact]
+		public void ACustomerArrivedAtARackTakenDownGoesOn()
+		{
+			Human h = Customer();
+			h.AddScript(Human.SCR_SEARCH_ROUTE);
+			// At the rack and not yet in its queue when it is taken down (撤去), as the shop's frames take it.
+			Run(h, 300, () => h.dstChip_ == rack_ && h.next_ == null);
+			rack_.StartDestroy();
+			while (rack_.model_ != null) rack_.UpdateDestroy();
+
+			Assert.True(Run(h, 1000, () => h.state_ == Human.STATE_HOME) < 1000);
+			Assert.Equal(0, h.basket_.Size());
+		}
 	}
 }

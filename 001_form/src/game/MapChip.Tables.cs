@@ -141,18 +141,14 @@ namespace game
 			UpdateParameters();
 		}
 
-		// The people at the chip leave it and go on walking.
+		// The people at the chip and those on their way to it leave it and go on: customers to
+		// another place, clerks to their work.
 		public void EscapeHuman()
 		{
-			Vector humans = new Vector();
-			for (int i = 0; i < queue_.Length; i++)
-			{
-				for (int j = 0; j < queue_[i].Size(); j++) humans.AddElement(queue_[i].ElementAt(j));
-				queue_[i].RemoveAllElements();
-			}
-			for (int i = 0; i < clerks_.Size(); i++) humans.AddElement(clerks_.ElementAt(i));
+			for (int i = 0; i < queue_.Length; i++) queue_[i].RemoveAllElements();
 			clerks_.RemoveAllElements();
 			counterReserve_.RemoveAllElements();
+			Vector humans = AppData.GetInstance().allHumans_;
 			for (int i = 0; i < humans.Size(); i++)
 			{
 				Human h = (Human)humans.ElementAt(i);
@@ -160,7 +156,7 @@ namespace game
 				h.dstChip_ = null;
 				h.ClearScript();
 				h.CancelMoveRoute();
-				h.AddScript(Human.SCR_FREE_WALK);
+				h.AddScript(h.type_ == 0 ? Human.SCR_SEARCH_ROUTE : Human.SCR_FREE_WALK);
 			}
 		}
 

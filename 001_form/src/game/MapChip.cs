@@ -46,10 +46,27 @@ namespace game
 
 		public void SetPoints(RouteNode[] points, RouteNode[] clerkPoints)
 		{
+			RouteNode[] oldPoints = points_;
+			Vector[] oldQueue = queue_;
 			points_ = points;
 			clerkPoints_ = clerkPoints;
 			queue_ = new Vector[points.Length];
 			for (int i = 0; i < queue_.Length; i++) queue_[i] = new Vector();
+			// The ways laid again, whoever queued keeps its place, at the new spot nearest its old one.
+			for (int i = 0; i < oldQueue.Length && points.Length > 0; i++)
+			{
+				int near = 0, min = int.MaxValue;
+				for (int j = 0; j < points.Length; j++)
+				{
+					int dx = points[j].x_ - oldPoints[i].x_, dy = points[j].y_ - oldPoints[i].y_;
+					if (dx * dx + dy * dy < min)
+					{
+						min = dx * dx + dy * dy;
+						near = j;
+					}
+				}
+				for (int j = 0; j < oldQueue[i].Size(); j++) queue_[near].AddElement(oldQueue[i].ElementAt(j));
+			}
 		}
 
 		public int GetQueueNum()
