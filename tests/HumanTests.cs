@@ -133,5 +133,36 @@ namespace Game.Tests
 			Assert.True(Run(h, 1000, () => h.state_ == Human.STATE_HOME) < 1000);
 			Assert.Equal(0, h.basket_.Size());
 		}
+
+		[Fact]
+		public void CustomersGoDownToB1FAndOnUpTo3FToBuyAndComeBackToPayOn1F()
+		{
+			// B1F, 2F and 3F open, the stairs built on 1F, and on B1F and 3F a rack of the hanger rack's clothes.
+			MapChip stairs = map_.chips_[1][0];
+			stairs.SetEquipment(apdat_.models_[21]);
+			stairs.buildValue_ = stairs.model_.buildTime_;
+			MapChip[] racks = { apdat_.map_[0].chips_[2][1], apdat_.map_[3].chips_[2][1] };
+			apdat_.map_[0].enable_ = apdat_.map_[2].enable_ = apdat_.map_[3].enable_ = true;
+			foreach (MapChip rack in racks)
+			{
+				rack.SetEquipment(rack_.model_);
+				rack.buildValue_ = rack.model_.buildTime_;
+				rack.ChangeState(MapChip.STATE_NORMAL);
+				rack.cloth_ = rack_.cloth_;
+				rack.itemCount_ = 10;
+			}
+			long money = apdat_.save_.lngs[0];
+
+			for (int n = 0; n < 40 && (racks[0].itemCount_ == 10 || racks[1].itemCount_ == 10); n++)
+			{
+				Human h = Customer();
+				h.AddScript(Human.SCR_SEARCH_ROUTE);
+				Assert.True(Run(h, 5000, () => h.state_ == Human.STATE_HOME) < 5000);
+				Assert.Equal(1, h.floor_);
+			}
+			Assert.True(racks[0].itemCount_ < 10 && racks[1].itemCount_ < 10);
+			int sold = 30 - rack_.itemCount_ - racks[0].itemCount_ - racks[1].itemCount_;
+			Assert.Equal(money + sold * rack_.cloth_.price_, apdat_.save_.lngs[0]);
+		}
 	}
 }

@@ -388,15 +388,17 @@ namespace game
 				return;
 			}
 			Map map = apdat_.map_[floor_];
+			RouteNode stairPoint = null;
 			MapChip chip = map.stageChip_ != null && (map.stageState_ == 1 || map.stageState_ == 2) && !historyChip_.Contains(map.stageChip_) ? map.stageChip_ : null;
 			if (chip == null && searchCount_ < SEARCH_MAX && apdat_.GetTime() / 3600 < 20)
 			{
 				Vector targets = new Vector();
+				stairPoint = map.stair_ != null ? GetStairPoint(map) : null;
 				for (int i = 0; i < apdat_.allEquipments_.Size(); i++)
 				{
 					MapChip c = (MapChip)apdat_.allEquipments_.ElementAt(i);
-					// The stairs are a place to go while the floor above is open.
-					if (c.map_ != map || !c.model_.build_ || !c.IsBuildFinish() || c.points_.Length == 0 || c == map.stair_ && !apdat_.map_[floor_ + 1].enable_ || IsAlreadyWentChip(c))
+					// The stairs are a place to go while they lead on to an open floor, once a walk.
+					if (c.map_ != map || !c.model_.build_ || !c.IsBuildFinish() || c.points_.Length == 0 || (c == map.stair_ ? stairPoint == null || historyChip_.Contains(c) : IsAlreadyWentChip(c)))
 					{
 						continue;
 					}
@@ -437,7 +439,7 @@ namespace game
 					point = i;
 				}
 			}
-			if (!StartRoute(chip, chip.points_[point]))
+			if (!StartRoute(chip, chip == map.stair_ ? stairPoint : chip.points_[point]))
 			{
 				InsertScript(SCR_MOVE_ROUTE, chara_.GetWalkSpeed(), 0);
 				InsertScript(SCR_SEARCH_HOME, 0, 0);
@@ -448,6 +450,20 @@ namespace game
 				historyChip_.AddElement(chip);
 			}
 			InsertScript(SCR_MOVE_ROUTE, chara_.GetWalkSpeed(), 0);
+		}
+
+		// The spot of the floor's stairs a customer takes to go on: up (stairUpPoint_) while the
+		// floor above is open, from 1F down (their last spot) while B1F is, either one at random
+		// when both are; null when they lead nowhere new (from B1F the way on is back up to 1F).
+		private RouteNode GetStairPoint(Map map)
+		{
+			bool up = floor_ >= 1 && apdat_.map_[floor_ + 1].enable_;
+			bool down = floor_ == 1 && apdat_.map_[0].enable_ && map.stair_.points_.Length > 1;
+			if (down && (!up || AppData.Random(2) == 0))
+			{
+				return map.stair_.points_[map.stair_.points_.Length - 1];
+			}
+			return up ? map.stairUpPoint_ : null;
 		}
 
 		// Sets the way out: staff to the back door, a customer in the shop to the entrance (on a
