@@ -958,6 +958,52 @@ namespace Game.Tests
 			Assert.Equal(medal + 5, apdat_.GetMedal());
 		}
 
+		// Runs until a customer has just begun to pay the clerk at the counter, then build mode
+		// (its talk the first time) with the cursor from the back door right and down, a chip a key.
+		private Human BuildWhileACustomerPays(int right, int down)
+		{
+			Human paying = null;
+			RunUntil(() =>
+			{
+				foreach (Human h in apdat_.customers_) if (h.state_ == Human.STATE_COUNTER_MAIN_CUSTOMER && h.counterWaitFrame_ == 1) paying = h;
+				return paying != null;
+			}, 20000);
+			Keys(SELECT);
+			while (Top() is SubForm) Keys(SELECT);
+			for (int i = 0; i < 9; i++) Keys(UP, LEFT);
+			for (int i = 0; i < right; i++) Keys(RIGHT);
+			for (int i = 0; i < down; i++) Keys(DOWN);
+			return paying;
+		}
+
+		[Fact]
+		public void ACustomerPaysAtTheCounterWhenAFixtureIsMovedMeanwhile()
+		{
+			NewGame();
+			ToOpening();
+			apdat_.save_.lngs[0] = 100000;
+			// The fitting room: its move onto the clerk's place left of the counter.
+			Human paying = BuildWhileACustomerPays(6, 3);
+			Keys(SELECT, SELECT, UP, UP, UP, LEFT, LEFT, SELECT);
+			Assert.Equal(39, apdat_.map_[1].chips_[0][4].model_.id_);
+			RunUntil(() => paying.state_ == Human.STATE_COUNTER_FINISH_CUSTOMER, 2000);
+		}
+
+		[Fact]
+		public void ACustomerPaysAtTheCounterWhenAWagonIsChosenForTheClerksPlaceAndBackedOut()
+		{
+			NewGame();
+			ToOpening();
+			apdat_.save_.lngs[0] = 100000;
+			// Build list, the wagon (its talk), back at its clothes, the list and build mode.
+			Human paying = BuildWhileACustomerPays(4, 0);
+			Keys(SELECT, DOWN, DOWN, SELECT);
+			while (((SubForm)Top()).type_ == SubForm.TYPE_TALK) Keys(SELECT);
+			Keys(SOFT2, SOFT2, SOFT2);
+			Assert.Null(apdat_.map_[1].chips_[0][4].model_);
+			RunUntil(() => paying.state_ == Human.STATE_COUNTER_FINISH_CUSTOMER, 2000);
+		}
+
 		[Fact]
 		public void AnOpenedFloorTakesARackItsClerkBuildsAndCustomersComeUpTheStairsToBuyThere()
 		{

@@ -27,8 +27,8 @@ namespace form
 			int xi = src.xi_, yi = src.yi_, layout = src.layout_, w = src.cellWidth_, h = src.cellHeight_, place = src.placeType_;
 			PutMapChip(src, dest.map_, dest.xi_, dest.yi_, dest.layout_, dest.cellWidth_, dest.cellHeight_, dest.placeType_);
 			PutMapChip(dest, map, xi, yi, layout, w, h, place);
-			map.MakeRoute();
-			if (dest.map_ != map) src.map_.MakeRoute();
+			map.RemakeRoute();
+			if (dest.map_ != map) src.map_.RemakeRoute();
 		}
 
 		// Puts chip on the cells w x h from (xi, yi) of map: the top left cell is the chip, the

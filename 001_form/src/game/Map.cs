@@ -154,6 +154,36 @@ namespace game
 			}
 		}
 
+		/// <summary>
+		/// Lays the ways again while people are on the floor (build mode): they stand on the new
+		/// spots, the nearest where theirs is gone, and those under way look for their way again
+		/// (passers walk on along the street), as does a clerk at the counter whose spot is none
+		/// of its clerks' any more: her work takes her back to it.
+		/// </summary>
+		public void RemakeRoute()
+		{
+			MakeRoute();
+			Vector humans = AppData.GetInstance().allHumans_;
+			for (int i = 0; i < humans.Size(); i++)
+			{
+				Human h = (Human)humans.ElementAt(i);
+				if (h.floor_ != floor_ || h.current_ == null) continue;
+				h.current_ = route_.GetNearRouteNode(h.current_.x_, h.current_.y_);
+				MapChip counter = h.type_ == 1 && h.dstChip_ != null && h.dstChip_.model_ != null && h.dstChip_.model_.id_ == 24 ? h.dstChip_ : null;
+				if (h.next_ != null || counter != null && !counter.IsClerkNode(h.current_))
+				{
+					if (counter != null)
+					{
+						counter.clerks_.RemoveElement(h);
+						h.dstChip_ = null;
+					}
+					h.CancelMoveRoute();
+					h.ClearScript();
+					h.AddScript(h.type_ == 0 ? Human.SCR_SEARCH_ROUTE : h.type_ == 2 ? Human.SCR_PASS_SHOP : Human.SCR_FREE_WALK);
+				}
+			}
+		}
+
 		private static void AddPoint(RouteNode[][] nodes, int x, int y, Vector points)
 		{
 			if (y < 0 || y >= nodes.Length - 1 || x < 0 || x >= nodes[y].Length) return;

@@ -335,21 +335,7 @@ namespace game
 			if (model == null) apdat.allEquipments_.RemoveElement(this);
 			else if (!apdat.allEquipments_.Contains(this)) apdat.allEquipments_.AddElement(this);
 			if (model != null && model.id_ == 21) map_.stair_ = this;
-			map_.MakeRoute();
-			// The people of the floor stand on the new spots, the nearest where theirs is gone,
-			// and those under way look for their way again (passers walk on along the street).
-			for (int i = 0; i < apdat.allHumans_.Size(); i++)
-			{
-				Human h = (Human)apdat.allHumans_.ElementAt(i);
-				if (h.floor_ != map_.floor_ || h.current_ == null) continue;
-				h.current_ = map_.route_.GetNearRouteNode(h.current_.x_, h.current_.y_);
-				if (h.next_ != null)
-				{
-					h.CancelMoveRoute();
-					h.ClearScript();
-					h.AddScript(h.type_ == 0 ? Human.SCR_SEARCH_ROUTE : h.type_ == 2 ? Human.SCR_PASS_SHOP : Human.SCR_FREE_WALK);
-				}
-			}
+			map_.RemakeRoute();
 		}
 
 		// The chip is taken down: its picture goes in DESTROY_FRAME frames, then it is removed.
