@@ -134,11 +134,14 @@ namespace Game.Tests
 			Assert.Equal(0, h.basket_.Size());
 		}
 
-		[Fact]
-		public void CustomersGoDownToB1FAndOnUpTo3FToBuyAndComeBackToPayOn1F()
+		// The stairs at (0,1), or at (3,3) beside the stage, with a single free cell before them.
+		[Theory]
+		[InlineData(0, 1)]
+		[InlineData(3, 3)]
+		public void CustomersGoDownToB1FAndOnUpTo3FToBuyAndComeBackToPayOn1F(int xi, int yi)
 		{
 			// B1F, 2F and 3F open, the stairs built on 1F, and on B1F and 3F a rack of the hanger rack's clothes.
-			MapChip stairs = map_.chips_[1][0];
+			MapChip stairs = map_.chips_[yi][xi];
 			stairs.SetEquipment(apdat_.models_[21]);
 			stairs.buildValue_ = stairs.model_.buildTime_;
 			MapChip[] racks = { apdat_.map_[0].chips_[2][1], apdat_.map_[3].chips_[2][1] };

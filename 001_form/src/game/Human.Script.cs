@@ -453,15 +453,17 @@ namespace game
 		}
 
 		// The spot of the floor's stairs a customer takes to go on: up (stairUpPoint_) while the
-		// floor above is open, from 1F down (their last spot) while B1F is, either one at random
-		// when both are; null when they lead nowhere new (from B1F the way on is back up to 1F).
+		// floor above is open, from 1F down (their last spot, or their last behind them when a
+		// single one is before them) while B1F is, either one at random when both are; null when
+		// they lead nowhere new (from B1F the way on is back up to 1F).
 		private RouteNode GetStairPoint(Map map)
 		{
+			RouteNode[] spots = map.stair_.points_.Length == 1 ? map.stair_.clerkPoints_ : map.stair_.points_;
 			bool up = floor_ >= 1 && apdat_.map_[floor_ + 1].enable_;
-			bool down = floor_ == 1 && apdat_.map_[0].enable_ && map.stair_.points_.Length > 1;
+			bool down = floor_ == 1 && apdat_.map_[0].enable_ && spots.Length > 0 && spots[spots.Length - 1] != map.stairUpPoint_;
 			if (down && (!up || AppData.Random(2) == 0))
 			{
-				return map.stair_.points_[map.stair_.points_.Length - 1];
+				return spots[spots.Length - 1];
 			}
 			return up ? map.stairUpPoint_ : null;
 		}
