@@ -1005,6 +1005,34 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ARackMovedToAnotherFloorIsReachedThere()
+		{
+			NewGame();
+			ToOpening();
+			apdat_.map_[2].enable_ = true;
+			MapChip rack = apdat_.map_[1].chips_[2][1];
+			// Build mode and its talk, from the back door the hanger rack, 移動, the floor above, from its back door the place.
+			Keys(SELECT);
+			while (Top() is SubForm) Keys(SELECT);
+			for (int i = 0; i < 9; i++) Keys(UP, LEFT);
+			Keys(DOWN, RIGHT, DOWN, SELECT, SELECT, SOFT1);
+			for (int i = 0; i < 9; i++) Keys(UP, LEFT);
+			Keys(DOWN, RIGHT, DOWN, SELECT);
+			Assert.Same(apdat_.map_[2], rack.map_);
+			// A man come up the stairs to 2F takes from it.
+			Human h = new Human(apdat_.characters_[1]);
+			h.floor_ = 2;
+			h.inShop_ = true;
+			h.current_ = apdat_.map_[2].stair_.points_[0];
+			h.x_ = h.current_.x_;
+			h.y_ = h.current_.y_;
+			h.AddScript(Human.SCR_SEARCH_ROUTE);
+			apdat_.customers_.AddElement(h);
+			apdat_.AddHuman(h);
+			RunUntil(() => h.basket_.Size() > 0, 3000);
+		}
+
+		[Fact]
 		public void AnOpenedFloorTakesARackItsClerkBuildsAndCustomersComeUpTheStairsToBuyThere()
 		{
 			NewGame();

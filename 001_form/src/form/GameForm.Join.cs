@@ -28,7 +28,7 @@ namespace form
 			PutMapChip(src, dest.map_, dest.xi_, dest.yi_, dest.layout_, dest.cellWidth_, dest.cellHeight_, dest.placeType_);
 			PutMapChip(dest, map, xi, yi, layout, w, h, place);
 			map.RemakeRoute();
-			if (dest.map_ != map) src.map_.RemakeRoute();
+			if (src.map_ != map) src.map_.RemakeRoute();
 		}
 
 		// Puts chip on the cells w x h from (xi, yi) of map: the top left cell is the chip, the
