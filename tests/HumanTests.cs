@@ -34,6 +34,18 @@ namespace Game.Tests
 			return h;
 		}
 
+		// A man setting out from an end of the street for the open shop, a frame under way.
+		private Human CustomerFromTheStreet()
+		{
+			apdat_.openShop_ = true;
+			Human h = new Human(apdat_.characters_[1]);
+			h.AddScript(Human.SCR_SEARCH_OUTSIDE_ENTRANCE);
+			h.AddScript(Human.SCR_SEARCH_ROUTE);
+			apdat_.AddHuman(h);
+			Run(h, 1, () => false);
+			return h;
+		}
+
 		private static int Run(Human h, int frames, System.Func<bool> until)
 		{
 			for (int i = 0; i < frames; i++)
@@ -132,6 +144,40 @@ namespace Game.Tests
 
 			Assert.True(Run(h, 1000, () => h.state_ == Human.STATE_HOME) < 1000);
 			Assert.Equal(0, h.basket_.Size());
+		}
+
+		[Fact]
+		public void CustomersOnTheStreetWhenTheWaysAreLaidAgainComeInThroughTheEntranceOrWalkOnHome()
+		{
+			Human coming = CustomerFromTheStreet();
+			Assert.False(coming.inShop_);
+			// The stairs bought on the floor's first empty place while he walks the street.
+			MapChip stairs = map_.chips_[1][0];
+			stairs.SetEquipment(apdat_.models_[21]);
+			stairs.buildValue_ = stairs.model_.buildTime_;
+			Assert.True(Run(coming, 1000, () => coming.inShop_) < 1000);
+			Assert.Equal(1, coming.chara_.visitCount_);
+
+			Human going = Customer();
+			going.AddScript(Human.SCR_SEARCH_ROUTE);
+			Run(going, 5000, () => !going.inShop_ && going.next_ != null);
+			// 2F opened and a juice stand bought while he walks home along the street.
+			apdat_.map_[2].enable_ = true;
+			map_.chips_[0][1].SetEquipment(apdat_.models_[50]);
+			Assert.True(Run(going, 1000, () => going.state_ == Human.STATE_HOME) < 1000);
+			Assert.Equal(1, going.floor_);
+			Assert.False(going.inShop_);
+		}
+
+		[Fact]
+		public void AFixtureBoughtBeforeTheEntranceKeepsCustomersOut()
+		{
+			Human coming = CustomerFromTheStreet();
+			map_.chips_[map_.entrance_.yi_ - 1][map_.entrance_.xi_].SetEquipment(apdat_.models_[50]);
+
+			Assert.True(Run(coming, 2000, () => coming.state_ == Human.STATE_HOME) < 2000);
+			Assert.Equal(0, coming.chara_.visitCount_);
+			Assert.Equal(0, coming.basket_.Size());
 		}
 
 		// The stairs at (0,1), or at (3,3) beside the stage, with a single free cell before them.

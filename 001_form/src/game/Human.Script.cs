@@ -983,6 +983,23 @@ namespace game
 			}
 		}
 
+		// Walks on over the floor's ways laid again to the spot to, where it was going (a customer
+		// outside the shop: in through the entrance, or home along the street); the rest of its
+		// script stays.
+		public void WalkOn(RouteNode to)
+		{
+			MapChip chip = dstChip_;
+			CancelMoveRoute();
+			if (StartRoute(chip, to))
+			{
+				InsertScript(SCR_MOVE_ROUTE, chara_.GetWalkSpeed(), 0);
+			}
+			else
+			{
+				ForceBackHome();
+			}
+		}
+
 		// Stops walking: the route and the walking commands are dropped.
 		public void CancelMoveRoute()
 		{

@@ -141,7 +141,9 @@ namespace game
 			}
 			RouteNode inside = nodes[entrance_.yi_ - 1][entrance_.xi_];
 			RouteNode outside = nodes[height_][entrance_.xi_];
-			route_.Link(inside, outside);
+			// A fixture before the entrance shuts the shop from the street: its spots are then the street's.
+			if (inside == null) inside = outside;
+			else route_.Link(inside, outside);
 			entrance_.SetPoints(new RouteNode[] { inside, outside }, new RouteNode[] { inside });
 			homes_ = new MapChip[2];
 			for (int i = 0; i < homes_.Length; i++)
@@ -157,7 +159,8 @@ namespace game
 		/// <summary>
 		/// Lays the ways again while people are on the floor (build mode): they stand on the new
 		/// spots, the nearest where theirs is gone, and those under way look for their way again
-		/// (passers walk on along the street), as does a clerk at the counter whose spot is none
+		/// (passers walk on along the street, customers outside the shop on to where they were
+		/// going), as does a clerk at the counter whose spot is none
 		/// of its clerks' any more: her work takes her back to it.
 		/// </summary>
 		public void RemakeRoute()
@@ -169,6 +172,11 @@ namespace game
 				Human h = (Human)humans.ElementAt(i);
 				if (h.floor_ != floor_ || h.current_ == null) continue;
 				h.current_ = route_.GetNearRouteNode(h.current_.x_, h.current_.y_);
+				if (h.type_ == 0 && !h.inShop_ && h.next_ != null)
+				{
+					h.WalkOn(route_.GetNearRouteNode(h.to_.x_, h.to_.y_));
+					continue;
+				}
 				MapChip counter = h.type_ == 1 && h.dstChip_ != null && h.dstChip_.model_ != null && h.dstChip_.model_.id_ == 24 ? h.dstChip_ : null;
 				if (h.next_ != null || counter != null && !counter.IsClerkNode(h.current_))
 				{
