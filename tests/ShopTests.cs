@@ -1033,6 +1033,31 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ARackMovedOntoAPlaceOfAnotherShapeKeepsItThroughTheSaveAndIsTakenFrom()
+		{
+			NewGame();
+			ToOpening();
+			// Build mode and its talk, from the back door the hanger rack, 移動, the 1x2 place at (0,2); セーブ.
+			Keys(SELECT);
+			while (Top() is SubForm) Keys(SELECT);
+			for (int i = 0; i < 9; i++) Keys(UP, LEFT);
+			Keys(DOWN, DOWN, RIGHT, SELECT, SELECT);
+			for (int i = 0; i < 9; i++) Keys(UP, LEFT);
+			Keys(DOWN, DOWN, SELECT, SOFT2, SELECT);
+			Assert.True(apdat_.LoadGame());
+			MapChip[][] cells = apdat_.map_[1].chips_;
+			MapChip rack = cells[2][0];
+			Assert.Equal("Hanger rack", rack.model_.name_);
+			Assert.Same(rack, cells[3][0].parent_);
+			Assert.Null(cells[2][1].model_);
+			Assert.Equal(2, cells[2][1].cellWidth_);
+			Assert.Same(cells[2][1], cells[2][2].parent_);
+			Assert.Equal("Shelf", cells[2][4].model_.name_);
+			int items = rack.itemCount_;
+			RunUntil(() => rack.itemCount_ < items, 3000);
+		}
+
+		[Fact]
 		public void AnOpenedFloorTakesARackItsClerkBuildsAndCustomersComeUpTheStairsToBuyThere()
 		{
 			NewGame();

@@ -64,15 +64,16 @@ namespace game
 			return ORIGIN_Y + (xi + yi) * CELL_H / 2;
 		}
 
-		public MapChip PutChip(ChipModel model, int xi, int yi, int layout)
+		// Puts model on the w x h cells from xi, yi (its own size, or a place of as many cells it was moved to).
+		public MapChip PutChip(ChipModel model, int xi, int yi, int layout, int w, int h)
 		{
 			MapChip chip = new MapChip(this, model, xi, yi, layout);
-			chip.cellWidth_ = model.cellWidth_;
-			chip.cellHeight_ = model.cellHeight_;
-			chip.placeType_ = GetPlaceType(xi, yi, model.cellWidth_, model.cellHeight_);
-			for (int y = yi; y < yi + model.cellHeight_; y++)
+			chip.cellWidth_ = w;
+			chip.cellHeight_ = h;
+			chip.placeType_ = GetPlaceType(xi, yi, w, h);
+			for (int y = yi; y < yi + h; y++)
 			{
-				for (int x = xi; x < xi + model.cellWidth_; x++)
+				for (int x = xi; x < xi + w; x++)
 				{
 					MapChip cell = chip;
 					if (x != xi || y != yi)

@@ -120,7 +120,7 @@ namespace fukuya.main
 			{
 				Map map = map_[I(f[0])];
 				ChipModel model = models_[I(f[1])];
-				MapChip chip = map.PutChip(model, I(f[2]), I(f[3]), I(f[4]));
+				MapChip chip = map.PutChip(model, I(f[2]), I(f[3]), I(f[4]), model.cellWidth_, model.cellHeight_);
 				chip.buildValue_ = model.buildTime_;
 				chip.state_ = MapChip.STATE_NORMAL;
 				if (I(f[5]) != -1)

@@ -137,11 +137,15 @@ namespace fukuya.main
 			int chips = StreamUtil.ReadInt(s);
 			for (int i = 0; i < chips; i++)
 			{
-				Map map = map_[StreamUtil.ReadInt(s)];
+				int floor = StreamUtil.ReadInt(s);
+				Map map = map_[floor];
 				ChipModel model = models_[StreamUtil.ReadInt(s)];
 				int xi = StreamUtil.ReadInt(s);
 				int yi = StreamUtil.ReadInt(s);
-				MapChip chip = map.PutChip(model, xi, yi, StreamUtil.ReadInt(s));
+				// A fixture moved onto a place of another shape with as many cells (build mode's 移動) takes that place's cells.
+				MapChip place = laid[floor].chips_[yi][xi];
+				bool takesPlace = place.parent_ == null && place.cellWidth_ * place.cellHeight_ == model.cellWidth_ * model.cellHeight_;
+				MapChip chip = map.PutChip(model, xi, yi, StreamUtil.ReadInt(s), takesPlace ? place.cellWidth_ : model.cellWidth_, takesPlace ? place.cellHeight_ : model.cellHeight_);
 				chip.state_ = StreamUtil.ReadInt(s);
 				chip.buildValue_ = StreamUtil.ReadInt(s);
 				int cloth = StreamUtil.ReadInt(s);
