@@ -97,6 +97,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ACustomerPaysWithoutWaitingWhileTheFloorsOnlyClerkWorksOnAnotherFloor()
+		{
+			// 1F's clerk, moved there by 入れ替え, in the shop on B1F.
+			Human clerk = apdat_.clerks_[1][0];
+			clerk.inShop_ = true;
+			clerk.floor_ = 0;
+			Assert.Single(apdat_.clerks_[1]);
+			Human h = Customer();
+			h.AddScript(Human.SCR_SEARCH_ROUTE);
+			Assert.True(Run(h, 1000, () => h.state_ == Human.STATE_HOME) < 1000);
+			Assert.Equal(0, h.basket_.Size());
+		}
+
+		[Fact]
 		public void CustomerGivesUpOnFullQueue()
 		{
 			for (int i = 0; i < rack_.points_.Length; i++)

@@ -570,6 +570,7 @@ namespace game
 			if (place == 0 && type_ == 0 && dstChip_.model_.id_ == 24)
 			{
 				// Paid to a clerk at the counter; while the floor has none in the shop, no one serves.
+				// A clerk listed on the floor (入れ替え) who works on another until she next comes in is none.
 				if (GetCounterClerk(dstChip_) == null && HasClerkInShop())
 				{
 					if (state_ != STATE_COUNTER_CUSTOMER) ChangeState(STATE_COUNTER_CUSTOMER);
@@ -658,7 +659,7 @@ namespace game
 			Human[] clerks = apdat_.clerks_[floor_];
 			for (int i = 0; i < clerks.Length; i++)
 			{
-				if (clerks[i].inShop_ && !clerks[i].dismissal_) return true;
+				if (clerks[i].inShop_ && clerks[i].floor_ == floor_ && !clerks[i].dismissal_) return true;
 			}
 			return false;
 		}
