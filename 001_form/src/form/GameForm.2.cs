@@ -420,7 +420,7 @@ namespace form {
 								select2_ = (select2_ + 1 + customerList_.Size()) % customerList_.Size();
 								if ((select2_ - scrollValue2_) >= lineMax) {
 									scrollValue2_ = select2_ - (lineMax - 1);
-								} else {
+								} else if (select2_ == 0) {
 									scrollValue2_ = 0;
 								}
 							}
