@@ -240,10 +240,12 @@ namespace Game.Tests
 			// The clerk first ends the work in hand.
 			for (int i = 0; i < 1000 && !chip.IsBuildFinish(); i++) host_.Frame();
 			Assert.True(chip.IsBuildFinish());
-			// The rack finished shows itself, then its figures.
-			Frames(45);
-			Assert.True(Shows("棚完成"));
+			// The rack finished shows itself, then its figures; select before a page's wait is
+			// over leaves it open.
 			Keys(SELECT);
+			Assert.True(Shows("棚完成"));
+			Frames(45);
+			Keys(SELECT, SELECT);
 			Assert.True(Shows("集客"));
 			Frames(45);
 			Keys(SELECT);
@@ -388,6 +390,8 @@ namespace Game.Tests
 			Until(SubForm.TYPE_MAKER_FRIENDSHIP);
 			Assert.True(Shows("メーカー好感度"));
 			Assert.Equal(1, apdat_.makers_[1].friendship_);
+			Keys(SELECT);
+			Assert.True(Shows("メーカー好感度"));
 			Frames(50);
 			// The maker's clothes, under the maker's talk of two pages.
 			Keys(SELECT, SELECT, SELECT);
@@ -473,13 +477,14 @@ namespace Game.Tests
 			Assert.True(Shows("x2"));
 		}
 
-		// Runs until done holds (at most frames frames), closing the talks and messages that stop the shop.
+		// Runs until done holds (at most frames frames), closing the talks and messages that stop the shop
+		// (a maker's clothes on offer close on 戻る).
 		private void RunUntil(Func<bool> done, int frames)
 		{
 			for (int i = 0; i < frames && !done(); i++)
 			{
 				host_.Frame();
-				if (Top() is SubForm) Keys(SELECT);
+				if (Top() is SubForm s) Keys(s.type_ == SubForm.TYPE_CONTRACT_CLOTH ? SOFT2 : SELECT);
 			}
 			Assert.True(done());
 		}

@@ -153,6 +153,7 @@ namespace form {
                         apdat_.frmGame_.ChangeState(4);
                         Pop();
                         apdat_.ExecEvent(TYPE_CLERK_CHANGE);
+                        return true;
                     }
                     else if (Item.ITEM_GROUP[d.type_] == 3)
                     {
@@ -472,6 +473,7 @@ namespace form {
 
                         return Pop();
                     }
+                    return true;
                 }
             }
             else if (type_ == TYPE_BUILD_RACK)
@@ -583,6 +585,9 @@ namespace form {
                             }
                         }
                     }
+                    // Select or 戻る during the wait does not close it either (SubForm.Update).
+                    canvas_.ClearKeyBuffer();
+                    return true;
                 }
             }
             else if (type_ == TYPE_ENLARGE_SHOP)
@@ -734,6 +739,7 @@ namespace form {
                         }
                         return true;
                     }
+                    return true;
                 }
             }
             else if (type_ == TYPE_SHOP_INFO)
@@ -1045,6 +1051,9 @@ namespace form {
                         apdat_.AddMoney(4, c * num);
                         return Pop();
                     }
+                    // Select or 戻る during the wait does not close it either (SubForm.Update).
+                    canvas_.ClearKeyBuffer();
+                    return true;
                 }
             }
             else if (type_ == TYPE_MAKER_FRIENDSHIP)
@@ -1070,6 +1079,9 @@ namespace form {
                                 });
                         return true;
                     }
+                    // Select or 戻る during the wait does not close it either (SubForm.Update).
+                    canvas_.ClearKeyBuffer();
+                    return true;
                 }
             }
             else if (type_ == TYPE_BUILD_CONFIRM
