@@ -236,8 +236,10 @@ public partial class SubForm : MyFormBase
 		{
 			// Only the top form gets arrow touch areas. loopCounter_ % 20 / 5 moves each arrow
 			// outward by 0 to 3 pixels over a 20-tick cycle.
-			GameView.AddTouch(g, 1, 135 - width / 2 - this.loopCounter_ % 20 / 5, 49, this.apdat_.resCom_.seb[4], 3, 16);
-			GameView.AddTouch(g, 1, 100 + width / 2 + this.loopCounter_ % 20 / 5, 49, this.apdat_.resCom_.seb[4], 1, 18);
+			if (BitUtil.Check(flag, SubForm.WNDFLAG_LEFT_ARW))
+				GameView.AddTouch(g, 1, 135 - width / 2 - this.loopCounter_ % 20 / 5, 49, this.apdat_.resCom_.seb[4], 3, 16);
+			if (BitUtil.Check(flag, SubForm.WNDFLAG_RIGHT_ARW))
+				GameView.AddTouch(g, 1, 100 + width / 2 + this.loopCounter_ % 20 / 5, 49, this.apdat_.resCom_.seb[4], 1, 18);
 		}
 		// The window is centred on 120. For example, width 200 and height 100 give left 20, right
 		// 220, top 86 and bottom 170, because the top skips the 16-pixel title band.
