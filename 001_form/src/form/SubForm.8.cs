@@ -197,6 +197,10 @@ namespace form
 				}
 				if (apdat_.IsPushSoftLabel(15)) 
 				{
+					if (select_ >= buildList_[buildCategory_].Length || buildList_[buildCategory_][select_][0] == -1)
+					{
+						return true;
+					}
 					int[] info = buildList_[buildCategory_][select_];
 					ChipModel model = apdat_.models_[info[1]];
 					SubForm dialog = new SubForm(TYPE_BUILD_DETAIL);
@@ -208,6 +212,7 @@ namespace form
 					result_ =  - 1;
 					manager.Pop();
 					apdat_.frmGame_.ChangeState(1);
+					return true;
 
 				}
 			}
