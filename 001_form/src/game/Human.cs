@@ -420,7 +420,7 @@ namespace game
             int length = 0;
             for (int i = 0; i < effect_.Length; i++)
             {
-                if (effect_[0] == -1)
+                if (effect_[i] == int.MaxValue)
                 {
                     break;
                 }
