@@ -791,7 +791,10 @@ namespace form
 			}
 			TRec += ss;
 			// Besides returning the value, this stores it as the building's last popularity.
-			BillZenkaiNiki[TBill] = (short) TRec;
+			if (TBill >= 0)
+			{
+				BillZenkaiNiki[TBill] = (short) TRec;
+			}
 			return TRec;
 		}
 		public static int ZyuminParaNow(int TZyuminIndex, int TIndex)
