@@ -465,9 +465,9 @@ namespace form
 						}
 					}
 					flrtn = - 1;
-					// A failed mode 2 check reports success (0) whenever a bill, enough objects
-					// and a human slot are free, whether or not the building needs a resident.
-					if (TMode == 2 && BillIndex >= 0 && OBJNMSU >= KENORE && HumanIndex >= 0)
+					// A failed mode 2 check reports success (0) whenever a bill and enough objects
+					// are free, plus a human slot when the building needs a resident.
+					if (TMode == 2 && BillIndex >= 0 && OBJNMSU >= KENORE && (TJUNIN == 0 || HumanIndex >= 0))
 					{
 						flrtn = 0;
 					}
