@@ -143,7 +143,7 @@ namespace form
 				// A job qualifies on 5 points (4 stats plus pay), or else by a 1-in-40 chance that
 				// ignores the score. The current job and jobs already enabled are never
 				// candidates.
-				if ((5 <= score || Rndm(40) == 0) && Shikin >= JobKyuyo[t] * 3 && ZyuminJobIndex[HumanZyumin[t]] != i && JobEnabled[i] == 0)
+				if ((5 <= score || Rndm(40) == 0) && Shikin >= JobKyuyo[i] * 3 && ZyuminJobIndex[HumanZyumin[t]] != i && JobEnabled[i] == 0)
 				{
 					// Each rule below ties a job's JobIndexPoint entry to nearby building or
 					// specialty counts. A job with no rule here can never be unlocked by this
@@ -515,7 +515,7 @@ namespace form
 			{
 				// Counts distinct jobs with JobPoint at least 5 that someone holds. Festival 3
 				// needs two of them.
-				if (0 < JobPointMax[JobIndexPoint[i]] && 5 <= JobPoint[i])
+				if (0 < JobPointMax[JobPoint[i]] && 5 <= JobPoint[i])
 				{
 					highJobCount++;
 				}
