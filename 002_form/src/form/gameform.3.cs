@@ -25,7 +25,7 @@ public partial class GameForm : MyFormBase
 			SoundBGM = SoundMainBGM();
 			TSound = SoundBGM;
 		}
-		else
+		if(TIndex == 0)
 		{
 			apdat_.PlayBgm(SoundBGM);
 		}
