@@ -55,7 +55,7 @@ namespace form {
             int j = 0;      // 産業数
             // j counts jobs that have at least one resident and a JobPoint of 5 or more.
             for (cnt = 0; cnt < JobMax; cnt++) {
-                if (JobPointMax[JobIndexPoint[cnt]] > 0
+                if (JobPointMax[JobPoint[cnt]] > 0
                     && JobPoint[cnt] >= 5
                     ) {
                     j++;
