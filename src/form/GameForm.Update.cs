@@ -1,5 +1,6 @@
 namespace form {
 	using kairo.unity.util;
+	using kairo.unity.ui;
 	using kairo.common.cfg;
 
 	using fukuya.main;
@@ -119,15 +120,15 @@ namespace form {
 					errLine_ = 70;
 					if (state_ == 0) {
 						errLine_ = 80;
-						// Key 262144 cycles the views 0, 5, 2, 0; key 65536 cycles them the other
+						// KEY_RIGHT cycles the views 0, 5, 2, 0; KEY_LEFT cycles them the other
 						// way, 0, 2, 5, 0.
-						if (canvas_.CheckKeyPulse(131072)) {
+						if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_UP)) {
 							errLine_ = 90;
 							UpStair();
-						} else if (canvas_.CheckKeyPulse(524288)) {
+						} else if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_DOWN)) {
 							errLine_ = 110;
 							DownStair();
-						} else if (canvas_.CheckKeyPulse(262144)) {
+						} else if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_RIGHT)) {
 							errLine_ = 130;
 							if (state_ == 0) {
 								ChangeState(5);
@@ -139,7 +140,7 @@ namespace form {
 								ChangeState(0);
 							}
 							errLine_ = 140;
-						} else if (canvas_.CheckKeyPulse(65536)) {
+						} else if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_LEFT)) {
 							errLine_ = 150;
 							if (state_ == 5) {
 								ChangeState(0);
@@ -150,7 +151,7 @@ namespace form {
 								InitRackList();
 							}
 							errLine_ = 160;
-						} else if (canvas_.CheckKeyPulse(1048576)) {
+						} else if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK)) {
 							errLine_ = 170;
 							// -1 means no sales report is shown. Paging past 3 closes it, and
 							// reaching page 2 restarts the auto-scroll timer. With no report, the
@@ -244,7 +245,7 @@ namespace form {
 						int so = (view_.GetGameHeight() - 95) % lineCount;
 						int listHeight = view_.GetGameHeight() - 95 - so;
 						int lineMax = listHeight / lineCount;
-						if (canvas_.CheckKeyRepeat(131072) && flgDrag_ == 0) {
+						if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_UP) && flgDrag_ == 0) {
 							errLine_ = 220;
 							MapChip prevChip = GetRackListPreviousMapChip(apdat_.selChip_);
 							if (prevChip != null) {
@@ -265,7 +266,7 @@ namespace form {
 								scrollValue_ = 0;
 							}
 							errLine_ = 230;
-						} else if (canvas_.CheckKeyRepeat(524288) && flgDrag_ == 0) {
+						} else if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_DOWN) && flgDrag_ == 0) {
 							errLine_ = 240;
 							if (select_ == rackList_.Size() - 1) {
 								MapChip firstChip = GetRackListFirstMapChip();
@@ -289,7 +290,7 @@ namespace form {
 							}
 							if (scrollValue_ < 0) scrollValue_ = 0;
 							errLine_ = 250;
-						} else if (canvas_.CheckKeyPulse(262144)) {
+						} else if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_RIGHT)) {
 							errLine_ = 260;
 							ChangeState(0);
 							if (apdat_.selChip_ != null) {
@@ -298,14 +299,14 @@ namespace form {
 								}
 							}
 							errLine_ = 270;
-						} else if (canvas_.CheckKeyPulse(65536)) {
+						} else if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_LEFT)) {
 							errLine_ = 280;
 							ChangeState(5);
 							UpdateCusotmerList();
 							select_ = 0;
 							scrollValue_ = 0;
 							errLine_ = 290;
-						} else if (canvas_.CheckKeyPulse(1048576) && flgDrag_ == 0) {
+						} else if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK) && flgDrag_ == 0) {
 							errLine_ = 300;
 							int sPage = apdat_.GetMonthlySalesPage();
 							if (sPage != -1) {
@@ -391,7 +392,7 @@ namespace form {
 							}
 						}
 						errLine_ = 360;
-						if (canvas_.CheckKeyRepeat(131072) && flgDrag_ == 0) {
+						if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_UP) && flgDrag_ == 0) {
 							errLine_ = 370;
 							select2_--;
 							if (select2_ < 0) {
@@ -409,7 +410,7 @@ namespace form {
 								}
 							}
 							errLine_ = 380;
-						} else if (canvas_.CheckKeyRepeat(524288) && flgDrag_ == 0) {
+						} else if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_DOWN) && flgDrag_ == 0) {
 							errLine_ = 390;
 							if (customerList_.Size() == 0) {
 								scrollValue2_ = 0;
@@ -425,18 +426,18 @@ namespace form {
 								}
 							}
 							errLine_ = 400;
-						} else if (canvas_.CheckKeyPulse(262144)) {
+						} else if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_RIGHT)) {
 							errLine_ = 410;
 							customerList_.RemoveAllElements();
 							ChangeState(2);
 							InitRackList();
 							errLine_ = 420;
-						} else if (canvas_.CheckKeyPulse(65536)) {
+						} else if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_LEFT)) {
 							errLine_ = 430;
 							customerList_.RemoveAllElements();
 							ChangeState(0);
 							errLine_ = 440;
-						} else if (canvas_.CheckKeyPulse(1048576) && flgDrag_ == 0) {
+						} else if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK) && flgDrag_ == 0) {
 							errLine_ = 450;
 							int sPage = apdat_.GetMonthlySalesPage();
 							if (sPage != -1) {
@@ -896,7 +897,7 @@ namespace form {
 					}
 
 					errLine_ = 820;
-					if (canvas_.CheckKeyRepeat(131072)) {
+					if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_UP)) {
 						errLine_ = 830;
 						keyCount_ = (keyCount_ + 1) % JInteger.MAX_VALUE;
 						cursorPressCnt_++;
@@ -922,7 +923,7 @@ namespace form {
 							}
 						}
 						errLine_ = 840;
-					} else if (canvas_.CheckKeyRepeat(524288)) {
+					} else if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_DOWN)) {
 						errLine_ = 850;
 						keyCount_ = (keyCount_ + 1) % JInteger.MAX_VALUE;
 						MapChip next = GetNextMapChip(map, apdat_.selChip_.xi_, apdat_.selChip_.yi_, 2);
@@ -932,7 +933,7 @@ namespace form {
 							apdat_.UpdatePlaceInfoPopup(next);
 						}
 						errLine_ = 860;
-					} else if (canvas_.CheckKeyRepeat(262144)) {
+					} else if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_RIGHT)) {
 						errLine_ = 870;
 						keyCount_ = (keyCount_ + 1) % JInteger.MAX_VALUE;
 						cursorPressCnt_++;
@@ -955,7 +956,7 @@ namespace form {
 							}
 						}
 						errLine_ = 880;
-					} else if (canvas_.CheckKeyRepeat(65536)) {
+					} else if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_LEFT)) {
 						errLine_ = 890;
 						keyCount_ = (keyCount_ + 1) % JInteger.MAX_VALUE;
 						cursorPressCnt_++;
@@ -978,7 +979,7 @@ namespace form {
 							}
 						}
 						errLine_ = 900;
-					} else if (canvas_.CheckKeyPulse(1048576)) {
+					} else if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK)) {
 						errLine_ = 910;
 						cursorPressCnt_ = 0;
 						if (apdat_.selChip_ != null) {

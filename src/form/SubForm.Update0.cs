@@ -32,13 +32,13 @@ public bool _update0() {
 	apdat_.resCom_.seb[7].Frame();
 
 	if (type_ == 1 || type_ == 2) {
-		if (canvas_.CheckKeyRepeat (262144)) {
+		if (canvas_.CheckKeyRepeat (CustomKeyCode.KEY_RIGHT)) {
 			// Adding Length before % keeps the index non-negative, because C# % keeps the sign of
 			// the left operand. Example: select_ 0 with 3 buttons gives 2.
 			select_ = (select_ + 1) % selectButtons_.Length;
-		} else if (canvas_.CheckKeyRepeat (65536)) {
+		} else if (canvas_.CheckKeyRepeat (CustomKeyCode.KEY_LEFT)) {
 			select_ = (select_ - 1 + selectButtons_.Length) % selectButtons_.Length;
-		} else if (canvas_.CheckKeyPulse (1048576) ||
+		} else if (canvas_.CheckKeyPulse (CustomKeyCode.KEY_OK) ||
 		           (Config.DEBUG_CMD && canvas_.CheckKeyState (TYPE_CLOTH_INFO))) {
 			// result_ is set before Pop so the opener can read the choice. Type 2 also opens the
 			// site when choice 0 is taken.
@@ -342,7 +342,7 @@ public bool _update0() {
 	} else if (type_ == 0) {
 		apdat_.resCom_.seb[10].Frame ();
 
-		if (canvas_.CheckKeyPulse (1048576) ||
+		if (canvas_.CheckKeyPulse (CustomKeyCode.KEY_OK) ||
 		    (Config.DEBUG_CMD && canvas_.CheckKeyState (TYPE_CLOTH_INFO))) {
 			// The first press finishes the text that is showing and the next press advances. After
 			// the last text the form closes.
@@ -361,10 +361,10 @@ public bool _update0() {
 	} else if (type_ == 5) {
 		frame_ = (frame_ + 1) % 20;
 
-		if (canvas_.CheckKeyRepeat (131072)) {
+		if (canvas_.CheckKeyRepeat (CustomKeyCode.KEY_UP)) {
 			select_ = (select_ - 1 + CONFIG_NAMES.Length) % CONFIG_NAMES.Length;
 		}
-		if (canvas_.CheckKeyRepeat (524288)) {
+		if (canvas_.CheckKeyRepeat (CustomKeyCode.KEY_DOWN)) {
 			select_ = (select_ + 1) % CONFIG_NAMES.Length;
 		}
 
@@ -380,10 +380,10 @@ public bool _update0() {
 		// The speed option can only be changed while sysSave_.ints[12] is non-zero. Every other
 		// option is always editable.
 		if (select_ != CONFIG_SPEED || apdat_.sysSave_.ints[12] != 0) {
-			if (canvas_.CheckKeyRepeat (65536)) {
+			if (canvas_.CheckKeyRepeat (CustomKeyCode.KEY_LEFT)) {
 				v = (v - 1 + CONFIG_VALUE_MAX[select_]) % CONFIG_VALUE_MAX[select_];
 			}
-			if (canvas_.CheckKeyRepeat (262144)) {
+			if (canvas_.CheckKeyRepeat (CustomKeyCode.KEY_RIGHT)) {
 				v = (v + 1) % CONFIG_VALUE_MAX[select_];
 			}
 		}
@@ -410,11 +410,11 @@ public bool _update0() {
 		frame_ = (frame_ + 1) % 20;
 		frame2_ = (frame2_ + 1) % int.MaxValue;
 		int pageBack = page_;
-		if (canvas_.CheckKeyPulse(1048576) || canvas_.CheckKeyRepeat(262144)) {
+		if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK) || canvas_.CheckKeyRepeat(CustomKeyCode.KEY_RIGHT)) {
 			page_ = (page_ + 1) % apdat_.manualTexts_.Length;
 		}
 
-		if (canvas_.CheckKeyRepeat(65536)) {
+		if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_LEFT)) {
 			page_ = (page_ - 1 + apdat_.manualTexts_.Length) % apdat_.manualTexts_.Length;
 		}
 		if (pageBack != page_) {
@@ -484,7 +484,7 @@ public bool _update0() {
 		}
 		humans_ = arys;
 		}
-		if (apdat_.IsPushSoftLabel(3, 1048576)) {
+		if (apdat_.IsPushSoftLabel(3, CustomKeyCode.KEY_OK)) {
 			return base.Pop ();
 		}
 	} else if (type_ == 7) {
@@ -503,7 +503,7 @@ public bool _update0() {
 			}
 			saveState_ = 2;
 		} else if (saveState_ == 2) {
-			if (apdat_.IsPushSoftLabel(3, 1048576)) return base.Pop ();
+			if (apdat_.IsPushSoftLabel(3, CustomKeyCode.KEY_OK)) return base.Pop ();
 		}
 	} else if (type_ == 8) {
 		// Closes once value1_ counts down to 0 or below.
@@ -554,12 +554,12 @@ public bool _update0() {
 		if (select_ < POINT_PAGE[page_]) {
 			edEffectPoints_[select_] = AppData.ClampMax(edEffectPoints_[select_] + POINT_ADD[select_], edPoints_[select_]);
 			if (edEffectPoints_[select_] >= edPoints_[select_] ||
-			    canvas_.CheckKeyPulse (1048576)) {
+			    canvas_.CheckKeyPulse (CustomKeyCode.KEY_OK)) {
 				edEffectPoints_[select_] = edPoints_[select_];
 				select_ ++;
 			}
 		} else {
-			if (canvas_.CheckKeyPulse(1048576)) {
+			if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK)) {
 				page_ ++;
 				if (page_ >= 2) {
 					int eventId = 103;
@@ -735,7 +735,7 @@ public bool _update0() {
 		// until frame_ reaches 78.
 		if (frame_ >= 17) {
 			apdat_.resCom_.seb[10].Frame();
-			if (canvas_.CheckKeyPulse(1048576) ||
+			if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK) ||
 			    (Config.DEBUG_CMD && canvas_.CheckKeyState (TYPE_CLOTH_INFO))) {
 				if (eventType == 3) {
 					if (page_ == 1 && frame_ < 78) {
@@ -772,9 +772,9 @@ public bool _update0() {
 
 		// Paging left and right wraps around, but pressing the confirm key past the last page
 		// closes the form.
-		if (canvas_.CheckKeyPulse (65536)) page_ = (page_ - 1 + pagesNum_) % pagesNum_;
-		if (canvas_.CheckKeyPulse (262144)) page_ = (page_ + 1 + pagesNum_) % pagesNum_;
-		if (canvas_.CheckKeyPulse(1048576) ||
+		if (canvas_.CheckKeyPulse (CustomKeyCode.KEY_LEFT)) page_ = (page_ - 1 + pagesNum_) % pagesNum_;
+		if (canvas_.CheckKeyPulse (CustomKeyCode.KEY_RIGHT)) page_ = (page_ + 1 + pagesNum_) % pagesNum_;
+		if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK) ||
 		    (Config.DEBUG_CMD && canvas_.CheckKeyState (TYPE_CLOTH_INFO))) {
 			page_ ++;
 			if (page_ >= pagesNum_) return base.Pop ();

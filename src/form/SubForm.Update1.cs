@@ -42,17 +42,17 @@ namespace form
 			if (frame_ >= col ) 
 			{
 				int page = 0;
-				if (canvas_.CheckKeyPulse(65536)) 
+				if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_LEFT)) 
 				{
 					page = -1;
 					select_ = 0;
 				}
-				if (canvas_.CheckKeyPulse(262144)) 
+				if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_RIGHT)) 
 				{
 					page = 1;
 					select_ = 0;
 				}
-				if (canvas_.CheckKeyRepeat(131072)) 
+				if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_UP)) 
 				{
 					if (buildList_[buildCategory_].Length > 0) 
 					{
@@ -72,7 +72,7 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288)) 
+				if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_DOWN)) 
 				{
 					if (buildList_[buildCategory_].Length > 0) 
 					{
@@ -96,7 +96,7 @@ namespace form
 					scrollValue_ = 0;
 					select_ = 0;
 				}
-				if (canvas_.CheckKeyPulse(1048576)) 
+				if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK)) 
 				{
 					if (select_ < buildList_[buildCategory_].Length) 
 					{
@@ -207,7 +207,7 @@ namespace form
 					dialog.model_ = model;
 					return Push(dialog);
 				}
-				if (apdat_.IsPushSoftLabel(3, 1048576)) 
+				if (apdat_.IsPushSoftLabel(3, CustomKeyCode.KEY_OK)) 
 				{
 					result_ =  - 1;
 					manager.Pop();
@@ -222,7 +222,7 @@ namespace form
 			errLine_ = 30010;
 			frame_ = (frame_ + 1) % int.MaxValue;
 			errLine_ = 30020;
-			if (canvas_.CheckKeyRepeat(65536)) 
+			if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_LEFT)) 
 			{
 				errLine_ = 30030;
 				selectXi_--;
@@ -243,7 +243,7 @@ namespace form
 				}
 				errLine_ = 30040;
 			}
-			else if (canvas_.CheckKeyRepeat(262144)) 
+			else if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_RIGHT)) 
 			{
 				errLine_ = 30050;
 				selectXi_++;
@@ -262,7 +262,7 @@ namespace form
 				}
 				errLine_ = 30060;
 			}
-			else if (canvas_.CheckKeyRepeat(131072)) 
+			else if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_UP)) 
 			{
 				errLine_ = 30070;
 				// Wrapping up to the last row: if that row is too short for the column, step up
@@ -278,7 +278,7 @@ namespace form
 				}
 				errLine_ = 30080;
 			}
-			else if (canvas_.CheckKeyRepeat(524288)) 
+			else if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_DOWN)) 
 			{
 				errLine_ = 30090;
 				// Moving down past the last row, or into a row too short for the column, wraps to
@@ -337,7 +337,7 @@ namespace form
 					errLine_ = 30140;
 				}
 				errLine_ = 30150;
-				if (canvas_.CheckKeyPulse(1048576)) 
+				if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK)) 
 				{
 					errLine_ = 30160;
 					Cloth info = clothes_[page_][selectYi_][selectXi_];
@@ -373,7 +373,7 @@ namespace form
 			}
 			else if (type_ == TYPE_COORDINATE_CLOTH) 
 			{
-				if (canvas_.CheckKeyPulse(1048576)) 
+				if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK)) 
 				{
 					Cloth info = clothes_[page_][selectYi_][selectXi_];
 					// Only visible clothes with refCount_ above 0 can be chosen. Cancel returns
@@ -400,7 +400,7 @@ namespace form
 						return Pop();
 					}
 				}
-				if (canvas_.CheckKeyPulse(1048576)) 
+				if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK)) 
 				{
 					Cloth info = clothes_[page_][selectYi_][selectXi_];
 					if (info.visible_) 
@@ -422,7 +422,7 @@ namespace form
 			}
 			else if (type_ == TYPE_CLOTH_LIST) 
 			{
-				if (canvas_.CheckKeyPulse(1048576)) 
+				if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK)) 
 				{
 					Cloth info = clothes_[page_][selectYi_][selectXi_];
 					if (info.visible_) 
@@ -449,7 +449,7 @@ namespace form
 					}
 					return Pop();
 				}
-				if (canvas_.CheckKeyPulse(1048576)) 
+				if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK)) 
 				{
 					Cloth info = clothes_[page_][selectYi_][selectXi_];
 					if (info.visible_) 
@@ -480,7 +480,7 @@ namespace form
 		else if (type_ == 14) 
 		{
 			frame_ = (frame_ + 1) % int.MaxValue;
-			if (canvas_.CheckKeyPulse(65536)) 
+			if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_LEFT)) 
 			{
 				int index = humans_.IndexOf(selHuman_);
 				index--;
@@ -490,7 +490,7 @@ namespace form
 				}
 				selHuman_=(Human)(humans_.ElementAt(index));
 			}
-			if (canvas_.CheckKeyPulse(262144)) 
+			if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_RIGHT)) 
 			{
 				int index = humans_.IndexOf(selHuman_);
 				index++;
@@ -500,7 +500,7 @@ namespace form
 				}
 				selHuman_=(Human)(humans_.ElementAt(index));
 			}
-			if (canvas_.CheckKeyRepeat(131072)) 
+			if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_UP)) 
 			{
 				if (page_ == 0) 
 				{
@@ -530,7 +530,7 @@ namespace form
 					page_ = 1;
 				}
 			}
-			if (canvas_.CheckKeyRepeat(524288)) 
+			if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_DOWN)) 
 			{
 				if (page_ == 0) 
 				{
@@ -559,7 +559,7 @@ namespace form
 					page_ = 0;
 				}
 			}
-			if (canvas_.CheckKeyPulse(1048576)) 
+			if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK)) 
 			{
 				if (page_ == 0) 
 				{
@@ -605,15 +605,15 @@ namespace form
 		{
 			int max = 2;
 			frame_ = (frame_ + 1) % int.MaxValue;
-			if (canvas_.CheckKeyPulse(65536)) 
+			if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_LEFT)) 
 			{
 				select_=((select_ - 1 + max) % max);
 			}
-			if (canvas_.CheckKeyPulse(262144)) 
+			if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_RIGHT)) 
 			{
 				select_=((select_ + 1 + max) % max);
 			}
-			if (canvas_.CheckKeyPulse(1048576)) 
+			if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK)) 
 			{
 				if (select_ == 0) 
 				{
@@ -680,7 +680,7 @@ namespace form
 				}
 				return true;
 			}
-			if (canvas_.CheckKeyRepeat(65536)) 
+			if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_LEFT)) 
 			{
 				// Moving off a candidate clears its new_ flag.
 				Human human = (Human)(humans_.ElementAt(select_));
@@ -689,7 +689,7 @@ namespace form
 				select_=((select_ - 1 + humans_.Size()) % humans_.Size());
 				human = (Human)(humans_.ElementAt(select_));
 			}
-			if (canvas_.CheckKeyRepeat(262144)) 
+			if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_RIGHT)) 
 			{
 				Human human = (Human)(humans_.ElementAt(select_));
 				human.chara_.new_=(false);
@@ -697,7 +697,7 @@ namespace form
 				select_=((select_ + 1) % humans_.Size());
 				human = (Human)(humans_.ElementAt(select_));
 			}
-			if (canvas_.CheckKeyPulse(1048576)) 
+			if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK)) 
 			{
 				frame_ = 0;
 				Human human = (Human)(humans_.ElementAt(select_));
@@ -787,17 +787,17 @@ namespace form
 			}
 			int type = apdat_.map_[floor_].floorType_;
 			FloorData floorData = apdat_.floorData_[type];
-			if (canvas_.CheckKeyRepeat(131072)) 
+			if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_UP)) 
 			{
 				// The cursor ranges over the floor's slot count, empty slots included. Slots past
 				// the clerks present lead to hiring.
 				select_ = (select_ - 1 + floorData.clerkLength_) % floorData.clerkLength_;
 			}
-			if (canvas_.CheckKeyRepeat(524288)) 
+			if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_DOWN)) 
 			{
 				select_ = (select_ + 1) % floorData.clerkLength_;
 			}
-			if (canvas_.CheckKeyPulse(65536)) 
+			if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_LEFT)) 
 			{
 				// Step through the 8 floors, skipping disabled ones. The loop ends only if some
 				// floor is enabled.
@@ -817,7 +817,7 @@ namespace form
 					select_ = floorData.clerkLength_ - 1;
 				}
 			}
-			if (canvas_.CheckKeyRepeat(262144)) 
+			if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_RIGHT)) 
 			{
 				for (;;) 
 				{
@@ -834,7 +834,7 @@ namespace form
 					select_ = floorData.clerkLength_ - 1;
 				}
 			}
-			if (canvas_.CheckKeyPulse(1048576)) 
+			if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK)) 
 			{
 				if (type_ == 13) 
 				{
@@ -970,7 +970,7 @@ namespace form
 			return _update2();
 		}
 		// Common cancel for branches that didn't return: report -1 and close.
-		if (apdat_.IsPushSoftLabel(3, 1048576)) 
+		if (apdat_.IsPushSoftLabel(3, CustomKeyCode.KEY_OK)) 
 		{
 			result_ =  - 1;
 			manager.Pop();

@@ -101,7 +101,7 @@ namespace form
 			FormManager formManager = FormManager.GetInstance();
 			if (type_ == 19)
 			{
-				if (canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
+				if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK) || (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					if (select_ == 0)
 					{
@@ -163,7 +163,7 @@ namespace form
 						return true;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_UP))
 				{
 					if (select2_ == num3)
 					{
@@ -187,7 +187,7 @@ namespace form
 						select_ = 1;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_DOWN))
 				{
 					if (select2_ == num3)
 					{
@@ -206,7 +206,7 @@ namespace form
 						select_ = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_LEFT))
 				{
 					if (select_ == 1)
 					{
@@ -261,7 +261,7 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_RIGHT))
 				{
 					if (select_ == 1)
 					{
@@ -314,7 +314,7 @@ namespace form
 				}
 				// Confirm acts only while the rack's cloth is manufacturing; otherwise it just
 				// closes.
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK))
 				{
 					if (apdat_.selChip_.cloth_.IsManufacturing())
 					{
@@ -380,7 +380,7 @@ namespace form
 				// rack and 1 is every chip in chips_.
 				int num8 = 3;
 				frame_ = (frame_ + 1) % 20;
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_LEFT))
 				{
 					if (select_ == 0)
 					{
@@ -402,7 +402,7 @@ namespace form
 						canvas_.ClearKeyBuffer();
 					}
 				}
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_RIGHT))
 				{
 					if (select_ == 0)
 					{
@@ -424,15 +424,15 @@ namespace form
 						canvas_.ClearKeyBuffer();
 					}
 				}
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_UP))
 				{
 					select_ = (select_ - 1 + num8) % num8;
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_DOWN))
 				{
 					select_ = (select_ + 1 + num8) % num8;
 				}
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK))
 				{
 					if (select_ == 1)
 					{
@@ -509,7 +509,7 @@ namespace form
 				// In chip states 7, 11 and 12, the only action is closing with confirm.
 				if (apdat_.selChip_.state_ == 7 || apdat_.selChip_.state_ == 12 || apdat_.selChip_.state_ == 11)
 				{
-					if (canvas_.CheckKeyPulse(1048576))
+					if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK))
 					{
 						return Pop();
 					}
@@ -522,16 +522,16 @@ namespace form
 					{
 						if (select_ == 0 || select_ == 1)
 						{
-							if (canvas_.CheckKeyRepeat(65536))
+							if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_LEFT))
 							{
 								select_ = (select_ - 1 + num17) % num17;
 							}
-							if (canvas_.CheckKeyRepeat(262144))
+							if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_RIGHT))
 							{
 								select_ = (select_ + 1 + num17) % num17;
 							}
 						}
-						if (canvas_.CheckKeyRepeat(131072))
+						if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_UP))
 						{
 							if (page_ == 0 && (select_ == 0 || select_ == 1))
 							{
@@ -543,7 +543,7 @@ namespace form
 								select_ = 2;
 							}
 						}
-						if (canvas_.CheckKeyRepeat(524288))
+						if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_DOWN))
 						{
 							if (page_ == 0 && select_ == 2)
 							{
@@ -558,11 +558,11 @@ namespace form
 					}
 					else
 					{
-						if (canvas_.CheckKeyRepeat(131072))
+						if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_UP))
 						{
 							page_ = (page_ - 1 + num18) % num18;
 						}
-						if (canvas_.CheckKeyRepeat(524288))
+						if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_DOWN))
 						{
 							page_ = (page_ + 1 + num18) % num18;
 						}
@@ -572,7 +572,7 @@ namespace form
 					{
 						page_ = 0;
 					}
-					if (canvas_.CheckKeyPulse(1048576) && page_ == 0)
+					if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK) && page_ == 0)
 					{
 						if (select_ == 0)
 						{
@@ -659,11 +659,11 @@ namespace form
 				// A second page exists only for priced items or for models that are not racks.
 				if (model_.price_ > 0 || model_.buildCategory_ != 0)
 				{
-					if (canvas_.CheckKeyRepeat(131072))
+					if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_UP))
 					{
 						page_ = (page_ - 1 + num19) % num19;
 					}
-					if (canvas_.CheckKeyRepeat(524288))
+					if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_DOWN))
 					{
 						page_ = (page_ + 1 + num19) % num19;
 					}
@@ -678,28 +678,28 @@ namespace form
 				// Taking the remainder by int.MaxValue keeps the counter non-negative and wraps it
 				// before it overflows.
 				frame_ = (frame_ + 1) % int.MaxValue;
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_LEFT))
 				{
 					int num20 = characters_.IndexOf(chara_);
 					int index = (num20 - 1 + characters_.Size()) % characters_.Size();
 					chara_ = (Character)characters_.ElementAt(index);
 				}
-				else if (canvas_.CheckKeyRepeat(262144))
+				else if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_RIGHT))
 				{
 					int num21 = characters_.IndexOf(chara_);
 					int index2 = (num21 + 1 + characters_.Size()) % characters_.Size();
 					chara_ = (Character)characters_.ElementAt(index2);
 				}
 				int num22 = 2;
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_UP))
 				{
 					page_ = (page_ - 1 + num22) % num22;
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_DOWN))
 				{
 					page_ = (page_ + 1 + num22) % num22;
 				}
-				if (apdat_.IsPushSoftLabel(3, 1048576))
+				if (apdat_.IsPushSoftLabel(3, CustomKeyCode.KEY_OK))
 				{
 					return Pop();
 				}
@@ -720,7 +720,7 @@ namespace form
 				// scrollValue_ is the index of the top visible row, and three rows show at once.
 				// Wrapping up from row 0 with 5 requests gives select_ 4 and scrollValue_ 2.
 				int num24 = 3;
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_UP))
 				{
 					if (scrollMaximum_ > 0)
 					{
@@ -735,7 +735,7 @@ namespace form
 						scrollValue_ = scrollMaximum_ - num24;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_DOWN))
 				{
 					if (scrollMaximum_ > 0)
 					{
@@ -752,7 +752,7 @@ namespace form
 						scrollValue_ = 0;
 					}
 				}
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK))
 				{
 					dialog_ = new SubForm(34);
 					dialog_.request_ = (RequestData)requests_.ElementAt(select_);
@@ -828,17 +828,17 @@ namespace form
 					}
 					dialog_ = null;
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_LEFT))
 				{
 					int num28 = (requests_.IndexOf(request_) - 1 + requests_.Size()) % requests_.Size();
 					request_ = (RequestData)requests_.ElementAt(num28);
 				}
-				else if (canvas_.CheckKeyRepeat(262144))
+				else if (canvas_.CheckKeyRepeat(CustomKeyCode.KEY_RIGHT))
 				{
 					int num29 = (requests_.IndexOf(request_) + 1 + requests_.Size()) % requests_.Size();
 					request_ = (RequestData)requests_.ElementAt(num29);
 				}
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK))
 				{
 					// A plan that is already running just closes on confirm.
 					if (request_.state_ == 2)
@@ -971,7 +971,7 @@ namespace form
 			}
 			// This is the shared exit for handled types that did not return earlier. Back or
 			// confirm closes the screen with result -1.
-			if (apdat_.IsPushSoftLabel(3, 1048576))
+			if (apdat_.IsPushSoftLabel(3, CustomKeyCode.KEY_OK))
 			{
 				result_ = -1;
 				formManager.Pop();

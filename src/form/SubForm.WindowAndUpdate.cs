@@ -370,19 +370,19 @@ public partial class SubForm : MyFormBase
 			}
 		}
 		int num = 0;
-		if (this.canvas_.CheckKeyState(131072))
+		if (this.canvas_.CheckKeyState(CustomKeyCode.KEY_UP))
 		{
 			num++;
 		}
-		if (this.canvas_.CheckKeyState(524288))
+		if (this.canvas_.CheckKeyState(CustomKeyCode.KEY_DOWN))
 		{
 			num++;
 		}
-		if (this.canvas_.CheckKeyState(65536))
+		if (this.canvas_.CheckKeyState(CustomKeyCode.KEY_LEFT))
 		{
 			num++;
 		}
-		if (this.canvas_.CheckKeyState(262144))
+		if (this.canvas_.CheckKeyState(CustomKeyCode.KEY_RIGHT))
 		{
 			num++;
 		}
@@ -422,7 +422,7 @@ public partial class SubForm : MyFormBase
 				this._update0();
 			}
 		}
-		if (this.apdat_.IsPushSoftLabel(3, 1048576))
+		if (this.apdat_.IsPushSoftLabel(3, CustomKeyCode.KEY_OK))
 		{
 			// Cancel reports -1 and pops this form.
 			this.result_ = -1;

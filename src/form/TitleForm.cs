@@ -59,7 +59,7 @@ namespace form
 				}
 				return true;
 			}
-			if (canvas_.CheckKeyPulse(1048576) || apdat_.IsPushSoftLabel(10)) {
+			if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK) || apdat_.IsPushSoftLabel(10)) {
 				saveMenu_ = new SubForm(9);
 				return Push(saveMenu_);
 			}
