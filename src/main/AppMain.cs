@@ -13,7 +13,7 @@ using UnityEngine;
 
 namespace fukuya.main
 {
-	// The program's start: does what the missing app main did (DESIGN.md 7), then hands over to
+	// The program's start: does what the missing app main did, then hands over to
 	// the host, which reads the typed commands from standard input.
 	public static class AppMain
 	{
