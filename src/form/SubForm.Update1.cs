@@ -658,7 +658,7 @@ namespace form
 					apdat_.UpdateClerkParamAverage();
 					apdat_.UpdateTalentBonus();
 					int evId = AppData.EVENT_TALK_DISMISSALE[AppData.Random(AppData.EVENT_TALK_DISMISSALE.Length)];
-					SubForm dialog = apdat_.ExecEvent(evId, null, new int[]{chara.id_, selHuman_.head_, selHuman_.bodyLower_, selHuman_.bodyUpper_});
+					apdat_.ExecEvent(evId, null, new int[]{chara.id_, selHuman_.head_, selHuman_.bodyLower_, selHuman_.bodyUpper_});
 				}
 				return Pop();
 			}

@@ -325,7 +325,7 @@ namespace form {
                             SubForm subForm6 = new SubForm(TYPE_SALARY_UP);
                             subForm6.selHuman_ = selHuman_;
                             Push(subForm6);
-                            SubForm subForm7 = apdat_.ExecEvent(76, null, new int[]
+                            apdat_.ExecEvent(76, null, new int[]
                             {
                                 selHuman_.chara_.id_,
                                 selHuman_.head_,
@@ -339,7 +339,7 @@ namespace form {
                         if (talent_.talentData_.learnEvent_ > -1)
                         {
                             TalentData talentData = apdat_.talents_[talent_.talentData_.learnTalent_];
-                            SubForm subForm8 = apdat_.ExecEvent(talent_.talentData_.learnEvent_, talentData.name_, new int[]
+                            apdat_.ExecEvent(talent_.talentData_.learnEvent_, talentData.name_, new int[]
                             {
                                 chara_.id_,
                                 selHuman_.head_,
@@ -391,7 +391,7 @@ namespace form {
                             SubForm subForm6 = new SubForm(TYPE_SALARY_UP);
                             subForm6.selHuman_ = selHuman_;
                             Push(subForm6);
-                            SubForm subForm7 = apdat_.ExecEvent(76, null, new int[]
+                            apdat_.ExecEvent(76, null, new int[]
                                     {
                                         selHuman_.chara_.id_,
                                         selHuman_.head_,
@@ -551,7 +551,7 @@ namespace form {
                                 {
                                     if (apdat_.save_.ints[TYPE_SHOP_MENU] == 0)
                                     {
-                                        SubForm subForm6 = apdat_.ExecEvent(
+                                        apdat_.ExecEvent(
                                                 82, null, new int[]
                                         {
                                                 selHuman_.chara_.id_,
@@ -568,7 +568,7 @@ namespace form {
                                 // this save flag.
                                 if (apdat_.save_.ints[TYPE_CHANGE_JOB] == 0)
                                 {
-                                    SubForm subForm6 = apdat_
+                                    apdat_
                                             .ExecEvent(
                                             80,
                                             null,
@@ -621,7 +621,7 @@ namespace form {
                         apdat_.AddPopup(apdat_.popupFix_[8]);
                         apdat_.SubMoney(4, floorData.price_);
                         Character character = apdat_.characters_[124];
-                        SubForm subForm6 = apdat_.ExecEvent(85,
+                        apdat_.ExecEvent(85,
                                 null, new int[]
                                 {
                                         character.id_,
@@ -1070,7 +1070,7 @@ namespace form {
                         SubForm subForm6 = new SubForm(TYPE_CONTRACT_CLOTH);
                         subForm6.maker_ = maker_;
                         Push(subForm6);
-                        SubForm subForm7 = apdat_.ExecEvent(86, null, new int[]
+                        apdat_.ExecEvent(86, null, new int[]
                                 {
                                         character2.id_,
                                         character2.GetHead(true),
@@ -1115,7 +1115,7 @@ namespace form {
                             }
                             if (clerk != null)
                             {
-                                SubForm subForm6 = apdat_.ExecEvent(79,
+                                apdat_.ExecEvent(79,
                                         null, new int[]
                                         {
                                                 clerk.chara_.id_,
@@ -1173,7 +1173,7 @@ namespace form {
                                 }
                                 if (clerk != null)
                                 {
-                                    SubForm subForm6 = apdat_.ExecEvent(81,
+                                    apdat_.ExecEvent(81,
                                             null, new int[]
                                             {
                                                     clerk.chara_.id_,

@@ -423,7 +423,7 @@ namespace form
 						}
 
 						//スタッフ雇用
-						SubForm sub = apdat_.ExecEvent(eventId, null, selHuman_.chara_.id_, selHuman_.head_, selHuman_.bodyLower_, selHuman_.bodyUpper_);
+						apdat_.ExecEvent(eventId, null, selHuman_.chara_.id_, selHuman_.head_, selHuman_.bodyLower_, selHuman_.bodyUpper_);
 
 						//破棄
 						return Pop();
