@@ -141,7 +141,7 @@ namespace form
 					}
 					for (int i = 0; i < (num9 / 20); i++)
 					{
-                        apdat_.resCom_.seb[127].DrawFrame(g, (float)(158 + (i * 10)), 105f, apdat_.resCom_.img, frame_ / 4 % 2, 0);
+                        apdat_.resCom_.seb[127].DrawFrame(g, 158 + (i * 10), 105f, apdat_.resCom_.img, frame_ / 4 % 2, 0);
                     }
 					AppData.DrawNumImage(g, apdat_.resNum_, 8, 0x7fffffff, (long)chara_.GetSoul(true), 0x7fffffff, 176, 105, 0, 2);
 					if (Language.Japanese())
@@ -217,9 +217,9 @@ namespace form
 						Cloth cloth = (Cloth)objArray[0];
 						java.lang.JInteger num15 = (java.lang.JInteger)objArray[1];
 						java.lang.JInteger num16 = (java.lang.JInteger)objArray[2];
-						apdat_.resCom_.seb[23].DrawFrame(g, 23f, (float)(num12 - 4), apdat_.resCom_.img, cloth.icon_, -1);
+						apdat_.resCom_.seb[23].DrawFrame(g, 23f, num12 - 4, apdat_.resCom_.img, cloth.icon_, -1);
 						g.SetColor(AppData.COLOR_TEXT_BLACK);
-						g.DrawString(cloth.name_, 41f, (float)num12, 1);
+						g.DrawString(cloth.name_, 41f, num12, 1);
 						apdat_.DrawNumImage(g, num15.IntValue(), 10, 1, 115, num12, 0, 1);
 						int num17 = num16.IntValue() * num15.IntValue();
 						apdat_.DrawNumCommaImage(g, apdat_.resNum_, 8, 0x7fffffff, (long)num17, TYPE_TROPHY_LIST, 213, num12, 0, 4, true);
@@ -260,11 +260,11 @@ namespace form
 				int num44 = TYPE_MAKER_BONUS;
 				int num45 = 3;
 				g.SetColor(num29);
-				g.FillRect((float)num38, (float)num39, (float)num40, (float)num41);
+				g.FillRect(num38, num39, num40, num41);
 				g.SetColor(num30);
-				g.FillRect((float)(num38 + 1), (float)(num39 + 1), (float)(num40 - 2), (float)(num41 - 2));
+				g.FillRect(num38 + 1, num39 + 1, num40 - 2, num41 - 2);
 				g.SetColor(num32);
-				g.FillRect((float)(num38 + 1), (float)(num39 + 2), (float)(num40 - 2), (float)(num41 - 4));
+				g.FillRect(num38 + 1, num39 + 2, num40 - 2, num41 - 4);
 				font = g.GetFont(null);
 				font.SetSize(12, true);
 				g.SetFont(font);
@@ -281,24 +281,24 @@ namespace form
 				{
 					int num48 = j + scrollValue_;
 					g.SetColor(num33);
-					g.FillRect((float)(num38 + 1), (float)(num46 + 1), (float)(num40 - 2), (float)num44);
+					g.FillRect(num38 + 1, num46 + 1, num40 - 2, num44);
 					g.SetColor(num28);
-					g.DrawRect((float)(num38 + 2), (float)(num46 + 2), (float)(num42 - 3), (float)(num44 - 3));
+					g.DrawRect(num38 + 2, num46 + 2, num42 - 3, num44 - 3);
 					g.SetColor(num35);
-					g.FillRect((float)((num38 + 2) + num42), (float)(num46 + 2), (float)(num43 - 3), (float)(num44 - 3));
+					g.FillRect((num38 + 2) + num42, num46 + 2, num43 - 3, num44 - 3);
 					if (num48 == select_)
 					{
 						g.SetColor(AppData.COLOR_SELECT_FILL);
-						g.FillRect((float)(num38 + 4), (float)(num46 + 4), (float)(num42 - 6), (float)(num44 - 5));
-						g.FillRect((float)((num38 + 3) + num42), (float)(num46 + 4), (float)(num43 - 6), 15f);
+						g.FillRect(num38 + 4, num46 + 4, num42 - 6, num44 - 5);
+						g.FillRect((num38 + 3) + num42, num46 + 4, num43 - 6, 15f);
 					}
 					else
 					{
 						g.SetColor(num34);
-						g.FillRect((float)(num38 + 4), (float)(num46 + 4), (float)(num42 - 6), (float)(num44 - 5));
+						g.FillRect(num38 + 4, num46 + 4, num42 - 6, num44 - 5);
 					}
 					g.SetColor(num32);
-					g.DrawRect((float)((num38 + 1) + num42), (float)(num46 + 2), (float)(num43 - 3), (float)(num44 - 3));
+					g.DrawRect((num38 + 1) + num42, num46 + 2, num43 - 3, num44 - 3);
 					if (num48 >= requests_.Size())
 					{
 						num46 += TYPE_MAKER_DETAIL;
@@ -321,7 +321,7 @@ namespace form
 						{
 							g.SetColor(AppData.COLOR_TEXT_BLUE);
 						}
-						g.DrawString(data.GetName(), 46f, (float)(num46 + 6), 1);
+						g.DrawString(data.GetName(), 46f, num46 + 6, 1);
 						String explain = data.GetExplain();
 						String str2 = "";
 						// A plan in state 2 shows the running message in red instead of a price.
@@ -374,7 +374,7 @@ namespace form
 						font = g.GetFont(null);
 						font.SetSize(12, true);
 						g.SetFont(font);
-						g.DrawString(str2, 208f, (float)(num46 + 0x15), 4);
+						g.DrawString(str2, 208f, num46 + 0x15, 4);
 						apdat_.SetFontSizeToSmall(g);
 						// The low bits of the touch id carry the absolute request index, not the
 						// visible row.
@@ -385,12 +385,12 @@ namespace form
 				// The highlight frame is positioned from the selection's offset within the visible
 				// rows, so it follows scrolling.
 				int num49 = select_ - scrollValue_;
-				g.DrawRect((float)((num38 + num42) - 2), (float)((num39 + (TYPE_MAKER_DETAIL * num49)) - 1), (float)(num43 + 3), (float)(num44 + 3));
+				g.DrawRect((num38 + num42) - 2, (num39 + (TYPE_MAKER_DETAIL * num49)) - 1, num43 + 3, num44 + 3);
 				g.SetColor(num37);
-				g.DrawRect((float)((num38 + num42) - 1), (float)(num39 + (TYPE_MAKER_DETAIL * num49)), (float)(num43 + 1), (float)(num44 + 1));
+				g.DrawRect((num38 + num42) - 1, num39 + (TYPE_MAKER_DETAIL * num49), num43 + 1, num44 + 1);
 				g.SetColor(num36);
-				g.DrawRect((float)((num38 + num42) + 0), (float)((num39 + (TYPE_MAKER_DETAIL * num49)) + 1), (float)(num43 - 1), (float)(num44 - 1));
-				this.apdat_.resCom_.seb[6].Draw(g, 211f, (float)((num39 + (TYPE_MAKER_DETAIL * num49)) + 12), apdat_.resCom_.img, -1);
+				g.DrawRect((num38 + num42) + 0, (num39 + (TYPE_MAKER_DETAIL * num49)) + 1, num43 - 1, num44 - 1);
+				this.apdat_.resCom_.seb[6].Draw(g, 211f, (num39 + (TYPE_MAKER_DETAIL * num49)) + 12, apdat_.resCom_.img, -1);
 				font = g.GetFont(null);
 				font.SetSize(12, true);
 				g.SetFont(font);
@@ -421,20 +421,20 @@ namespace form
 						// drawn beside it.
 						if ((i == selectYi_) && (j == selectXi_))
 						{
-							this.apdat_.resCom_.seb[TYPE_CLOTH_LIST].DrawFrame(g, (float)num51, (float)num52, apdat_.resCom_.img, 0, -1);
+							this.apdat_.resCom_.seb[TYPE_CLOTH_LIST].DrawFrame(g, num51, num52, apdat_.resCom_.img, 0, -1);
 							num53 = num51;
 							num54 = num52;
 						}
 						else
 						{
-							this.apdat_.resCom_.seb[TYPE_CLOTH_LIST].DrawFrame(g, (float)num51, (float)num52, apdat_.resCom_.img, 1, -1);
+							this.apdat_.resCom_.seb[TYPE_CLOTH_LIST].DrawFrame(g, num51, num52, apdat_.resCom_.img, 1, -1);
 						}
 						Item item = (Item)((java.util.Vector<object>)items_[i]).ElementAt(j);
 						this.apdat_.DrawItemIcon(g, num51, num52, item);
 						AppData.DrawNumImage(g, apdat_.resNum_, 8, TYPE_FORECAST, (long)item.count_, 0x7fffffff, num51 + TYPE_REQUEST_DETAIL, num52 + TYPE_ANNOUNCE, 0, 4);
 						if (item.new_)
 						{
-							this.apdat_.resCom_.seb[TYPE_CHANGE_CLOTH].DrawFrame(g, (float)(num51 - 1), (float)(num52 - 8), apdat_.resCom_.img, 0, -1);
+							this.apdat_.resCom_.seb[TYPE_CHANGE_CLOTH].DrawFrame(g, num51 - 1, num52 - 8, apdat_.resCom_.img, 0, -1);
 						}
 						// The touch id packs the row index into bits 8 and up and the column into
 						// the low byte, so row 3, column 2 gives 0xd0302. A row longer than 256
@@ -455,7 +455,7 @@ namespace form
 				// Reads the description from selectYi_ and selectXi_ directly, so those must index
 				// an existing item even when their row is scrolled out of view.
 				Item item2 = (Item)((java.util.Vector<object>)items_[selectYi_]).ElementAt(selectXi_);
-				this.apdat_.resCom_.seb[6].Draw(g, (float)(num53 + TYPE_ANNOUNCE), (float)(num54 + 0x10), apdat_.resCom_.img, -1);
+				this.apdat_.resCom_.seb[6].Draw(g, num53 + TYPE_ANNOUNCE, num54 + 0x10, apdat_.resCom_.img, -1);
 				g.SetColor(AppData.COLOR_TEXT_BLUE);
 				g.DrawString(item2.name_, 120f, 186f, 2);
 				g.SetColor(AppData.COLOR_TEXT_BLACK);
@@ -569,12 +569,12 @@ namespace form
 					if (num60 == select_)
 					{
 						g.SetColor(AppData.COLOR_SELECT_FILL);
-						g.FillRect(21f, (float)(0x52 + (0x13 * j)), 194f, 18f);
+						g.FillRect(21f, 0x52 + (0x13 * j), 194f, 18f);
 					}
 					surface.GameView.AddTouch(g, 11, 18, 0x52 + (0x13 * j), 202, 18, 0x20000 | num60, TouchOption.Create(0x10));
-                    apdat_.resCom_.seb[0x69].DrawFrame(g, 23f, (float)(0x53 + (0x13 * j)), apdat_.resCom_.img, talentData_.icon_, -1);
+                    apdat_.resCom_.seb[0x69].DrawFrame(g, 23f, 0x53 + (0x13 * j), apdat_.resCom_.img, talentData_.icon_, -1);
 					g.SetColor(AppData.COLOR_TEXT_BLACK);
-					g.DrawString(talentData_.name_, 41f, (float)(0x55 + (0x13 * j)), 1);
+					g.DrawString(talentData_.name_, 41f, 0x55 + (0x13 * j), 1);
 					// A level equal to lvUpPoints_.Length + 1 is treated as maxed and shows the
 					// max label. Otherwise the cost is read from lvUpPoints_[lv_ - 1], so level 1
 					// uses the first entry.
@@ -594,7 +594,7 @@ namespace form
 					else
 					{
 						g.SetColor(AppData.COLOR_TEXT_ORANGE);
-						g.DrawString("最大", 131f, (float)(0x55 + (0x13 * j)), 1);
+						g.DrawString("最大", 131f, 0x55 + (0x13 * j), 1);
 					}
 					if (num60 == select_)
 					{
@@ -612,7 +612,7 @@ namespace form
 							apdat_.DrawExplainSymbol(g, 0x8f, 0xc1, talentData_.explainRepair_);
 							apdat_.DrawExplainSymbol(g, 0xc2, 0xc1, talentData_.explainSpeed_);
 						}
-						this.apdat_.resCom_.seb[6].Draw(g, 220f, (float)((0x4f + (0x13 * j)) + 11), apdat_.resCom_.img, -1);
+						this.apdat_.resCom_.seb[6].Draw(g, 220f, (0x4f + (0x13 * j)) + 11, apdat_.resCom_.img, -1);
 						font = g.GetFont(null);
 						font.SetSize(12, true);
 						g.SetFont(font);
@@ -701,12 +701,12 @@ namespace form
                     if (num10 == select_)
                     {
                         g.SetColor(AppData.COLOR_SELECT_FILL);
-                        g.FillRect(21f, (float)(0x52 + (0x13 * i)), 194f, 18f);
+                        g.FillRect(21f, 0x52 + (0x13 * i), 194f, 18f);
                     }
                     surface.GameView.AddTouch(g, 11, 21, 0x52 + (0x13 * i), 194, 18, 0x20000 | (scrollValue_ + i), TouchOption.Create(0x10));
-                    apdat_.resCom_.seb[0x69].DrawFrame(g, 23f, (float)(0x53 + (0x13 * i)), apdat_.resCom_.img, data.icon_, -1);
+                    apdat_.resCom_.seb[0x69].DrawFrame(g, 23f, 0x53 + (0x13 * i), apdat_.resCom_.img, data.icon_, -1);
                     g.SetColor(AppData.COLOR_TEXT_BLACK);
-                    g.DrawString(data.name_, 41f, (float)(0x55 + (0x13 * i)), 1);
+                    g.DrawString(data.name_, 41f, 0x55 + (0x13 * i), 1);
                     if (num10 == select_)
                     {
                         if (Language.Japanese())
@@ -723,7 +723,7 @@ namespace form
                             apdat_.DrawExplainSymbol(g, 0x8f, 0xc1, data.explainRepair_);
                             apdat_.DrawExplainSymbol(g, 0xc2, 0xc1, data.explainSpeed_);
                         }
-                        this.apdat_.resCom_.seb[6].Draw(g, 220f, (float)((0x4f + (0x13 * i)) + 11), apdat_.resCom_.img, -1);
+                        this.apdat_.resCom_.seb[6].Draw(g, 220f, (0x4f + (0x13 * i)) + 11, apdat_.resCom_.img, -1);
                         g.SetColor(AppData.COLOR_TEXT_BLUE);
                         g.DrawString(data.explain_, 120f, 205f, 2);
                     }
@@ -913,7 +913,7 @@ namespace form
 				g.ClipRect(0f, 0f, 240f, 153f, true);
 				chip.Draw(g, x, y + 6);
 				g.PopClip();
-				this.apdat_.resCom_.seb[TYPE_NEW_ITEM].DrawFrame(g, (float)((x - 1) + 0x16), (float)(((y - 0x12) - 12) + 6), apdat_.resCom_.img, 0, -1);
+				this.apdat_.resCom_.seb[TYPE_NEW_ITEM].DrawFrame(g, (x - 1) + 0x16, ((y - 0x12) - 12) + 6, apdat_.resCom_.img, 0, -1);
 				this.apdat_.DrawSeb(g, x + TYPE_ITEM_USE, (y - 15) + 6, apdat_.resHead_.seb[fukuya.data.Character.SEB_HEAD_MOVE[2]], this.apdat_.resHead_.img[this.chara_.head_], 0);
 				if (this.frame_ < TYPE_ANNOUNCE)
 				{
@@ -1000,7 +1000,7 @@ namespace form
 				{
 					int y = num13 + (i * 0x1a);
 					g.SetColor(color);
-					g.FillRect(16f, (float)(y + 0x1a), 198f, 1f);
+					g.FillRect(16f, y + 0x1a, 198f, 1f);
 					int num21 = i + scrollValue_;
 					if (num21 < combination_.Size())
 					{
@@ -1016,15 +1016,15 @@ namespace form
 						{
 							num22 = 2;
 						}
-						this.apdat_.resCom_.seb[TYPE_FORECAST].DrawFrame(g, (float)num14, (float)y, apdat_.resCom_.img, num22, -1);
-						this.apdat_.resNum_.seb[0x10].DrawFrame(g, (float)num16, (float)(y + 9), apdat_.resNum_.img, 0, -1);
-						this.apdat_.resCom_.seb[TYPE_FORECAST].DrawFrame(g, (float)num15, (float)y, apdat_.resCom_.img, num22, -1);
+						this.apdat_.resCom_.seb[TYPE_FORECAST].DrawFrame(g, num14, y, apdat_.resCom_.img, num22, -1);
+						this.apdat_.resNum_.seb[0x10].DrawFrame(g, num16, y + 9, apdat_.resNum_.img, 0, -1);
+						this.apdat_.resCom_.seb[TYPE_FORECAST].DrawFrame(g, num15, y, apdat_.resCom_.img, num22, -1);
 						if (combination.visible_)
 						{
 							Cloth cloth = this.apdat_.clothes_[combination.combination_[0][0]];
-							this.apdat_.resCom_.seb[0x17].DrawFrame(g, (float)(num14 + 5), (float)(y + 6), apdat_.resCom_.img, cloth.icon_, -1);
+							this.apdat_.resCom_.seb[0x17].DrawFrame(g, num14 + 5, y + 6, apdat_.resCom_.img, cloth.icon_, -1);
 							Cloth cloth2 = this.apdat_.clothes_[combination.combination_[1][0]];
-							this.apdat_.resCom_.seb[0x17].DrawFrame(g, (float)(num15 + 5), (float)(y + 6), apdat_.resCom_.img, cloth2.icon_, -1);
+							this.apdat_.resCom_.seb[0x17].DrawFrame(g, num15 + 5, y + 6, apdat_.resCom_.img, cloth2.icon_, -1);
 							if (num21 == select_)
 							{
 								g.SetColor(AppData.COLOR_TEXT_BLUE);
@@ -1039,21 +1039,21 @@ namespace form
 							g.DrawString("？？？？？", 121f, 205f, 1);
 						}
 						g.SetColor(AppData.COLOR_TEXT_BLUE);
-						g.DrawString(combination.explain_, (float)num17, (float)(y + 7), 1);
+						g.DrawString(combination.explain_, num17, y + 7, 1);
 						if (combination.new_)
 						{
-							this.apdat_.resCom_.seb[TYPE_CHANGE_CLOTH].DrawFrame(g, (float)num14, (float)(y + 1), apdat_.resCom_.img, 0, -1);
+							this.apdat_.resCom_.seb[TYPE_CHANGE_CLOTH].DrawFrame(g, num14, y + 1, apdat_.resCom_.img, 0, -1);
 						}
 						// A value of -1 in values_ leaves out the placed label. Any value above -1
 						// shows it.
 						if (this.values_[num21] > -1)
 						{
 							g.SetColor(AppData.COLOR_TEXT_GRAY);
-							g.DrawString("設置済", (float)num18, (float)(y + 7), 4);
+							g.DrawString("設置済", num18, y + 7, 4);
 						}
 						if (num21 == select_)
 						{
-							this.apdat_.resCom_.seb[6].Draw(g, 219f, (float)(y + 15), apdat_.resCom_.img, -1);
+							this.apdat_.resCom_.seb[6].Draw(g, 219f, y + 15, apdat_.resCom_.img, -1);
 						}
 						surface.GameView.AddTouch(g, 11, 16, y, 0xc5, 0x1a, 0x20000 | (scrollValue_ + i));
 					}

@@ -18,15 +18,15 @@ namespace form
 			apdat_.DrawWindow(g, 222, 180, 25, "店の情報");
 			apdat_.DrawBox(g, 14, 78, 222, 78 + 124);
 			surface.GameView.AddTouch(g, 12, 224, 78, 3, 125, 262144, kairo.unity.surface.TouchOption.Create(new int[]{scrollMaximum_ + 4, 5}));
-			apdat_.resCom_.seb[104].DrawFrame(g, (float) (21), (float) (61), apdat_.resCom_.img, 0, - 1);
+			apdat_.resCom_.seb[104].DrawFrame(g, 21, 61, apdat_.resCom_.img, 0, - 1);
 			// Headings use the 12 px font. Each block ends with SetFontSizeToSmall so the text
 			// that follows is drawn at the small size.
 			Font font = g.GetFont((Font) null);
 			font.SetSize(12, true);
 			g.SetFont(font);
 			g.SetColor(fukuya.main.AppData.COLOR_TEXT_BLACK);
-			g.DrawString(apdat_.save_.strs[0], (float) (38), (float) (64), 1);
-			g.DrawString(StringUtil.Replace(MyFormBase.LT("<0>年目"), java.lang.JString.ValueOf(apdat_.GetYearCount())), (float) (211), (float) (64), 4);
+			g.DrawString(apdat_.save_.strs[0], 38, 64, 1);
+			g.DrawString(StringUtil.Replace(MyFormBase.LT("<0>年目"), java.lang.JString.ValueOf(apdat_.GetYearCount())), 211, 64, 4);
 			apdat_.SetFontSizeToSmall(g);
 			// scrollValue_ selects the page: 0 is the overview, 1 the monthly chart, 2 the
 			// whole-shop compatibility, and 3 or more one enabled floor each. Every branch returns
@@ -36,23 +36,23 @@ namespace form
 				int color = Graphics.GetColorOfRGB(192, 220, 229);
 				int color2 = Graphics.GetColorOfRGB(242, 252, 253);
 				g.SetColor(color);
-				g.FillRect((float) (21), (float) (124), (float) (96), (float) (18));
-				g.FillRect((float) (21), (float) (141), (float) (96), (float) (18));
-				g.FillRect((float) (21), (float) (158), (float) (96), (float) (18));
-				g.FillRect((float) (21), (float) (175), (float) (96), (float) (18));
-				g.FillRect((float) (119), (float) (124), (float) (96), (float) (18));
-				g.FillRect((float) (119), (float) (141), (float) (96), (float) (18));
-				g.FillRect((float) (119), (float) (158), (float) (96), (float) (18));
-				g.FillRect((float) (119), (float) (175), (float) (96), (float) (18));
+				g.FillRect(21, 124, 96, 18);
+				g.FillRect(21, 141, 96, 18);
+				g.FillRect(21, 158, 96, 18);
+				g.FillRect(21, 175, 96, 18);
+				g.FillRect(119, 124, 96, 18);
+				g.FillRect(119, 141, 96, 18);
+				g.FillRect(119, 158, 96, 18);
+				g.FillRect(119, 175, 96, 18);
 				g.SetColor(color2);
-				g.FillRect((float) (22), (float) (125), (float) (94), (float) (16));
-				g.FillRect((float) (22), (float) (142), (float) (94), (float) (16));
-				g.FillRect((float) (22), (float) (159), (float) (94), (float) (16));
-				g.FillRect((float) (22), (float) (176), (float) (94), (float) (16));
-				g.FillRect((float) (120), (float) (125), (float) (94), (float) (16));
-				g.FillRect((float) (120), (float) (142), (float) (94), (float) (16));
-				g.FillRect((float) (120), (float) (159), (float) (94), (float) (16));
-				g.FillRect((float) (120), (float) (176), (float) (94), (float) (16));
+				g.FillRect(22, 125, 94, 16);
+				g.FillRect(22, 142, 94, 16);
+				g.FillRect(22, 159, 94, 16);
+				g.FillRect(22, 176, 94, 16);
+				g.FillRect(120, 125, 94, 16);
+				g.FillRect(120, 142, 94, 16);
+				g.FillRect(120, 159, 94, 16);
+				g.FillRect(120, 176, 94, 16);
 				
 				g.SetColor(AppData.COLOR_SELECT_FILL);
 				if (select_ == 0)
@@ -61,20 +61,20 @@ namespace form
 					// set below. Its width differs by language.
 					if (Language.Japanese())
 					{
-						g.FillRect((float) (93), (float) (85), (float) (120), (float) (16));
+						g.FillRect(93, 85, 120, 16);
 					}
 					else
 					{
-						g.FillRect((float) (133), (float) (85), (float) (80), (float) (16));
+						g.FillRect(133, 85, 80, 16);
 					}
-					apdat_.resCom_.seb[6].Draw(g, (float) (218), (float) (95), apdat_.resCom_.img, - 1);
+					apdat_.resCom_.seb[6].Draw(g, 218, 95, apdat_.resCom_.img, - 1);
 				}
 				else
 				{
 					// select_ 1 to 4 are the right-column rows, 17 px apart. For example, select_
 					// 4 gives y = 126 + 51 = 177.
-					g.FillRect((float) (174), (float) (126 + 17 * (select_ - 1)), (float) (39), (float) (14));
-					apdat_.resCom_.seb[6].Draw(g, (float) (218), (float) (133 + 17 * (select_ - 1)), apdat_.resCom_.img, - 1);
+					g.FillRect(174, 126 + 17 * (select_ - 1), 39, 14);
+					apdat_.resCom_.seb[6].Draw(g, 218, 133 + 17 * (select_ - 1), apdat_.resCom_.img, - 1);
 				}
 				if (Language.Japanese())
 				{
@@ -105,35 +105,35 @@ namespace form
 				g.SetColor(fukuya.main.AppData.COLOR_TEXT_BLUE);
 				if (Language.Japanese())
 				{
-					g.DrawString("利益/年", (float) (81), (float) (88), 4);
-					g.DrawString("維持費/月", (float) (81), (float) (107), 4);
+					g.DrawString("利益/年", 81, 88, 4);
+					g.DrawString("維持費/月", 81, 107, 4);
 				}
 				else
 				{
-					g.DrawString("利益/年", (float) (121), (float) (88), 4);
-					g.DrawString("維持費/月", (float) (121), (float) (107), 4);
+					g.DrawString("利益/年", 121, 88, 4);
+					g.DrawString("維持費/月", 121, 107, 4);
 				}
 				if (Language.Japanese())
 				{
-					g.DrawString("棚設置", (float) (26), (float) (127), 1);
-					g.DrawString("店員数", (float) (26), (float) (144), 1);
-					g.DrawString("ﾒｰｶｰ数", (float) (26), (float) (161), 1);
-					g.DrawString("清潔平均", (float) (26), (float) (178), 1);
-					g.DrawString("住民発見", (float) (123), (float) (127), 1);
-					g.DrawString("職業発見", (float) (123), (float) (144), 1);
-					g.DrawString("商品発見", (float) (123), (float) (161), 1);
-					g.DrawString("ﾄﾛﾌｨｰ数", (float) (123), (float) (178), 1);
+					g.DrawString("棚設置", 26, 127, 1);
+					g.DrawString("店員数", 26, 144, 1);
+					g.DrawString("ﾒｰｶｰ数", 26, 161, 1);
+					g.DrawString("清潔平均", 26, 178, 1);
+					g.DrawString("住民発見", 123, 127, 1);
+					g.DrawString("職業発見", 123, 144, 1);
+					g.DrawString("商品発見", 123, 161, 1);
+					g.DrawString("ﾄﾛﾌｨｰ数", 123, 178, 1);
 				}
 				else
 				{
-					g.DrawString2(LF("9, , +1"), "棚設置", (float) (26), (float) (127), 1);
-					g.DrawString2(LF("9, , +1"), "店員数", (float) (26), (float) (144), 1);
-					g.DrawString2(LF("9, , +1"), "ﾒｰｶｰ数", (float) (26), (float) (161), 1);
-					g.DrawString2(LF("9, , +1"), "清潔平均", (float) (26), (float) (178), 1);
-					g.DrawString2(LF("9, , +1"), "住民発見", (float) (123), (float) (127), 1);
-					g.DrawString2(LF("9, , +1"), "職業発見", (float) (123), (float) (144), 1);
-					g.DrawString2(LF("9, , +1"), "商品発見", (float) (123), (float) (161), 1);
-					g.DrawString2(LF("9, , +1"), "ﾄﾛﾌｨｰ数", (float) (123), (float) (178), 1);
+					g.DrawString2(LF("9, , +1"), "棚設置", 26, 127, 1);
+					g.DrawString2(LF("9, , +1"), "店員数", 26, 144, 1);
+					g.DrawString2(LF("9, , +1"), "ﾒｰｶｰ数", 26, 161, 1);
+					g.DrawString2(LF("9, , +1"), "清潔平均", 26, 178, 1);
+					g.DrawString2(LF("9, , +1"), "住民発見", 123, 127, 1);
+					g.DrawString2(LF("9, , +1"), "職業発見", 123, 144, 1);
+					g.DrawString2(LF("9, , +1"), "商品発見", 123, 161, 1);
+					g.DrawString2(LF("9, , +1"), "ﾄﾛﾌｨｰ数", 123, 178, 1);
 				}
 				// Yearly profit is lngs[6..11] summed minus lngs[12..17] summed. A negative result
 				// is drawn in red.
@@ -159,9 +159,9 @@ namespace form
 				{
 					g.SetColor(fukuya.main.AppData.COLOR_TEXT_BLACK);
 				}
-				g.DrawString(MyFormBase.YEN("円", num), (float) (208), (float) (88), 4);
+				g.DrawString(MyFormBase.YEN("円", num), 208, 88, 4);
 				g.SetColor(fukuya.main.AppData.COLOR_TEXT_BLACK);
-				g.DrawString(MyFormBase.YEN("円", value), (float) (208), (float) (107), 4);
+				g.DrawString(MyFormBase.YEN("円", value), 208, 107, 4);
 				// Only makers with a contract are counted.
 				int num2= 0;
 				for (int i = 0; i < apdat_.makers_.Length; i++)
@@ -185,7 +185,7 @@ namespace form
 				font.SetSize(12, true);
 				g.SetFont(font);
 				g.SetColor(fukuya.main.AppData.COLOR_TEXT_BLACK);
-				g.DrawString2("<co=0070c0>上下</co>で移動 <co=0070c0>決定ｷｰ</co>で情報", (float) (120), (float) (205), 2);
+				g.DrawString2("<co=0070c0>上下</co>で移動 <co=0070c0>決定ｷｰ</co>で情報", 120, 205, 2);
 				apdat_.SetFontSizeToSmall(g);
 				return;
 			}
@@ -211,15 +211,15 @@ namespace form
 				int num8 = 182; // グラフエリアの幅
 				int num9 = 66; // グラフエリアの高さ
 				g.SetColor(color3);
-				g.FillRect((float) (num7), (float) (num4 - 54), (float) (num8), (float) (num9));
+				g.FillRect(num7, num4 - 54, num8, num9);
 				g.SetColor(color4);
-				g.FillRect((float) (num7+1), (float) (num4 - 54+1), (float) (num8-2), (float) (num9-2));
+				g.FillRect(num7+1, num4 - 54+1, num8-2, num9-2);
 				g.SetColor(color5);
-				g.FillRect((float) (num7+2), (float) (num4 - 54+2), (float) (num8-4), (float) (num9-4));
+				g.FillRect(num7+2, num4 - 54+2, num8-4, num9-4);
 				g.SetColor(color10);
-				g.FillRect((float) (num7+3), (float) (num4 - 54+3), (float) (num8-6), (float) (num9-6));
+				g.FillRect(num7+3, num4 - 54+3, num8-6, num9-6);
 				g.SetColor(color6);
-				g.FillRect((float) (num7+2), (float) (num4 - 1), (float) (num8-4), (float) (1));
+				g.FillRect(num7+2, num4 - 1, num8-4, 1);
 
 				// The scale starts at 10000, so small or all-zero sales never divide by zero. Tiny
 				// values also don't fill the whole chart height. The scale is the largest absolute
@@ -247,11 +247,11 @@ namespace form
 				for (int i = 0; i < 12; i++)
 				{
 					g.SetColor(color7);
-					g.FillRect((float) num12, (float) num13, (float) (num5), (float) (num6));
+					g.FillRect(num12, num13, num5, num6);
 					g.SetColor(array[(i + 1) % 2]);
-					g.FillRect((float) (num12 + 1), (float) (num13), (float) (num5 - 2), (float) (num6));
+					g.FillRect(num12 + 1, num13, num5 - 2, num6);
 					num14++;
-					apdat_.resNum_.seb[33].DrawFrame(g, (float) (num12), (float) (num13 + 1), apdat_.resNum_.img, (int) num14%12, - 1);
+					apdat_.resNum_.seb[33].DrawFrame(g, num12, num13 + 1, apdat_.resNum_.img, (int) num14%12, - 1);
 					long num15 = apdat_.monthlySales_[i];
 					bool flag = false;
 					if (num15 < 0L)
@@ -293,16 +293,16 @@ namespace form
 						if (num15 * 100L / num10 < 30L)
 						{
 							g.SetColor(color8);
-							g.DrawRect((float) (num12 - 1), (float) (108), (float) (13), (float) (38));
+							g.DrawRect(num12 - 1, 108, 13, 38);
 							g.SetColor(color9);
-							g.DrawRect((float) (num12), (float) (109), (float) (11), (float) (36));
+							g.DrawRect(num12, 109, 11, 36);
 						}
 						else
 						{
 							g.SetColor(color8);
-							g.DrawRect((float) (num12 - 1), (float) (85), (float) (13), (float) (61));
+							g.DrawRect(num12 - 1, 85, 13, 61);
 							g.SetColor(color9);
-							g.DrawRect((float) (num12), (float) (86), (float) (11), (float) (59));
+							g.DrawRect(num12, 86, 11, 59);
 						}
 					}
 					// Each month column is a touch target with id 1376256 | month index.
@@ -315,25 +315,25 @@ namespace form
 				int num17 = num3 - num5;
 				int num18 = num13;
 				g.SetColor(color7);
-				g.FillRect((float) num17, (float) num18, (float) (num5), (float) (num6));
+				g.FillRect(num17, num18, num5, num6);
 				g.SetColor(array[0]);
-				g.FillRect((float) (num17 + 1), (float) (num18), (float) (num5 - 2), (float) (num6));
-				apdat_.resNum_.seb[33].DrawFrame(g, (float) (num17), (float) (num18 + 1), apdat_.resNum_.img, 12, - 1);
+				g.FillRect(num17 + 1, num18, num5 - 2, num6);
+				apdat_.resNum_.seb[33].DrawFrame(g, num17, num18 + 1, apdat_.resNum_.img, 12, - 1);
 				g.SetColor(fukuya.main.AppData.COLOR_TEXT_BLUE);
 				// The month shown under the chart is the selected cell's frame index plus one. It
 				// must match the frame formula used for the bars.
 				int num20 = ((int) apdat_.save_.ints[5] + select_) % 12;
 				if (Language.Japanese())
 				{
-					g.DrawString2(LF("12, ,"), StringUtil.Replace(MyFormBase.LT("<0>月の利益"), java.lang.JString.ValueOf(num20 + 1)), (float) (97), (float) (149), 4);
-					g.DrawString2(LF("12, ,"), "最高利益/月", (float) (97), (float) (165), 4);
-					g.DrawString2(LF("12, ,"), "ﾗﾝｷﾝｸﾞ", (float) (97), (float) (181), 4);
+					g.DrawString2(LF("12, ,"), StringUtil.Replace(MyFormBase.LT("<0>月の利益"), java.lang.JString.ValueOf(num20 + 1)), 97, 149, 4);
+					g.DrawString2(LF("12, ,"), "最高利益/月", 97, 165, 4);
+					g.DrawString2(LF("12, ,"), "ﾗﾝｷﾝｸﾞ", 97, 181, 4);
 				}
 				else
 				{
-					g.DrawString2(LF("11, , +2"), StringUtil.Replace(MyFormBase.LT("<0>月の利益"), java.lang.JString.ValueOf(num20 + 1)), (float) (130), (float) (149), 4);
-					g.DrawString2(LF("11, , +2"), "最高利益/月", (float) (130), (float) (165), 4);
-					g.DrawString2(LF("11, , +2"), "ﾗﾝｷﾝｸﾞ", (float) (130), (float) (181), 4);
+					g.DrawString2(LF("11, , +2"), StringUtil.Replace(MyFormBase.LT("<0>月の利益"), java.lang.JString.ValueOf(num20 + 1)), 130, 149, 4);
+					g.DrawString2(LF("11, , +2"), "最高利益/月", 130, 165, 4);
+					g.DrawString2(LF("11, , +2"), "ﾗﾝｷﾝｸﾞ", 130, 181, 4);
 				}
 				
 				long num22 = apdat_.monthlySales_[select_];
@@ -345,27 +345,27 @@ namespace form
 				{
 					g.SetColor(fukuya.main.AppData.COLOR_TEXT_BLACK);
 				}
-				g.DrawString2(LF("11, , +2"), MyFormBase.YEN("円", apdat_.monthlySales_[select_]), (float) (210), (float) (149), 4);
+				g.DrawString2(LF("11, , +2"), MyFormBase.YEN("円", apdat_.monthlySales_[select_]), 210, 149, 4);
 				g.SetColor(fukuya.main.AppData.COLOR_TEXT_BLACK);
-				g.DrawString2(LF("11, , +2"), MyFormBase.YEN("円", apdat_.GetBestMonthlySales()), (float) (210), (float) (165), 4);
+				g.DrawString2(LF("11, , +2"), MyFormBase.YEN("円", apdat_.GetBestMonthlySales()), 210, 165, 4);
 				int num23 = apdat_.GetSalesRanking();
 				// int.MaxValue is the no-ranking value and is drawn in gray as 圏外. Any other value
 				// is shown comma-separated with 位.
 				if (num23 == 2147483647)
 				{
 					g.SetColor(fukuya.main.AppData.COLOR_TEXT_GRAY);
-					g.DrawString2(LF("11, , +2"), "圏外", (float) (210), (float) (181), 4);
+					g.DrawString2(LF("11, , +2"), "圏外", 210, 181, 4);
 				}
 				else
 				{
 					g.SetColor(fukuya.main.AppData.COLOR_TEXT_BLACK);
-					g.DrawString2(LF("11, , +2"), StringUtil.Replace(MyFormBase.LT("<0>位"), fukuya.main.AppData.CommaSeparate(apdat_.GetSalesRanking())), (float) (210), (float) (181), 4);
+					g.DrawString2(LF("11, , +2"), StringUtil.Replace(MyFormBase.LT("<0>位"), fukuya.main.AppData.CommaSeparate(apdat_.GetSalesRanking())), 210, 181, 4);
 				}
 				font = g.GetFont((Font) null);
 				font.SetSize(12, true);
 				g.SetFont(font);
 				g.SetColor(fukuya.main.AppData.COLOR_TEXT_BLACK);
-				g.DrawString2("<co=0070c0>上下</co>で移動 <co=0070c0>左右</co>で月の変更", (float) (120), (float) (205), 2);
+				g.DrawString2("<co=0070c0>上下</co>で移動 <co=0070c0>左右</co>で月の変更", 120, 205, 2);
 				apdat_.SetFontSizeToSmall(g);
 				return;
 			}
@@ -373,14 +373,14 @@ namespace form
 			{
 				
 				g.SetColor(fukuya.main.AppData.COLOR_TEXT_BLUE);
-				g.DrawString2(LF("12, ,"), "店舗全体の相性", (float) (24), (float) (88), 1);
+				g.DrawString2(LF("12, ,"), "店舗全体の相性", 24, 88, 1);
 				int[] array2 = shopCompatibility_;
 				DrawCompatibility(g, array2, 22, 106);
 				g.SetColor(fukuya.main.AppData.COLOR_TEXT_BLACK);
 				font = g.GetFont((Font) null);
 				font.SetSize(12, true);
 				g.SetFont(font);
-				g.DrawString2("<co=0070c0>上下</co>で移動", (float) (120), (float) (205), 2);
+				g.DrawString2("<co=0070c0>上下</co>で移動", 120, 205, 2);
 				apdat_.SetFontSizeToSmall(g);
 				return;
 			}
@@ -405,7 +405,7 @@ namespace form
 				font = g.GetFont((Font) null);
 				font.SetSize(12, true);
 				g.SetFont(font);
-				g.DrawString(StringUtil.Replace(MyFormBase.LT("<0>の相性"), Map.FLOOR_NAME[num25]), (float) (24), (float) (88), 1);
+				g.DrawString(StringUtil.Replace(MyFormBase.LT("<0>の相性"), Map.FLOOR_NAME[num25]), 24, 88, 1);
 				apdat_.SetFontSizeToSmall(g);
 				int[] array3 = floorCompatibility_[num25];
 				DrawCompatibility(g, array3, 22, 106);
@@ -413,7 +413,7 @@ namespace form
 				font.SetSize(12, true);
 				g.SetFont(font);
 				g.SetColor(fukuya.main.AppData.COLOR_TEXT_BLACK);
-				g.DrawString2("<co=0070c0>上下</co>で移動", (float) (120), (float) (205), 2);
+				g.DrawString2("<co=0070c0>上下</co>で移動", 120, 205, 2);
 				apdat_.SetFontSizeToSmall(g);
 				return;
 			}
@@ -423,19 +423,19 @@ namespace form
 		private void  DrawClearPoint(Graphics g)
 		{
 			apdat_.DrawWindow(g, 224, 202, 25, "クリアポイント");
-			apdat_.resCom_.seb[3].DrawFrame(g, (float) (195), (float) (78), apdat_.resCom_.img, 0, 0);
-			apdat_.resCom_.seb[72].DrawFrame(g, (float) (30), (float) (78), apdat_.resCom_.img, 0, 1);
+			apdat_.resCom_.seb[3].DrawFrame(g, 195, 78, apdat_.resCom_.img, 0, 0);
+			apdat_.resCom_.seb[72].DrawFrame(g, 30, 78, apdat_.resCom_.img, 0, 1);
 			
 			int num = 25;
 			apdat_.DrawBox(g, 20, num + 42, 219, num + 189);
 			int color2 = Graphics.GetColorOfRGB(216, 240, 240);
 			g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
 			// The page letter is 'A' plus page_, so page 0 shows A and page 1 shows B.
-			g.DrawString(LF("12, , -2"), MyFormBase.LT("ｸﾘｱﾎﾟｲﾝﾄの計算") + " " + (char) (65 + page_), (float) (120), (float) (num + 30), 2);
+			g.DrawString(LF("12, , -2"), MyFormBase.LT("ｸﾘｱﾎﾟｲﾝﾄの計算") + " " + (char) (65 + page_), 120, num + 30, 2);
 			g.SetColor(color2);
 			for (int i = 0; i < 4; i++)
 			{
-				g.FillRect((float) (23), (float) (77 + i * 32), (float) (192), (float) (16));
+				g.FillRect(23, 77 + i * 32, 192, 16);
 			}
 			// POINT_PAGE holds each page's end index. Page p covers items POINT_PAGE[p-1] up to
 			// POINT_PAGE[p]-1, starting at 0 on the first page. Only items up to select_ are
@@ -450,36 +450,36 @@ namespace form
 				if (num3 == POINT_PAGE[page_] - 1)
 				{
 					g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-					g.DrawString(LF("12"), MyFormBase.LT(POINT_STR[num3][0]) + " " + edItems_[num3], (float) (120), (float) (num + 192), 2);
+					g.DrawString(LF("12"), MyFormBase.LT(POINT_STR[num3][0]) + " " + edItems_[num3], 120, num + 192, 2);
 					break;
 				}
 				else
 				{
 					g.SetColor(Graphics.GetColorOfRGB(60, 100, 200));
-					g.DrawString(MyFormBase.LT(POINT_STR[num3][0]), (float) (26), (float) (num + 48 + 6 + 16 * j));
+					g.DrawString(MyFormBase.LT(POINT_STR[num3][0]), 26, num + 48 + 6 + 16 * j);
 					// Items with POINT_LINES 2 put their value right-aligned on their own row. The
 					// "= points" part then moves to the next 16 px row. Other items keep the value
 					// and points on one row.
 					if (POINT_LINES[num3] == 2)
 					{
-						g.DrawString(edItems_[num3], (float) (214), (float) (num + 48 + 6 + 16 * j), 4);
+						g.DrawString(edItems_[num3], 214, num + 48 + 6 + 16 * j, 4);
 					}
 					else
 					{
-						g.DrawString(edItems_[num3], (float) (138), (float) (num + 48 + 6 + 16 * j), 4);
+						g.DrawString(edItems_[num3], 138, num + 48 + 6 + 16 * j, 4);
 					}
 					if (POINT_LINES[num3] == 2) j++;
 					if (Language.Japanese())
 					{
-						g.DrawString("=", (float) (145), (float) (num + 48 + 6 + 16 * j), 2);
+						g.DrawString("=", 145, num + 48 + 6 + 16 * j, 2);
 						g.SetColor(Graphics.GetColorOfRGB(0, 0, 60));
-						g.DrawString(" + " + fukuya.main.AppData.CommaSeparate(edEffectPoints_[num3]) + "P", (float) (214), (float) (num + 48 + 6 + 16 * j), 4);
+						g.DrawString(" + " + fukuya.main.AppData.CommaSeparate(edEffectPoints_[num3]) + "P", 214, num + 48 + 6 + 16 * j, 4);
 					}
 					else
 					{
-						g.DrawString("=", (float) (145), (float) (num + 48 + 6 + 16 * j), 2);
+						g.DrawString("=", 145, num + 48 + 6 + 16 * j, 2);
 						g.SetColor(Graphics.GetColorOfRGB(0, 0, 60));
-						g.DrawString(fukuya.main.AppData.CommaSeparate(edEffectPoints_[num3]), (float) (214), (float) (num + 48 + 6 + 16 * j), 4);
+						g.DrawString(fukuya.main.AppData.CommaSeparate(edEffectPoints_[num3]), 214, num + 48 + 6 + 16 * j, 4);
 					}
 					j++;
 				}
@@ -489,10 +489,10 @@ namespace form
 			if (select_ == POINT_PAGE[page_])
 			{
 				g.SetColor(Graphics.GetColorOfRGB(255, 157, 187));
-				g.FillRect((float) (187), (float) (num + 191), (float) (26), (float) (14));
+				g.FillRect(187, num + 191, 26, 14);
 				g.SetColor(Graphics.GetColorOfRGB(0, 0, 60));
-				g.DrawString("次へ", (float) (188), (float) (num + 192));
-				apdat_.resCom_.seb[6].Draw(g, (float) (222), (float) (num + 198), apdat_.resCom_.img, - 1);
+				g.DrawString("次へ", 188, num + 192);
+				apdat_.resCom_.seb[6].Draw(g, 222, num + 198, apdat_.resCom_.img, - 1);
 				surface.GameView.AddTouch(2);
 			}
 		}
@@ -511,7 +511,7 @@ namespace form
 			Font font = g.GetFont((Font) null);
 			font.SetSize(12, true);
 			g.SetFont(font);
-			g.DrawString(Character.CLIENTELE_TEXT[page_], (float) (120), (float) (64), 2);
+			g.DrawString(Character.CLIENTELE_TEXT[page_], 120, 64, 2);
 			apdat_.SetFontSizeToSmall(g);
 			int color = Graphics.GetColorOfRGB(181, 228, 230);
 			int color2 = Graphics.GetColorOfRGB(190, 240, 241);
@@ -543,7 +543,7 @@ namespace form
 				g.SetColor(fukuya.main.AppData.COLOR_SELECT_FILL);
 				if (num5 == select2_ * 2 + select_)
 				{
-					g.FillRect((float) (num8 + 26), (float) (num4), (float) (70), (float) (27));
+					g.FillRect(num8 + 26, num4, 70, 27);
 				}
 				surface.GameView.AddTouch(g, 3, num8, num4, 96, 27, 917504 | num5);
 				if (character.visible_)
@@ -558,11 +558,11 @@ namespace form
 						num11 = color8;
 					}
 					g.SetColor(num9);
-					g.FillRect((float) (num8), (float) (num4), (float) (num2), (float) (num3));
+					g.FillRect(num8, num4, num2, num3);
 					g.SetColor(num10);
-					g.FillRect((float) (num8 + 1), (float) (num4 + 1), (float) (num2 - 2), (float) (num3 - 2));
+					g.FillRect(num8 + 1, num4 + 1, num2 - 2, num3 - 2);
 					g.SetColor(num11);
-					g.FillRect((float) (num8 + 2), (float) (num4 + 2), (float) (num2 - 4), (float) (num3 - 4));
+					g.FillRect(num8 + 2, num4 + 2, num2 - 4, num3 - 4);
 					// The character is drawn from a baseline 30 px below the row top. The clip
 					// keeps the sprite inside its row band so it doesn't spill into neighbours.
 					g.SetClip(0f, num4-4, 240f, 28+1);
@@ -586,18 +586,18 @@ namespace form
 				else
 				{
 					g.SetColor(color4);
-					g.FillRect((float) (num8), (float) (num4), (float) (num2), (float) (num3));
+					g.FillRect(num8, num4, num2, num3);
 					g.SetColor(color5);
-					g.FillRect((float) (num8 + 1), (float) (num4 + 1), (float) (num2 - 2), (float) (num3 - 2));
-					apdat_.resCom_.seb[31].DrawFrame(g, (float) (num8 + 6), (float) (num4 + 6), apdat_.resCom_.img, 0, - 1);
+					g.FillRect(num8 + 1, num4 + 1, num2 - 2, num3 - 2);
+					apdat_.resCom_.seb[31].DrawFrame(g, num8 + 6, num4 + 6, apdat_.resCom_.img, 0, - 1);
 				}
 				g.SetColor(fukuya.main.AppData.COLOR_TEXT_BLACK);
 				font = g.GetFont((Font) null);
 				font.SetSize(12, true);
 				g.SetFont(font);
-				g.DrawString(StringUtil.Replace(MyFormBase.LT("<0>回"), java.lang.JString.ValueOf(character.visitCount_)), (float) (num8 + 91), (float) (num4 + 2), 4);
+				g.DrawString(StringUtil.Replace(MyFormBase.LT("<0>回"), java.lang.JString.ValueOf(character.visitCount_)), num8 + 91, num4 + 2, 4);
 				apdat_.SetFontSizeToSmall(g);
-				apdat_.resCom_.DrawSeb(g, (float) (num8 + 28), (float) (num4 + 14), 34, 0);
+				apdat_.resCom_.DrawSeb(g, num8 + 28, num4 + 14, 34, 0);
 				// Satisfaction is a percentage turned into per-mille for the bar, using integer
 				// division. For example, 75 becomes 750.
 				apdat_.DrawSeb(g, num8 + 28, num4 + 14, apdat_.resCom_.seb[34], apdat_.resCom_.img, 2, character.satisfaction_ * 1000 / 100, 1000);
@@ -611,7 +611,7 @@ namespace form
 			font = g.GetFont((Font) null);
 			font.SetSize(12, true);
 			g.SetFont(font);
-			g.DrawString("決定キーで情報を見れます", (float) (120), (float) (206), 2);
+			g.DrawString("決定キーで情報を見れます", 120, 206, 2);
 			apdat_.SetFontSizeToSmall(g);
 		}
 	}

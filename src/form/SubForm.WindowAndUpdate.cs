@@ -23,43 +23,43 @@ public partial class SubForm : MyFormBase
 		int num3 = Graphics.GetColorOfRGB(194, 240, 255);
 		int num4 = Graphics.GetColorOfRGB(229, 252, 255);
 		g.SetColor(num);
-		g.FillRect((float)x, (float)y, 194f, 18f);
+		g.FillRect(x, y, 194f, 18f);
 		g.SetColor(num2);
-		g.FillRect((float)(x + 1), (float)(y + 1), 62f, 16f);
+		g.FillRect(x + 1, y + 1, 62f, 16f);
 		g.SetColor(num3);
-		g.FillRect((float)(x + 2), (float)(y + 2), 60f, 14f);
+		g.FillRect(x + 2, y + 2, 60f, 14f);
 		g.SetColor(num4);
-		g.FillRect((float)(x + 63), (float)(y + 1), 130f, 16f);
+		g.FillRect(x + 63, y + 1, 130f, 16f);
 		g.SetColor(num3);
-		g.DrawRect((float)(x + 64), (float)(y + 1), 63f, 15f);
-		g.DrawRect((float)(x + 129), (float)(y + 1), 63f, 15f);
+		g.DrawRect(x + 64, y + 1, 63f, 15f);
+		g.DrawRect(x + 129, y + 1, 63f, 15f);
 		g.SetColor(AppData.COLOR_TEXT_BLACK);
-		g.DrawString("人気", (float)(x + 30), (float)(y + 3), 2);
+		g.DrawString("人気", x + 30, y + 3, 2);
 		g.SetColor(AppData.COLOR_TEXT_BLUE);
-		g.DrawString("男性", (float)(x + 90), (float)(y + 3), 1);
+		g.DrawString("男性", x + 90, y + 3, 1);
 		// The clip limits the character sprites, which are drawn lower at y + 29, to the 14-pixel
 		// header strip.
 		g.SetClip(0f, (float)(y + 2), (float)GameForm.VIEW_W, 14f);
 		this.apdat_.characters_[1].Draw(g, x + 81, y + 29, 1);
 		g.SetColor(AppData.COLOR_TEXT_RED);
-		g.DrawString("女性", (float)(x + 152), (float)(y + 3), 1);
+		g.DrawString("女性", x + 152, y + 3, 1);
 		this.apdat_.characters_[0].Draw(g, x + 143, y + 29, 1);
 		g.ClearClip();
 		if (AppData.IsJapaneseStyle())
 		{
-			TextLayout.Draw(g, StringUtil.Replace(SubForm.LT("<0><co=8F8F8F>才</co>"), " 1〜20"), (float)(x + 56), (float)(y + 23), AppData.COLOR_TEXT_BLACK, 4);
-			TextLayout.Draw(g, StringUtil.Replace(SubForm.LT("<0><co=8F8F8F>才</co>"), "21〜35"), (float)(x + 56), (float)(y + 39), AppData.COLOR_TEXT_BLACK, 4);
-			TextLayout.Draw(g, StringUtil.Replace(SubForm.LT("<0><co=8F8F8F>才</co>"), "36〜45"), (float)(x + 56), (float)(y + 55), AppData.COLOR_TEXT_BLACK, 4);
-			TextLayout.Draw(g, StringUtil.Replace(SubForm.LT("<0><co=8F8F8F>才</co>"), "46〜　"), (float)(x + 56), (float)(y + 71), AppData.COLOR_TEXT_BLACK, 4);
+			TextLayout.Draw(g, StringUtil.Replace(SubForm.LT("<0><co=8F8F8F>才</co>"), " 1〜20"), x + 56, y + 23, AppData.COLOR_TEXT_BLACK, 4);
+			TextLayout.Draw(g, StringUtil.Replace(SubForm.LT("<0><co=8F8F8F>才</co>"), "21〜35"), x + 56, y + 39, AppData.COLOR_TEXT_BLACK, 4);
+			TextLayout.Draw(g, StringUtil.Replace(SubForm.LT("<0><co=8F8F8F>才</co>"), "36〜45"), x + 56, y + 55, AppData.COLOR_TEXT_BLACK, 4);
+			TextLayout.Draw(g, StringUtil.Replace(SubForm.LT("<0><co=8F8F8F>才</co>"), "46〜　"), x + 56, y + 71, AppData.COLOR_TEXT_BLACK, 4);
 		}
 		else
 		{
 			// Non-Japanese labels are longer, so they start 10 pixels further right and 1 pixel
 			// higher.
-			TextLayout.Draw(g, StringUtil.Replace(SubForm.LT("<0><co=8F8F8F>才</co>"), " 1 to 20"), (float)(x + 66), (float)(y + 23 - 1), AppData.COLOR_TEXT_BLACK, 4);
-			TextLayout.Draw(g, StringUtil.Replace(SubForm.LT("<0><co=8F8F8F>才</co>"), "21 to 35"), (float)(x + 66), (float)(y + 39 - 1), AppData.COLOR_TEXT_BLACK, 4);
-			TextLayout.Draw(g, StringUtil.Replace(SubForm.LT("<0><co=8F8F8F>才</co>"), "36 to 45"), (float)(x + 66), (float)(y + 55 - 1), AppData.COLOR_TEXT_BLACK, 4);
-			TextLayout.Draw(g, StringUtil.Replace(SubForm.LT("<0><co=8F8F8F>才</co>"), " over 45"), (float)(x + 66), (float)(y + 71 - 1), AppData.COLOR_TEXT_BLACK, 4);
+			TextLayout.Draw(g, StringUtil.Replace(SubForm.LT("<0><co=8F8F8F>才</co>"), " 1 to 20"), x + 66, y + 23 - 1, AppData.COLOR_TEXT_BLACK, 4);
+			TextLayout.Draw(g, StringUtil.Replace(SubForm.LT("<0><co=8F8F8F>才</co>"), "21 to 35"), x + 66, y + 39 - 1, AppData.COLOR_TEXT_BLACK, 4);
+			TextLayout.Draw(g, StringUtil.Replace(SubForm.LT("<0><co=8F8F8F>才</co>"), "36 to 45"), x + 66, y + 55 - 1, AppData.COLOR_TEXT_BLACK, 4);
+			TextLayout.Draw(g, StringUtil.Replace(SubForm.LT("<0><co=8F8F8F>才</co>"), " over 45"), x + 66, y + 71 - 1, AppData.COLOR_TEXT_BLACK, 4);
 		}
 		// Values are capped at 999, so the bar fill num5 * 1000 / 999 reaches 1000 only at 999.
 		// For example, 500 gives 500. Negative values are not clamped.
@@ -68,7 +68,7 @@ public partial class SubForm : MyFormBase
 		{
 			num5 = 999;
 		}
-		this.apdat_.resCom_.DrawSeb(g, (float)(x + 67), (float)(y + 22), 82, 0);
+		this.apdat_.resCom_.DrawSeb(g, x + 67, y + 22, 82, 0);
 		this.apdat_.DrawSeb(g, x + 67, y + 23, this.apdat_.resCom_.seb[82], this.apdat_.resCom_.img, 1, num5 * 1000 / 999, 1000);
 		AppData.DrawNumImage(g, this.apdat_.resNum_, 1, 2147483647, (long)num5, 2147483647, x + 99, y + 23, 0, 2);
 		num5 = compati[1];
@@ -76,7 +76,7 @@ public partial class SubForm : MyFormBase
 		{
 			num5 = 999;
 		}
-		this.apdat_.resCom_.DrawSeb(g, (float)(x + 67), (float)(y + 38), 82, 0);
+		this.apdat_.resCom_.DrawSeb(g, x + 67, y + 38, 82, 0);
 		this.apdat_.DrawSeb(g, x + 67, y + 39, this.apdat_.resCom_.seb[82], this.apdat_.resCom_.img, 1, num5 * 1000 / 999, 1000);
 		AppData.DrawNumImage(g, this.apdat_.resNum_, 1, 2147483647, (long)num5, 2147483647, x + 99, y + 39, 0, 2);
 		num5 = compati[2];
@@ -84,7 +84,7 @@ public partial class SubForm : MyFormBase
 		{
 			num5 = 999;
 		}
-		this.apdat_.resCom_.DrawSeb(g, (float)(x + 67), (float)(y + 54), 82, 0);
+		this.apdat_.resCom_.DrawSeb(g, x + 67, y + 54, 82, 0);
 		this.apdat_.DrawSeb(g, x + 67, y + 55, this.apdat_.resCom_.seb[82], this.apdat_.resCom_.img, 1, num5 * 1000 / 999, 1000);
 		AppData.DrawNumImage(g, this.apdat_.resNum_, 1, 2147483647, (long)num5, 2147483647, x + 99, y + 55, 0, 2);
 		num5 = compati[3];
@@ -92,7 +92,7 @@ public partial class SubForm : MyFormBase
 		{
 			num5 = 999;
 		}
-		this.apdat_.resCom_.DrawSeb(g, (float)(x + 67), (float)(y + 70), 82, 0);
+		this.apdat_.resCom_.DrawSeb(g, x + 67, y + 70, 82, 0);
 		this.apdat_.DrawSeb(g, x + 67, y + 71, this.apdat_.resCom_.seb[82], this.apdat_.resCom_.img, 1, num5 * 1000 / 999, 1000);
 		AppData.DrawNumImage(g, this.apdat_.resNum_, 1, 2147483647, (long)num5, 2147483647, x + 99, y + 71, 0, 2);
 		num5 = compati[4];
@@ -100,7 +100,7 @@ public partial class SubForm : MyFormBase
 		{
 			num5 = 999;
 		}
-		this.apdat_.resCom_.DrawSeb(g, (float)(x + 131), (float)(y + 22), 82, 2);
+		this.apdat_.resCom_.DrawSeb(g, x + 131, y + 22, 82, 2);
 		this.apdat_.DrawSeb(g, x + 131, y + 23, this.apdat_.resCom_.seb[82], this.apdat_.resCom_.img, 3, num5 * 1000 / 999, 1000);
 		AppData.DrawNumImage(g, this.apdat_.resNum_, 1, 2147483647, (long)num5, 2147483647, x + 162, y + 23, 0, 2);
 		num5 = compati[5];
@@ -108,7 +108,7 @@ public partial class SubForm : MyFormBase
 		{
 			num5 = 999;
 		}
-		this.apdat_.resCom_.DrawSeb(g, (float)(x + 131), (float)(y + 38), 82, 2);
+		this.apdat_.resCom_.DrawSeb(g, x + 131, y + 38, 82, 2);
 		this.apdat_.DrawSeb(g, x + 131, y + 39, this.apdat_.resCom_.seb[82], this.apdat_.resCom_.img, 3, num5 * 1000 / 999, 1000);
 		AppData.DrawNumImage(g, this.apdat_.resNum_, 1, 2147483647, (long)num5, 2147483647, x + 162, y + 39, 0, 2);
 		num5 = compati[6];
@@ -116,7 +116,7 @@ public partial class SubForm : MyFormBase
 		{
 			num5 = 999;
 		}
-		this.apdat_.resCom_.DrawSeb(g, (float)(x + 131), (float)(y + 54), 82, 2);
+		this.apdat_.resCom_.DrawSeb(g, x + 131, y + 54, 82, 2);
 		this.apdat_.DrawSeb(g, x + 131, y + 55, this.apdat_.resCom_.seb[82], this.apdat_.resCom_.img, 3, num5 * 1000 / 999, 1000);
 		AppData.DrawNumImage(g, this.apdat_.resNum_, 1, 2147483647, (long)num5, 2147483647, x + 162, y + 55, 0, 2);
 		num5 = compati[7];
@@ -124,7 +124,7 @@ public partial class SubForm : MyFormBase
 		{
 			num5 = 999;
 		}
-		this.apdat_.resCom_.DrawSeb(g, (float)(x + 131), (float)(y + 70), 82, 2);
+		this.apdat_.resCom_.DrawSeb(g, x + 131, y + 70, 82, 2);
 		this.apdat_.DrawSeb(g, x + 131, y + 71, this.apdat_.resCom_.seb[82], this.apdat_.resCom_.img, 3, num5 * 1000 / 999, 1000);
 		AppData.DrawNumImage(g, this.apdat_.resNum_, 1, 2147483647, (long)num5, 2147483647, x + 162, y + 71, 0, 2);
 	}
@@ -147,7 +147,7 @@ public partial class SubForm : MyFormBase
 			{
 				frm = 1;
 			}
-			this.apdat_.resCom_.seb[86].DrawFrame(g, (float)(x + i * 16), (float)y, this.apdat_.resCom_.img, frm, -1);
+			this.apdat_.resCom_.seb[86].DrawFrame(g, x + i * 16, y, this.apdat_.resCom_.img, frm, -1);
 			i++;
 		}
 	}
@@ -180,7 +180,7 @@ public partial class SubForm : MyFormBase
 			{
 				num = 1;
 			}
-			this.apdat_.resCom_.seb[86].DrawFrame(g, (float)(x + i * 16), (float)y, this.apdat_.resCom_.img, num, -1);
+			this.apdat_.resCom_.seb[86].DrawFrame(g, x + i * 16, y, this.apdat_.resCom_.img, num, -1);
 			i++;
 		}
 	}
@@ -193,15 +193,15 @@ public partial class SubForm : MyFormBase
 		int num4 = 32;
 		int num5 = 32;
 		g.SetColor(num3);
-		g.FillRect((float)x, (float)y, (float)num4, (float)num5);
+		g.FillRect(x, y, num4, num5);
 		g.SetColor(num);
-		g.DrawRect((float)x, (float)y, (float)(num4 - 1), (float)(num5 - 1));
+		g.DrawRect(x, y, num4 - 1, num5 - 1);
 		g.SetColor(num2);
-		g.DrawRect((float)(x + 1), (float)(y + 1), (float)(num4 - 3), (float)(num5 - 3));
+		g.DrawRect(x + 1, y + 1, num4 - 3, num5 - 3);
 		// A null maker still gets the empty 32×32 frame. The icon is inset 8 pixels.
 		if (maker != null)
 		{
-			this.apdat_.resCom_.seb[104].DrawFrame(g, (float)(x + 8), (float)(y + 8), this.apdat_.resCom_.img, maker.icon_, -1);
+			this.apdat_.resCom_.seb[104].DrawFrame(g, x + 8, y + 8, this.apdat_.resCom_.img, maker.icon_, -1);
 		}
 	}
 
