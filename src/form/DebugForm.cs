@@ -1,3 +1,4 @@
+using kairo.unity.form;
 using fukuya.main;
 
 namespace form
@@ -7,12 +8,12 @@ namespace form
 	{
 		public DebugForm() : base(3)
 		{
-			SetSoftLabel(null, AppData.softLabels_[3]);
+			SetSoftLabel(null, AppData.softLabels_[SoftKey.INDEX_BACK]);
 		}
 
 		public override bool Update()
 		{
-			if (AppData.GetInstance().IsPushSoftLabel(3)) return Pop();
+			if (AppData.GetInstance().IsPushSoftLabel(SoftKey.INDEX_BACK)) return Pop();
 			return true;
 		}
 	}

@@ -98,11 +98,11 @@ namespace form
 			if (state_ == 0) {
 				SetSoftLabel(AppData.softLabels_[8], AppData.softLabels_[7]);
 			} else if (state_ == 2) {
-				SetSoftLabel(AppData.softLabels_[17], AppData.softLabels_[3]);
+				SetSoftLabel(AppData.softLabels_[17], AppData.softLabels_[SoftKey.INDEX_BACK]);
 			} else if (state_ == 5) {
-				SetSoftLabel(null, AppData.softLabels_[3]);
+				SetSoftLabel(null, AppData.softLabels_[SoftKey.INDEX_BACK]);
 			} else {
-				SetSoftLabel(AppData.softLabels_[14], AppData.softLabels_[3]);
+				SetSoftLabel(AppData.softLabels_[14], AppData.softLabels_[SoftKey.INDEX_BACK]);
 			}
 		}
 

@@ -1,6 +1,7 @@
 using System;
 using java.util;
 using kairo.unity.ui;
+using kairo.unity.form;
 using fukuya.main;
 
 namespace form
@@ -390,7 +391,7 @@ namespace form
 			}
 			else
 			{
-				apdat_.frmGame_.SetSoftLabel(null, AppData.softLabels_[3]);
+				apdat_.frmGame_.SetSoftLabel(null, AppData.softLabels_[SoftKey.INDEX_BACK]);
 			}
 		}
 

@@ -1,6 +1,7 @@
 namespace form {
 	using kairo.unity.util;
 	using kairo.unity.ui;
+	using kairo.unity.form;
 	using kairo.common.cfg;
 
 	using fukuya.main;
@@ -350,7 +351,7 @@ namespace form {
 							}
 						}
 						errLine_ = 330;
-						if (apdat_.IsPushSoftLabel(3)) {
+						if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK)) {
 							ChangeState(0);
 							if (apdat_.selChip_ != null) {
 								if (apdat_.floor_ != apdat_.selChip_.map_.floor_) {
@@ -467,7 +468,7 @@ namespace form {
 							errLine_ = 500;
 						}
 						errLine_ = 510;
-						if (apdat_.IsPushSoftLabel(3)) {
+						if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK)) {
 							customerList_.RemoveAllElements();
 							ChangeState(0);
 						}
@@ -1100,7 +1101,7 @@ namespace form {
 						}
 						selectionFrame_ = 100;
 						apdat_.UpdateBuildInfoPopup(null);
-					} else if (apdat_.IsPushSoftLabel(3)) {
+					} else if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK)) {
 						if (state_ == 4) {
 							base.Push(new SubForm(26));//破棄しますか
 						}

@@ -1,4 +1,5 @@
 using kairo.unity.ui;
+using kairo.unity.form;
 using fukuya.main;
 
 namespace form
@@ -17,13 +18,13 @@ namespace form
 		public override bool Init()
 		{
 			apdat_ = AppData.GetInstance();
-			SetSoftLabel(null, AppData.softLabels_[3]);
+			SetSoftLabel(null, AppData.softLabels_[SoftKey.INDEX_BACK]);
 			return true;
 		}
 
 		public override bool Update()
 		{
-			if (apdat_.IsPushSoftLabel(3)) return Pop();
+			if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK)) return Pop();
 			return true;
 		}
 

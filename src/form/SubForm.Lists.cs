@@ -40,7 +40,7 @@ namespace form
 			{
 				if (row[0] == type_) left = row[1];
 			}
-			SetSoftLabel(AppData.softLabels_[left], AppData.softLabels_[3]);
+			SetSoftLabel(AppData.softLabels_[left], AppData.softLabels_[SoftKey.INDEX_BACK]);
 		}
 
 		/// <summary>

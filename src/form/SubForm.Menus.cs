@@ -146,7 +146,7 @@ namespace form
 				return menus_[ select_ ];
 			}
 
-			if (apdat_.IsPushSoftLabel(3) || 
+			if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK) || 
 					( goMain && canvas_.CheckKeyPulse(1<<16) ) ){
 				// -1 marks a cancel for the caller before the form is popped.
 				result_ = -1;

@@ -48,7 +48,7 @@ public bool _update0() {
 			if (type_ == 2) {
 				if (result_ == 0) Canvas.OpenBrowser (AppData.SITE_URL);
 			}
-		} else if (apdat_.IsPushSoftLabel (3)) {
+		} else if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK)) {
 			formMan.Pop ();
 		}
 	} else if (type_ == 3) {
@@ -398,7 +398,7 @@ public bool _update0() {
 		}
 
 		// The form closes whether the settings save succeeds or fails. A failure is only logged.
-		if (apdat_.IsPushSoftLabel (3)) {
+		if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK)) {
 			try {
 				apdat_.SaveSystem ();
 			} catch (Exception e) {
@@ -484,7 +484,7 @@ public bool _update0() {
 		}
 		humans_ = arys;
 		}
-		if (apdat_.IsPushSoftLabel(3, CustomKeyCode.KEY_OK)) {
+		if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK, CustomKeyCode.KEY_OK)) {
 			return base.Pop ();
 		}
 	} else if (type_ == 7) {
@@ -503,7 +503,7 @@ public bool _update0() {
 			}
 			saveState_ = 2;
 		} else if (saveState_ == 2) {
-			if (apdat_.IsPushSoftLabel(3, CustomKeyCode.KEY_OK)) return base.Pop ();
+			if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK, CustomKeyCode.KEY_OK)) return base.Pop ();
 		}
 	} else if (type_ == 8) {
 		// Closes once value1_ counts down to 0 or below.
@@ -779,7 +779,7 @@ public bool _update0() {
 			page_ ++;
 			if (page_ >= pagesNum_) return base.Pop ();
 		}
-		if (apdat_.IsPushSoftLabel(3)) return base.Pop ();
+		if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK)) return base.Pop ();
 	} else {
 		return _update1();
 	}

@@ -207,7 +207,7 @@ namespace form
 					dialog.model_ = model;
 					return Push(dialog);
 				}
-				if (apdat_.IsPushSoftLabel(3, CustomKeyCode.KEY_OK)) 
+				if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK, CustomKeyCode.KEY_OK)) 
 				{
 					result_ =  - 1;
 					manager.Pop();
@@ -351,7 +351,7 @@ namespace form
 					}
 					errLine_ = 30180;
 				}
-				if (apdat_.IsPushSoftLabel(3)) 
+				if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK)) 
 				{
 					errLine_ = 30190;
 					// On cancel, a chip left with no cloth has its fixture undone, so no fixture
@@ -384,7 +384,7 @@ namespace form
 						return Pop();
 					}
 				}
-				if (apdat_.IsPushSoftLabel(3)) 
+				if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK)) 
 				{
 					result_=(int.MaxValue);
 					return Pop();
@@ -414,7 +414,7 @@ namespace form
 						return Push(dialog_);
 					}
 				}
-				if (apdat_.IsPushSoftLabel(3)) 
+				if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK)) 
 				{
 					result_=(int.MaxValue);
 					return Pop();
@@ -748,7 +748,7 @@ namespace form
 				return true;
 
 			}
-			if (apdat_.IsPushSoftLabel(3)) 
+			if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK)) 
 			{
 				Human human = (Human)(humans_.ElementAt(select_));
 				human.chara_.new_=(false);
@@ -970,7 +970,7 @@ namespace form
 			return _update2();
 		}
 		// Common cancel for branches that didn't return: report -1 and close.
-		if (apdat_.IsPushSoftLabel(3, CustomKeyCode.KEY_OK)) 
+		if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK, CustomKeyCode.KEY_OK)) 
 		{
 			result_ =  - 1;
 			manager.Pop();

@@ -364,7 +364,7 @@ namespace form
 					}
 				}
 				// The back key keeps the current values only while automatic ordering is on.
-				if (apdat_.IsPushSoftLabel(3))
+				if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK))
 				{
 					if (select2_ == num3)
 					{
@@ -497,7 +497,7 @@ namespace form
 						return Pop();
 					}
 				}
-				if (apdat_.IsPushSoftLabel(3))
+				if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK))
 				{
 					return Pop();
 				}
@@ -699,7 +699,7 @@ namespace form
 				{
 					page_ = (page_ + 1 + num22) % num22;
 				}
-				if (apdat_.IsPushSoftLabel(3, CustomKeyCode.KEY_OK))
+				if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK, CustomKeyCode.KEY_OK))
 				{
 					return Pop();
 				}
@@ -758,7 +758,7 @@ namespace form
 					dialog_.request_ = (RequestData)requests_.ElementAt(select_);
 					return Push(dialog_);
 				}
-				if (apdat_.IsPushSoftLabel(3))
+				if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK))
 				{
 					return Pop();
 				}
@@ -952,7 +952,7 @@ namespace form
 						return Push(dialog_);
 					}
 				}
-				if (apdat_.IsPushSoftLabel(3))
+				if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK))
 				{
 					// Backing out with value_ -1 marks the request new again and runs event 39.
 					if (value_ == -1)
@@ -971,7 +971,7 @@ namespace form
 			}
 			// This is the shared exit for handled types that did not return earlier. Back or
 			// confirm closes the screen with result -1.
-			if (apdat_.IsPushSoftLabel(3, CustomKeyCode.KEY_OK))
+			if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK, CustomKeyCode.KEY_OK))
 			{
 				result_ = -1;
 				formManager.Pop();

@@ -162,7 +162,7 @@ namespace form {
                         return Push(subForm3);
                     }
                 }
-                if (apdat_.IsPushSoftLabel(3))
+                if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK))
                 {
                     a.Pop();
                 }
@@ -354,10 +354,10 @@ namespace form {
                 // frames.
                 if (frame_ >= 130)
                 {
-                    SetSoftLabel(AppData.softLabels_[0], AppData.softLabels_[3],
+                    SetSoftLabel(AppData.softLabels_[0], AppData.softLabels_[SoftKey.INDEX_BACK],
                             null, null);
                 }
-                if (apdat_.IsPushSoftLabel(3,
+                if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK,
                         CustomKeyCode.KEY_OK))
                 {
                     if (frame_ >= 130)
@@ -418,7 +418,7 @@ namespace form {
                 {
                     if (frame_ >= TYPE_CLERK_MENU)
                     {
-                        SetSoftLabel(AppData.softLabels_[0], AppData.softLabels_[3],
+                        SetSoftLabel(AppData.softLabels_[0], AppData.softLabels_[SoftKey.INDEX_BACK],
                             null, null);
                         // The argument to ExecItem depends on the item group: none for group 0,
                         // the character id for group 1, the chip model id for group 2 and the
@@ -484,9 +484,9 @@ namespace form {
                 if (page_ == 1 && frame_ >= TYPE_TALENT_LITT_ITEM)
                 {
                     SetSoftLabel(AppData.softLabels_[0],
-                            AppData.softLabels_[3], null, null);
+                            AppData.softLabels_[SoftKey.INDEX_BACK], null, null);
                 }
-                if (apdat_.IsPushSoftLabel(3,
+                if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK,
                         CustomKeyCode.KEY_OK))
                 {
                     // The form has two pages. Moving to page 1 resets frame_, so the page 1 wait
@@ -669,7 +669,7 @@ namespace form {
                 if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK)
                         || ((Config.DEBUG_CMD) && canvas_
                                 .CheckKeyState(CustomKeyCode.KEY_BACK))
-                        || apdat_.IsPushSoftLabel(3))
+                        || apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK))
                 {
                     result_ = -1;
                     // Announce type 2 also makes the character's job visible.
@@ -690,7 +690,7 @@ namespace form {
                 if (frame_ >= TYPE_COORDINATE)
                 {
                     SetSoftLabel(AppData.softLabels_[0],
-                            AppData.softLabels_[3], null, null);
+                            AppData.softLabels_[SoftKey.INDEX_BACK], null, null);
                 }
                 // Both OK and soft label 3 are ignored until the frame wait has passed.
                 if (canvas_.CheckKeyPulse(CustomKeyCode.KEY_OK)
@@ -704,7 +704,7 @@ namespace form {
                         return true;
                     }
                 }
-                if (apdat_.IsPushSoftLabel(3))
+                if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK))
                 {
                     if (frame_ >= TYPE_COORDINATE)
                     {
@@ -720,9 +720,9 @@ namespace form {
                 if (frame_ >= TYPE_CLERK_LIST_ITEM)
                 {
                     SetSoftLabel(AppData.softLabels_[0],
-                            AppData.softLabels_[3], null, null);
+                            AppData.softLabels_[SoftKey.INDEX_BACK], null, null);
                 }
-                if (apdat_.IsPushSoftLabel(3,
+                if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK,
                         CustomKeyCode.KEY_OK)
                         || ((Config.DEBUG_CMD) && canvas_
                                 .CheckKeyState(CustomKeyCode.KEY_BACK)))
@@ -887,7 +887,7 @@ namespace form {
                     Pop();
                     return Push(subForm6);
                 }
-                if (apdat_.IsPushSoftLabel(3))
+                if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK))
                 {
                     return Pop();
                 }
@@ -906,7 +906,7 @@ namespace form {
                     Pop();
                     return Push(new SubForm(TYPE_FORECAST));
                 }
-                if (apdat_.IsPushSoftLabel(3))
+                if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK))
                 {
                     return Pop();
                 }
@@ -992,7 +992,7 @@ namespace form {
                         return Push(dialog_);
                     }
                 }
-                if (apdat_.IsPushSoftLabel(3))
+                if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK))
                 {
                     maker_.FlagOn(0);
                     return Pop();
@@ -1009,7 +1009,7 @@ namespace form {
             else if (type_ == TYPE_MAKER_BONUS)
             {
                 frame_ = (frame_ + 1) % int.MaxValue;
-                if (apdat_.IsPushSoftLabel(3,
+                if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK,
                         CustomKeyCode.KEY_OK))
                 {
                     if (frame_ >= TYPE_COMBINATION)
@@ -1059,7 +1059,7 @@ namespace form {
             else if (type_ == TYPE_MAKER_FRIENDSHIP)
             {
                 frame_ = (frame_ + 1) % int.MaxValue;
-                if (apdat_.IsPushSoftLabel(3,
+                if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK,
                         CustomKeyCode.KEY_OK))
                 {
                     if (frame_ >= TYPE_SALES_INFO)
@@ -1196,7 +1196,7 @@ namespace form {
                         }
                     }
                 }
-                if (apdat_.IsPushSoftLabel(3))
+                if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK))
                 {
                     result_ = -1;
                     return Pop();
@@ -1246,7 +1246,7 @@ namespace form {
 
             // Shared tail for branches that did not return. Soft label 3 or OK closes the form
             // with result -1.
-            if (apdat_.IsPushSoftLabel(3,
+            if (apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK,
                     CustomKeyCode.KEY_OK))
             {
                 result_ = -1;

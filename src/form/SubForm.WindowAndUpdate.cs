@@ -422,7 +422,7 @@ public partial class SubForm : MyFormBase
 				this._update0();
 			}
 		}
-		if (this.apdat_.IsPushSoftLabel(3, CustomKeyCode.KEY_OK))
+		if (this.apdat_.IsPushSoftLabel(SoftKey.INDEX_BACK, CustomKeyCode.KEY_OK))
 		{
 			// Cancel reports -1 and pops this form.
 			this.result_ = -1;
