@@ -54,6 +54,70 @@ namespace Game.Tests
 			Assert.Equal(0, GameForm.EventMax);
 		}
 
+		// Runs the queued events one by one, each talk taken as closed.
+		private void DoEvents()
+		{
+			while (GameForm.EventMax > 0)
+			{
+				GameForm.ModeForm = 0;
+				form_.DoEvent();
+			}
+		}
+
+		[Fact]
+		public void DoEventTakesTheYearlyRentFromEachResidentsHomeAndLandPrice()
+		{
+			GameForm.SimKentiku(7, 20, 20, 0, 1, 0);
+			int a = GameForm.SimKentiku(39, 30, 30, 0, 1, 0);
+			int b = GameForm.SimKentiku(3, 10, 10, 0, 1, 0);
+			form_.SimMyRoad(11, 10, 0, 0);
+			GameForm.AddEvent(4, 0, 0);
+			DoEvents();
+			int rent = 0;
+			foreach (int h in new[] { a, b })
+				rent += GameForm.MapNedan(GameForm.BillPointX[h], GameForm.BillPointY[h]) * GameForm.KentikuShort[GameForm.BillKentiku[h]][0] / 100;
+			Assert.Equal(rent, GameForm.YatinMax);
+		}
+
+		[Fact]
+		public void DoEventsNewsAndWindfallActOnWhatTheirTalksName()
+		{
+			int gyudon = GameForm.KentikuPointIndex[17], farm = GameForm.KentikuPointIndex[62], cake = GameForm.KentikuPointIndex[75];
+			int[] hanbai = { GameForm.KentikuUpHanbai[gyudon], GameForm.KentikuUpHanbai[farm], GameForm.KentikuUpHanbai[cake] };
+			GameForm.AddEvent(8, 12, 0);
+			DoEvents();
+			Assert.Equal(new[] { hanbai[0] - 1, hanbai[1] - 1, hanbai[2] }, new int[] { GameForm.KentikuUpHanbai[gyudon], GameForm.KentikuUpHanbai[farm], GameForm.KentikuUpHanbai[cake] });
+			// With no resident to get a vehicle (and the cosplay sets full), the funds rise.
+			GameForm.ItemHave[GameForm.ItemIndexPoint[12]] = 91;
+			int shikin = GameForm.Shikin;
+			GameForm.AddEvent(21, 0, 0);
+			DoEvents();
+			Assert.InRange(GameForm.Shikin - shikin, 1000, 3990);
+		}
+
+		[Fact]
+		public void DoEventsClearPointsGrowWithTheFunds()
+		{
+			int[] points = new int[2];
+			for (int i = 0; i < 2; i++)
+			{
+				GameForm.Shikin = 1000 + i;
+				GameForm.AddEvent(5, 0, 0);
+				DoEvents();
+				points[i] = GameForm.ClearPoint[0];
+			}
+			Assert.True(points[1] > points[0]);
+		}
+
+		[Fact]
+		public void SerchJobChangeSearchesForAResidentWithNoWorkplace()
+		{
+			GameForm.SimKentiku(39, 10, 10, 0, 1, 0);
+			int h = GameForm.HumanIndex;
+			Assert.Equal(-1, GameForm.HumanBill[h]);
+			form_.SerchJobChange(h);
+		}
+
 		[Fact]
 		public void SimKentikuBuildsAndPullsDownATower()
 		{

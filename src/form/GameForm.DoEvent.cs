@@ -109,7 +109,7 @@ using kairo.unity;
 								for (k = 0; k < HumanMax; k++) {
 									if (HumanEnabled[k] > 0 && HumanHome[k] >= 0 && KentikuMode[BillKentiku[HumanHome[k]]] == 1) {
 										if (BillKentiku[HumanHome[k]] == List[j]) {
-											YatinMax += MapNedan(BillPointX[KaishaPList[KentikuPoint[List[j]]][k]], BillPointY[KaishaPList[KentikuPoint[List[j]]][k]]) * KentikuShort[List[j]][0] / 100;
+											YatinMax += MapNedan(BillPointX[HumanHome[k]], BillPointY[HumanHome[k]]) * KentikuShort[List[j]][0] / 100;
 										}
 									}
 								}
@@ -182,7 +182,7 @@ using kairo.unity;
 								}
 							}
 							if (Shikin <= 1000) {
-								ClearPoint[0] = Shikin * 5;
+								ClearPoint[0] = Shikin / 2;
 							} else if (Shikin <= 2000) {
 								ClearPoint[0] = 500 + (Shikin - 1000) * 7;
 							} else if (Shikin <= 3000) {
@@ -336,8 +336,8 @@ using kairo.unity;
 							} else if (EventSuzi == 12) {
 								BillIndex = EventSuzi2;
 								AddNews(LT("牛丼店へのｸﾚｰﾑ"), LT("\u3000このほど<0>では牛丼店のまわりに牧場が建ちましたが、これがお客さんに不評のようです。|\u3000来たお客さんは『あんな可愛い牛達が見えながら牛丼を食べるとは…』としょんぼりして帰っていきました。", LT(MapName[TownIndex])));
-								AddKenPower(0, 0, 0, 0, -1, -1, 0, 0, 0, KentikuPointIndex[KPI_75_KEKIYA]);
-								AddKenPower(0, 0, 0, 0, -1, -1, 0, 0, 0, KentikuPointIndex[KPI_76_HANAYA]);
+								AddKenPower(0, 0, 0, 0, -1, -1, 0, 0, 0, KentikuPointIndex[KPI_17_GYUDON]);
+								AddKenPower(0, 0, 0, 0, -1, -1, 0, 0, 0, KentikuPointIndex[KPI_62_BOKUZYO]);
 								EventTownsNextGraph = 1;
 								EventTownsNextKaiwa = LT("牛丼店と牧場の能力が|悪化してしまいました…");
 								AddMessage(0, -1, LT("お店の能力が悪化…"));
@@ -1522,6 +1522,7 @@ using kairo.unity;
 									EventZyumin = HumanZyumin[HumanIndex];
 								} else {
 									num = Rndm(300) * 10 + 1000;
+									AddEvent((int)EventID.EVENT_22_RYUKOU_NO_BUSSITU, num, (int)MapEventManager.EVENTID.MAP_6_EX);
 									txh1 = LT("<0>の資金が|<1>増えました!!", ZaibatuName + "\t" + YEN("万円", num));
 								}
 								SoundPlay(1, 2);

@@ -19,9 +19,8 @@ namespace form
 			int areaY = 0;
 			int areaWidth = 3;
 			int areaHeight = 3;
-			// A negative HumanBill means t has no workplace, so the area stays at the 3x3 origin.
-			// BillKentiku is still indexed with this value further down, so callers must guarantee
-			// a valid index.
+			// A negative HumanBill means t has no workplace, so the area stays at the 3x3 origin
+			// and no rule tests the workplace's own type.
 			int billIndex = HumanBill[t];
 			if (0 <= billIndex)
 			{
@@ -60,7 +59,7 @@ namespace form
 			areaHeight += 2;
 			// Buildings with point 85 search two more tiles in every direction, so a 1x1 building
 			// scans 9x9 instead of 5x5.
-			if (KentikuPoint[BillKentiku[billIndex]] == 85)
+			if (0 <= billIndex && KentikuPoint[BillKentiku[billIndex]] == 85)
 			{
 				areaX--;
 				areaY--;
@@ -266,7 +265,7 @@ namespace form
 					}
 					// Point id 67 tests the type of t's own workplace, not the surrounding
 					// buildings.
-					if (i == JobIndexPoint[34] && KentikuPoint[BillKentiku[HumanBill[t]]] == 67 && (0 < kentikuCount[30] && 0 < kentikuCount[8]))
+					if (i == JobIndexPoint[34] && 0 <= HumanBill[t] && KentikuPoint[BillKentiku[HumanBill[t]]] == 67 && (0 < kentikuCount[30] && 0 < kentikuCount[8]))
 					{
 						candidates[candidateCount++] = i;
 					}
@@ -288,11 +287,11 @@ namespace form
 					{
 						candidates[candidateCount++] = i;
 					}
-					if (i == JobIndexPoint[39] && KentikuPoint[BillKentiku[HumanBill[t]]] == 67 && (0 < senmonCount[0] && 0 < senmonCount[7] || 0 < senmonCount[9]) && ZaibatuTikaRank <= 15)
+					if (i == JobIndexPoint[39] && 0 <= HumanBill[t] && KentikuPoint[BillKentiku[HumanBill[t]]] == 67 && (0 < senmonCount[0] && 0 < senmonCount[7] || 0 < senmonCount[9]) && ZaibatuTikaRank <= 15)
 					{
 						candidates[candidateCount++] = i;
 					}
-					if (i == JobIndexPoint[40] && KentikuPoint[BillKentiku[HumanBill[t]]] == 67 && (0 < kentikuCount[36] || 0 < kentikuCount[41] || 0 < kentikuCount[48]) && 0 < senmonCount[8] && ZaibatuTikaRank <= 6)
+					if (i == JobIndexPoint[40] && 0 <= HumanBill[t] && KentikuPoint[BillKentiku[HumanBill[t]]] == 67 && (0 < kentikuCount[36] || 0 < kentikuCount[41] || 0 < kentikuCount[48]) && 0 < senmonCount[8] && ZaibatuTikaRank <= 6)
 					{
 						candidates[candidateCount++] = i;
 					}
@@ -340,11 +339,11 @@ namespace form
 					{
 						candidates[candidateCount++] = i;
 					}
-					if (i == JobIndexPoint[52] && KentikuPoint[BillKentiku[HumanBill[t]]] == 67 && 0 < kentikuCount[41] && 0 < kentikuCount[36] && 0 < kentikuCount[72] && 0 < senmonCount[15])
+					if (i == JobIndexPoint[52] && 0 <= HumanBill[t] && KentikuPoint[BillKentiku[HumanBill[t]]] == 67 && 0 < kentikuCount[41] && 0 < kentikuCount[36] && 0 < kentikuCount[72] && 0 < senmonCount[15])
 					{
 						candidates[candidateCount++] = i;
 					}
-					if (i == JobIndexPoint[53] && KentikuPoint[BillKentiku[HumanBill[t]]] == 67 && 0 < kentikuCount[71] && 0 < kentikuCount[34] && 0 < kentikuCount[32] && 0 < senmonCount[19] && ZaibatuTikaRank <= 1)
+					if (i == JobIndexPoint[53] && 0 <= HumanBill[t] && KentikuPoint[BillKentiku[HumanBill[t]]] == 67 && 0 < kentikuCount[71] && 0 < kentikuCount[34] && 0 < kentikuCount[32] && 0 < senmonCount[19] && ZaibatuTikaRank <= 1)
 					{
 						candidates[candidateCount++] = i;
 					}
@@ -356,7 +355,7 @@ namespace form
 					{
 						candidates[candidateCount++] = i;
 					}
-					if (i == JobIndexPoint[56] && KentikuPoint[BillKentiku[HumanBill[t]]] == 85)
+					if (i == JobIndexPoint[56] && 0 <= HumanBill[t] && KentikuPoint[BillKentiku[HumanBill[t]]] == 85)
 					{
 						candidates[candidateCount++] = i;
 					}
@@ -396,15 +395,15 @@ namespace form
 					{
 						candidates[candidateCount++] = i;
 					}
-					if (i == JobIndexPoint[66] && KentikuPoint[BillKentiku[HumanBill[t]]] == 85 && (0 < kentikuCount[29] || 0 < kentikuCount[47]) && ZaibatuTikaRank <= 50)
+					if (i == JobIndexPoint[66] && 0 <= HumanBill[t] && KentikuPoint[BillKentiku[HumanBill[t]]] == 85 && (0 < kentikuCount[29] || 0 < kentikuCount[47]) && ZaibatuTikaRank <= 50)
 					{
 						candidates[candidateCount++] = i;
 					}
-					if (i == JobIndexPoint[67] && KentikuPoint[BillKentiku[HumanBill[t]]] == 85 && 0 < kentikuCount[108] && ZaibatuTikaRank <= 5)
+					if (i == JobIndexPoint[67] && 0 <= HumanBill[t] && KentikuPoint[BillKentiku[HumanBill[t]]] == 85 && 0 < kentikuCount[108] && ZaibatuTikaRank <= 5)
 					{
 						candidates[candidateCount++] = i;
 					}
-					if (i == JobIndexPoint[68] && KentikuPoint[BillKentiku[HumanBill[t]]] == 85 && 0 < kentikuCount[104] && 0 < kentikuCount[107] && ZaibatuTikaRank <= 1)
+					if (i == JobIndexPoint[68] && 0 <= HumanBill[t] && KentikuPoint[BillKentiku[HumanBill[t]]] == 85 && 0 < kentikuCount[104] && 0 < kentikuCount[107] && ZaibatuTikaRank <= 1)
 					{
 						candidates[candidateCount++] = i;
 					}

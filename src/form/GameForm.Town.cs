@@ -47,11 +47,13 @@ namespace form
 		/*定数*/
 		internal const int KPI_5_KONBINI = 5;
 		internal const int KPI_16_RAMEN = 16;
+		internal const int KPI_17_GYUDON = 17;
 		internal const int KPI_21_KARDEALER = 21;
 		internal const int KPI_27_SYUKUHAKU = 27;
 		internal const int KPI_36_TAKARAYA = 36;
 		internal const int KPI_42_EIGA = 42;
 		internal const int KPI_46_KEIBI = 46;
+		internal const int KPI_62_BOKUZYO = 62;
 		internal const int KPI_65_IZAKAYA = 65;
 		internal const int KPI_73_YAOYA = 73;
 		internal const int KPI_75_KEKIYA = 75;
