@@ -931,8 +931,18 @@ namespace Game.Tests
 			RunUntil(() => rd.state_ == 1 && apdat_.GetTime() >= 14 * 3600, 20000);
 			// The coordinate's row.
 			ToRequest(2);
-			// Its detail and the coordinate: the first cloth in the first slot, decide and yes.
-			Keys(SELECT, SELECT, SELECT, SELECT, DOWN, DOWN, DOWN, SELECT, SELECT);
+			// Its detail and the coordinate: the first cloth in the first slot, ten medals, decide and yes.
+			// The style wanted is only the first cloth's casualness, which it meets whole.
+			Coordinate wanted = apdat_.coordinates_[0];
+			wanted.casual_ = 1;
+			wanted.grade_ = wanted.dandy_ = wanted.sexy_ = 0;
+			apdat_.AddMedal(10);
+			Keys(SELECT, SELECT, SELECT, SELECT);
+			int ratio = ((SubForm)Top()).value_;
+			Assert.Equal(100, ratio);
+			Keys(DOWN, DOWN, RIGHT, RIGHT, RIGHT, RIGHT, RIGHT, RIGHT, RIGHT, RIGHT, RIGHT, RIGHT, DOWN, SELECT, SELECT);
+			// The chance kept is the one the confirm showed: the base at most 90, with the medals at most 98.
+			Assert.Equal(System.Math.Min(System.Math.Min(ratio, 90) + 10, 98), apdat_.characters_[rd.chara_].coordinateInfo_.ratio_);
 			// Under way once its talk closes; it waits for the client to come in again.
 			RunUntil(() => rd.state_ == 2, 100);
 			int medal = apdat_.GetMedal();

@@ -59,10 +59,17 @@ namespace form
 							//計算
 							value_ = GetCoordinateRatio(chara_, value1_);
 							// When a dialog result comes back, the ratio is recomputed and the
-							// medal bonus added, and neither the 90 nor the 98 cap is applied
-							// here.
+							// medal bonus added under the same 90 and 98 caps as the confirm.
 							coordinateRatio = value_;
+							if(coordinateRatio > 90)
+							{
+								coordinateRatio = 90;
+							}
 							coordinateRatio += GetCoordinateMedalBonus(chara_, value1_);
+							if(coordinateRatio > 98)
+							{
+								coordinateRatio = 98;
+							}
 						}
 
 						//娘の決定
@@ -232,7 +239,7 @@ namespace form
 
 						//計算
 						int coordinateRatio = value_;
-						// Both caps apply only on this confirm path: the base ratio is cut to 90
+						// Both caps apply here as on a dialog's result: the base ratio is cut to 90
 						// before the medal bonus, and the total to 98. For example, value_ 95 with
 						// a bonus of 10 gives 90 + 10 = 100, then 98.
 						if(coordinateRatio > 90)
