@@ -94,9 +94,8 @@ namespace form
 		
 		
 		/// <summary>
-		/// Indexed by type_, so the row order matches the TYPE_ constants; TYPE_SAVE_MENU (12) is
-		/// the last row. Draw reads element [2] of the row for type_, so a type with a null row
-		/// here will throw in Draw.
+		/// Indexed by type_, so the row order matches the TYPE_ constants; TYPE_TEST2 (11) is
+		/// the last row. Draw adds element [2] of the row for type_ where the row has one.
 		/// </summary>
 		private static readonly int[][] configData_ = new int[][]{
 			new int[]{6, 7, 3}, 

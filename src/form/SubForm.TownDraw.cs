@@ -37,7 +37,8 @@ namespace form
 			// errorFunc_ records how far Draw got, so the last value set points at the step that
 			// was running when it failed.
 			errorFunc_ = 1010;
-			if(formMan_.GetForm(0) == apdat_.frmGame_){
+			bool hasOffset = type_ < configData_.Length && configData_[type_] != null && configData_[type_].Length > 2;
+			if(formMan_.GetForm(0) == apdat_.frmGame_ && hasOffset){
 				// Element [2] of the configData_ row is the vertical offset added only when the
 				// game form is the first form.
 				y += configData_[type_][2];
@@ -74,7 +75,7 @@ namespace form
 			bool isSide = IApplication.GetCurrentApp().IsSide();
 			// With a side orientation and a row offset of 3, this cancels the offset except on an
 			// "Android 3" platform, where it is kept.
-			if (!isAndroid3 && isSide != false && configData_[type_][2] == 3)
+			if (!isAndroid3 && isSide != false && hasOffset && configData_[type_][2] == 3)
 			{
 				y = y - 3;
 			}
