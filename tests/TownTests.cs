@@ -115,7 +115,9 @@ namespace Game.Tests
 			GameForm.SimKentiku(39, 10, 10, 0, 1, 0);
 			int h = GameForm.HumanIndex;
 			Assert.Equal(-1, GameForm.HumanBill[h]);
+			// Nothing around a missing workplace: the first better-paid job whose need is met (job 1).
 			form_.SerchJobChange(h);
+			Assert.Equal(1, GameForm.ZyuminJobIndex[GameForm.HumanZyumin[h]]);
 		}
 
 		[Fact]
